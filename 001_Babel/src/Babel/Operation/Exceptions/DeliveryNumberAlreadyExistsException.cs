@@ -1,0 +1,7 @@
+using System;
+
+namespace Vallalor.Babel.Workflow.Operation.Exceptions {
+	public class DeliveryNumberAlreadyExistsException : Exception {
+		public DeliveryNumberAlreadyExistsException() { }
+	}
+}

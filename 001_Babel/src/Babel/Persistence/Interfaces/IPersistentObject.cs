@@ -1,0 +1,10 @@
+using System;
+
+
+namespace Vallalor.Babel.Persistence
+{
+    public interface IPersistentObject
+    {
+        Object GetIdentifier();
+    }
+}

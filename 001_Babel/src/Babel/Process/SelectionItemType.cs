@@ -1,0 +1,9 @@
+namespace Vallalor.Babel.Process
+{
+    public enum SelectionItemType
+        {
+        Fulls,
+        Empties,
+        None
+        }
+}

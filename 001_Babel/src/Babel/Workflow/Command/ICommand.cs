@@ -1,0 +1,7 @@
+namespace Vallalor.Babel.Workflow.Command
+{
+    public interface ICommand
+	{
+		void Execute();
+	}
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Vallalor.Babel.Workflow.Operation.Exceptions
+{
+    public class LoadPickableException : Exception
+    {
+    }
+}

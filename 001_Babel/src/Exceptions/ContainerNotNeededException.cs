@@ -1,0 +1,7 @@
+namespace Vallalor.Babel.Exceptions {
+	
+	public class ContainerNotNeededException : System.Exception {
+		public ContainerNotNeededException(){}
+	}
+	
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Vallalor.Babel.Exceptions
+{
+	public class WasConnectionErrorException: Exception
+	{
+		public WasConnectionErrorException() 
+		{
+		}//Constructor
+	}//WasConnectionErrorException
+}//Vallalor.Babel.Exceptions

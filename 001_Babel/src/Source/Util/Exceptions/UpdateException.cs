@@ -1,0 +1,15 @@
+using System;
+
+namespace Vallalor.Babel.Exceptions
+{
+	#region UpdateException
+    internal class UpdateException : Exception
+	{
+        #region constructor
+        public UpdateException()
+		{
+        }
+        #endregion
+    }
+    #endregion
+}

@@ -1,0 +1,17 @@
+using Vallalor.Babel.BO;
+using Vallalor.Babel.Session;
+using Vallalor.Babel.Exceptions;
+using Vallalor.Babel.Logging;
+
+namespace Vallalor.Babel.Workflow.Operation {
+	public class ContainerMdmBookSapGoodsReceiptOperation {
+
+		internal void Operate( IContainer container ) {
+			BabelSession session = BabelSession.Instance;
+            GiWithoutOrderMovement goodsMovement = new GiWithoutOrderMovement(container.Plant);
+			goodsMovement.Add( container );
+			session.CompleteSorting( goodsMovement );
+            container.BookSapGoodsReceipt = false;
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace Vallalor.Babel.OS
+{
+	/// <summary>
+	/// Summary description for IIdleTime.
+	/// </summary>
+	public interface IIdleTime
+	{
+		void Reset();
+	}
+}
