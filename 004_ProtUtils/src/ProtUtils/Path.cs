@@ -17,6 +17,10 @@ namespace Vallalor.Utils
         public static string GetDirectoryName(string codebase)
         {
             string tmpRemove = "file:\\";
+            if (codebase.StartsWith("file:"))
+            {
+                codebase = new System.Uri(codebase).LocalPath;
+            }
             string result = System.IO.Path.GetDirectoryName(codebase);
 
             if (result.StartsWith(tmpRemove))

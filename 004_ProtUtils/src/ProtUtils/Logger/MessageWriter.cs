@@ -50,7 +50,7 @@ namespace Vallalor.Utils.Logger
         /// <since>KR1p10s/KR18v3p5s</since>
         internal static void Start(string fileInfo, Mode mode, long logFileSize, int logFileCount)
         {
-            string fileName = fileInfo.Substring(0, fileInfo.LastIndexOf("\\"));
+            string fileName = System.IO.Path.GetDirectoryName(fileInfo);
             if (!Directory.Exists(fileName))
             {
                 Directory.CreateDirectory(fileName);
