@@ -2,7 +2,6 @@ namespace Vallalor.Babel.Action {
   using System;
   using Vallalor.Babel.BO;
   using Vallalor.Babel.Controls;
-  using Vallalor.Babel.DAO;
   using Vallalor.Babel.Dialog;
   using Vallalor.Babel.Exceptions;
   using Vallalor.Babel.Navigation;

@@ -2,7 +2,6 @@ using System;
 using Vallalor.Babel.CustomControls;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Session;
-using Vallalor.Babel.Banking;
 using Vallalor.Babel.BO;
 using Vallalor.Babel.Workflow;
 using Vallalor.Babel.Workflow.Command;
@@ -14,7 +13,6 @@ using Vallalor.Babel.Configuration;
 using Vallalor.Babel.Navigation;
 using Vallalor.Babel.Exceptions;
 using Vallalor.Babel.View;
-using Vallalor.Babel.Logging;
 using Vallalor.Utils.Logger;
 using Vallalor.Babel.Controls;
 

@@ -4,10 +4,8 @@ using Vallalor.Babel.BO;
 using Vallalor.Babel.Configuration;
 using Vallalor.Babel.CustomControls;
 using Vallalor.Babel.CustomControls.BO;
-using Vallalor.Babel.CustomControls.Util;
 using Vallalor.Babel.Dialog;
 using Vallalor.Babel.Exceptions;
-using Vallalor.Babel.Logging;
 using Vallalor.Babel.Navigation;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Session;
@@ -17,7 +15,6 @@ using Vallalor.Babel.Workflow.Command;
 using Vallalor.Babel.Controls;
 using Vallalor.Babel.Workflow.Operation;
 using Vallalor.Babel.Workflow.Operation.Exceptions;
-using Vallalor.Babel.Workflow.Exceptions;
 using Vallalor.Utils.Logger;
 
 namespace Vallalor.Babel.Action {

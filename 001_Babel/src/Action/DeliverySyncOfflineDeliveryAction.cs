@@ -7,16 +7,13 @@ using Vallalor.Babel.Session;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Workflow.Command;
 using Vallalor.Babel.Workflow.Operation;
-using Vallalor.Babel.WS;
 using Vallalor.Babel.BO;
 using Vallalor.Babel.Exceptions;
 using Vallalor.Babel.Dialog;
 using Vallalor.Babel.Navigation;
 using Vallalor.Babel.Workflow;
 using Vallalor.Babel.Workflow.Operation.Exceptions;
-using Vallalor.Babel.Utils;
 using System.Windows.Forms;
-using Vallalor.Babel.BO.Encapsulated;
 using Vallalor.Babel.Workflow.Helper;
 using Vallalor.Babel.Workflow.Helper.PO;
 

@@ -8,7 +8,6 @@ using Vallalor.Babel.Resources;
 using Vallalor.Babel.Workflow.Command;
 using Vallalor.Babel.Workflow.Operation;
 using Vallalor.Babel.Workflow;
-using Vallalor.Babel.WS;
 using Vallalor.Babel.BO;
 using Vallalor.Babel.Exceptions;
 using Vallalor.Babel.Scanner;

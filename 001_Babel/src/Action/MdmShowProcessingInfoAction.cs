@@ -4,7 +4,6 @@ using System.Text;
 using Vallalor.Babel.BO;
 using Vallalor.Babel.Controls;
 using Vallalor.Babel.Dialog;
-using Vallalor.Babel.ExceptionHandling;
 using Vallalor.Babel.Exceptions;
 using Vallalor.Babel.Navigation;
 using Vallalor.Babel.Resources;

@@ -7,7 +7,6 @@ using Vallalor.Babel.Controls;
 using Vallalor.Babel.Dialog;
 using Vallalor.Babel.Exceptions;
 using Vallalor.Babel.Navigation;
-using Vallalor.Babel.Printing.Printouts;
 using Vallalor.Babel.Scanner;
 using Vallalor.Babel.Session;
 using Vallalor.Babel.Transaction;

@@ -6,28 +6,18 @@ using System.Collections.Generic;
 
 using Vallalor;
 using Vallalor.Utils;
-using Vallalor.Utils.Converter;
-using Vallalor.Utils.Paginator;
 using Vallalor.Utils.Logger;
 using Vallalor.Babel;
 using Vallalor.Babel.Exceptions;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Util;
-using Vallalor.Babel.Communication;
-using Vallalor.Babel.Converter;
-using Vallalor.Babel.JobProcessor;
-using Vallalor.Babel.JobProcessor.Job;
 using Vallalor.Babel.SapWas;
-using Vallalor.Babel.MitSocket;
 using Vallalor.Babel.Dialog;
 using Vallalor.Babel.BO;
 using Vallalor.Babel.Persistence;
-using Vallalor.Babel.Persistence.Model;
 using Vallalor.Babel.Workflow;
 using Vallalor.Babel.Workflow.Operation;
 using Vallalor.Babel.Workflow.Operation.Exceptions;
-using Vallalor.Babel.Workflow.Operation.Exceptions.ServiceException;
-using Vallalor.Babel.Workflow.Operation.Processor;
 
 namespace Vallalor.Babel.Session
 {

@@ -1,7 +1,6 @@
 using System;
 using Vallalor.Babel.BO;
 using Vallalor.Babel.Session;
-using Vallalor.Babel.Logging;
 using Vallalor.Babel.Exceptions;
 
 namespace Vallalor.Babel.Workflow.Helper.PO {

@@ -4,7 +4,6 @@ using System.Globalization;
 
 using Vallalor.Babel.Session;
 using Vallalor.Babel.Navigation;
-using Vallalor.Babel.Search;
 
 namespace Vallalor.Babel.BO.Util
 {

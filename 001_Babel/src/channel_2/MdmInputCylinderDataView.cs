@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Vallalor.Babel.Configuration;
 using Vallalor.Babel.Controls;
-using Vallalor.Babel.ExceptionHandling;
 
 namespace Vallalor.Babel.View
 {

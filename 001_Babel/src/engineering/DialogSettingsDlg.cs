@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Vallalor.Babel.BO;
 using Vallalor.Babel.Configuration;
 using Vallalor.Babel.CustomControls;
-using Vallalor.Babel.Localisation;
 using Vallalor.Babel.Navigation;
 using Vallalor.Babel.Session;
 using Vallalor.Utils.Logger;

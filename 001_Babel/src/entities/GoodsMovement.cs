@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Vallalor.Babel.Session;
-using Vallalor.Babel.Logistics;
 using Vallalor.Babel.BO.Util;
 
 namespace Vallalor.Babel.BO

@@ -1,8 +1,6 @@
 using System;
 using Vallalor.Babel.Controls;
-using Vallalor.Babel.Server;
 using Vallalor.Babel.Navigation;
-using Vallalor.CustomControls.Grid;
 namespace Vallalor.Babel
 {
     /// <summary>

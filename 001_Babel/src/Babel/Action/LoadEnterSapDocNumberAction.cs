@@ -1,5 +1,4 @@
 using Vallalor.Babel.BO;
-using Vallalor.Babel.Http.Service.Exception;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Session;
 using Vallalor.Babel.Workflow.Command;

@@ -3,7 +3,6 @@ using Vallalor.Babel.BO;
 using Vallalor.Babel.BO.Util;
 using Vallalor.Babel.Controls;
 using Vallalor.Babel.Exceptions;
-using Vallalor.Babel.Http.Service.Exception;
 using Vallalor.Babel.Navigation;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Scanner;

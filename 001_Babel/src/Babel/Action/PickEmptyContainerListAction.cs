@@ -1,9 +1,7 @@
 using Vallalor.Babel.BO;
-using Vallalor.Babel.BO.Collections;
 using Vallalor.Babel.BO.Util;
 using Vallalor.Babel.Controls;
 using Vallalor.Babel.Dialog;
-using Vallalor.Babel.Http.Service.Exception;
 using Vallalor.Babel.Navigation;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Scanner;

@@ -5,7 +5,6 @@ using Vallalor.Babel.Controls;
 using Vallalor.Babel.Dialog;
 using Vallalor.Babel.Exceptions;
 using Vallalor.Babel.Navigation;
-using Vallalor.Babel.Plc;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Session;
 using Vallalor.Babel.Transaction;

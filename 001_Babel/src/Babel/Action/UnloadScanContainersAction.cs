@@ -10,7 +10,6 @@ using Vallalor.Babel.Exceptions;
 using Vallalor.Babel.Navigation;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Session;
-using Vallalor.Babel.User;
 using Vallalor.Babel.View;
 using Vallalor.Babel.Workflow;
 using Vallalor.Babel.Workflow.Command;

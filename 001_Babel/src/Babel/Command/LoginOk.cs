@@ -1,7 +1,6 @@
 using Vallalor.Babel.Workflow.Helper.PO;
 using Vallalor.Babel.Workflow.Operation;
 using Vallalor.Babel.BO;
-using Vallalor.Babel.BusinessDelegate;
 
 namespace Vallalor.Babel.Workflow.Command{
     public sealed class LoginOk : ICommand {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Vallalor.Babel.BO;
-using Vallalor.Babel.BusinessDelegate;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Dialog;
 using Vallalor.Babel.Process;

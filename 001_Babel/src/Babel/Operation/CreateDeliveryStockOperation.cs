@@ -1,6 +1,5 @@
 using System;
 using Vallalor.Babel.BO;
-using Vallalor.Babel.BusinessDelegate;
 using Vallalor.Babel.Dialog;
 using Vallalor.Babel.Exceptions;
 using Vallalor.Babel.Resources;

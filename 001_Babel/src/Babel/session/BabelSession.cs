@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Vallalor.Babel.Control.Util;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Dialog;
 using Vallalor.Babel.Workflow.Operation.Exceptions;
@@ -11,9 +10,7 @@ using Vallalor.Babel.Exceptions;
 using Vallalor.Babel.Process;
 using Vallalor.Babel.Transaction;
 using Vallalor.Utils.Logger;
-using Vallalor.Babel.BO.Wassession;
 using Vallalor.Babel.Util;
-using Vallalor.Babel.Updater;
 
 
 namespace Vallalor.Babel.Session

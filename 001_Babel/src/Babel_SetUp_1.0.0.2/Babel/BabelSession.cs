@@ -13,14 +13,10 @@ using Vallalor.Babel.Resources;
 using Vallalor.Babel.Persistence;
 using Vallalor.Babel.BO.Util;
 using Vallalor.Babel.Transaction;
-using Vallalor.Babel.Transaction.Actions;
 using Vallalor.Babel.Util;
-using Vallalor.Babel.PersoDataService;
 using Vallalor.Babel.SapWas;
 
 using Vallalor.Utils.Logger;
-using Vallalor.Utils.Concurrency;
-using Vallalor.Babel.Dialog.QueryFill;
 using System.Collections;
 
 namespace Vallalor.Babel.Session 

@@ -8,7 +8,6 @@ using Vallalor.Babel.Session;
 using Vallalor.Babel.BO;
 using Vallalor.Babel.Util;
 
-using Vallalor.Print.Cpcl;
 
 namespace Vallalor.Babel.Printing.Layout {
 	/// <summary>

@@ -7,7 +7,6 @@ using Vallalor.Babel.BO;
 using Vallalor.Babel.Controls;
 using Vallalor.Babel.CustomControls;
 using Vallalor.Babel.CustomControls.BO;
-using Vallalor.Babel.Resource;
 
 namespace Vallalor.Babel.View
 {

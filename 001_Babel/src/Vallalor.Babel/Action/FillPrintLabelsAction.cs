@@ -2,8 +2,6 @@
 
 using System;
 using Vallalor.Babel.BO;
-using Vallalor.Babel.Persistence.Advice;
-using Vallalor.Babel.Persistence.Utils;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Session;
 using Vallalor.Babel.View;

@@ -23,7 +23,6 @@ using Vallalor.Babel.Controls;
 using Vallalor.Babel.Workflow.Helper.PO;
 using Vallalor.Babel.Validating.Validators;
 using Vallalor.Babel.Validating;
-using Vallalor.Babel.Validating.Errors;
 using Vallalor.Babel.OS;
 
 namespace Vallalor.Babel.Action

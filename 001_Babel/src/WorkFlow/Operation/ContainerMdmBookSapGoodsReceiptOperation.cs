@@ -1,7 +1,6 @@
 using Vallalor.Babel.BO;
 using Vallalor.Babel.Session;
 using Vallalor.Babel.Exceptions;
-using Vallalor.Babel.Logging;
 
 namespace Vallalor.Babel.Workflow.Operation {
 	public class ContainerMdmBookSapGoodsReceiptOperation {

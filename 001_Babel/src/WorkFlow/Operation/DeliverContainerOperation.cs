@@ -1,8 +1,6 @@
 using Vallalor.Babel.BO;
-using Vallalor.Babel.BO.Encapsulated;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Session;
-using Vallalor.Babel.WS;
 using Vallalor.Babel.Exceptions;
 using Vallalor.Babel.Workflow.Operation.Exceptions;
 using Vallalor.Babel.Workflow.Helper.Delivering;

@@ -1,7 +1,6 @@
 using System;
 using Vallalor.Babel.Session;
 using Vallalor.Babel.Resources;
-using Vallalor.Babel.WS;
 using Vallalor.Babel.Dialog;
 using Vallalor.Babel.BO;
 

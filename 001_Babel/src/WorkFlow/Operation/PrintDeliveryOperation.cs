@@ -1,5 +1,4 @@
 using System.Globalization;
-using Vallalor.Babel.Computer;
 using Vallalor.Babel.Printing.Layout;
 using Vallalor.Babel.Printing.Printer;
 using Vallalor.Babel.Session;
@@ -9,7 +8,6 @@ using Vallalor.Babel.Persistence;
 using Vallalor.Babel.BO;
 using Vallalor.Babel.Util;
 using Vallalor.Babel.Exceptions;
-using Vallalor.Babel.Logging;
 using Vallalor.Babel.Configuration;
 
 namespace Vallalor.Babel.Workflow.Operation {

@@ -1,10 +1,8 @@
-using Vallalor.Babel.Persistence.DAO;
 using Vallalor.Babel.BO;
 using Vallalor.Babel.Session;
 using Vallalor.Babel.Transaction;
 using Vallalor.Babel.Controls;
 using Vallalor.Babel.Exceptions;
-using Vallalor.Babel.Logging;
 using Vallalor.Babel.Persistence;
 
 namespace Vallalor.Babel.Workflow.Operation {

@@ -7,7 +7,6 @@ using Vallalor.Babel.BO;
 using Vallalor.Babel.Transaction;
 using Vallalor.Babel.Workflow.Operation.Exceptions;
 using Vallalor.Babel.Util;
-using Vallalor.Babel.IO;
 using Vallalor.Babel.Printing;
 using Vallalor.Babel.Exceptions;
 

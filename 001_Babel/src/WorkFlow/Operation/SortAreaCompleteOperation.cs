@@ -1,5 +1,4 @@
 using Vallalor.Babel.Session;
-using Vallalor.Babel.WS;
 using Vallalor.Babel.Dialog;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Exceptions;
@@ -7,7 +6,6 @@ using Vallalor.Babel.Workflow.Operation.Exceptions;
 using Vallalor.Babel.BO;
 using Vallalor.Babel.Process;
 using Vallalor.Utils.Logger;
-using Vallalor.Babel.BO.Encapsulated;
 
 namespace Vallalor.Babel.Workflow.Operation
 {

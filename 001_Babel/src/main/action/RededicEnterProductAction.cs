@@ -1,7 +1,6 @@
 using System;
 using Vallalor.Babel.BO;
 using Vallalor.Babel.Controls;
-using Vallalor.Babel.Database.Mapper;
 using Vallalor.Babel.Navigation;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.View;

@@ -4,10 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Vallalor.Babel.Controls;
-using Vallalor.Babel.Library;
 using Vallalor.Babel.CustomControls;
-using Vallalor.Babel.CustomExceptions;
-using Vallalor.Babel.Logger;
 
 namespace Vallalor.Babel.View
 {

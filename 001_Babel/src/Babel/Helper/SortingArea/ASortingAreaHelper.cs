@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Vallalor.Babel.BusinessDelegate;
 using Vallalor.Babel.BO;
 using Vallalor.Babel.Exceptions;
 using Vallalor.Babel.Resources;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Vallalor.Babel.Action;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.BO;
-using Vallalor.Babel.BusinessDelegate;
 using Vallalor.Babel.Navigation;
 using Vallalor.Babel.Session;
 using Vallalor.Babel.Workflow.Helper.Delivering;

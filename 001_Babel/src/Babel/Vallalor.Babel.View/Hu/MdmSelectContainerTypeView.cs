@@ -9,7 +9,6 @@ using Vallalor.Babel.CustomControls;
 using Vallalor.Babel.Controls;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Util;
-using Vallalor.Babel.Facade;
 
 namespace Vallalor.Babel.View
 {

@@ -8,14 +8,12 @@ using Microsoft.Win32;
 
 using Vallalor.Babel.BO;
 using Vallalor.Babel.SapWas;
-using Vallalor.Babel.WMS;
 using Vallalor.Babel.Dialog;
 using Vallalor.Babel.Util;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Exceptions;
 using Vallalor.Babel.Process;
                      
-using Vallalor.Utils.File;
 using Vallalor.Utils.Logger;
 
 #endregion

@@ -2,7 +2,6 @@ using System;
 
 using Vallalor.Babel.Action;
 using Vallalor.Babel.BO;
-using Vallalor.Babel.BO.Helper;
 using Vallalor.Babel.Controls;
 using Vallalor.Babel.Dialog;
 using Vallalor.Babel.Resources;

@@ -1,4 +1,3 @@
-using Vallalor.Babel.BabelServer;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -6,7 +6,6 @@ using Vallalor.Babel.Resources;
 using Vallalor.Babel.Util;
 using Vallalor.Babel.Session;
 using Vallalor.Babel.Validating;
-using Vallalor.Babel.Comparer;
 using Vallalor.Babel.Transaction;
 
 namespace Vallalor.Babel.Validating.Validators

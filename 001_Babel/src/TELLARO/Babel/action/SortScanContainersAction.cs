@@ -9,14 +9,11 @@ using System.Text;
 #region Babel
 
 using Vallalor.Babel.BO;
-using Vallalor.Babel.BO.Article;
 using Vallalor.Babel.CustomControls;
 using Vallalor.Babel.CustomControls.BO;
 using Vallalor.Babel.Dialog;
 using Vallalor.Babel.Exceptions;
-using Vallalor.Babel.Legacy;
 using Vallalor.Babel.Navigation;
-using Vallalor.Babel.Print;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Scanner;
 using Vallalor.Babel.Session;

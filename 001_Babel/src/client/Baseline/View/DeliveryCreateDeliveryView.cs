@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Vallalor.Babel.BO;
-using Vallalor.Babel.Controller;
 using Vallalor.Babel.Controls;
 
 namespace Vallalor.Babel.View

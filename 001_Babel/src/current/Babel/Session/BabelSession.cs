@@ -13,16 +13,13 @@ namespace Vallalor.Babel.Session
     using Vallalor.Babel.Dialog;
     using Vallalor.Babel.Navigation;
     using Vallalor.Babel.Persistence;
-    using Vallalor.Babel.Persistence.XML;
     using Vallalor.Babel.Printing;
     using Vallalor.Babel.SapWas;
     using Vallalor.Babel.Util;
-    using Vallalor.Babel.Util.xml;
     using Vallalor.Babel.Workflow.Operation.Exceptions;
     using Vallalor.Babel.Resources;
      using Vallalor.Babel.Controls;
     using Vallalor.Babel.Exceptions;
-    using Vallalor.Babel.Master;
     using Vallalor.Babel.BO.Util;
     using Vallalor.Babel.Printing.ESign;
 

@@ -6,7 +6,6 @@ using Vallalor.Babel.Configuration;
 using System.Data;
 using System.Drawing;
 using Vallalor.Babel.CustomControls;
-using Vallalor.Babel.LogManager;
 
 namespace Vallalor.Babel.View
 {

@@ -1,4 +1,3 @@
-using Vallalor.Babel.Persistence.Objects;
 
 namespace Vallalor.Babel.Transaction
 {

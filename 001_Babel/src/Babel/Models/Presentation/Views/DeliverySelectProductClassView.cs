@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 
-using Vallalor.Babel.Xsd;
 using Vallalor.Babel.CustomControls;
 using Vallalor.Babel.Controls;
 

@@ -10,23 +10,16 @@ using Vallalor.Babel.View;
 using Vallalor.Babel.Process;
 using Vallalor.Babel.Transaction;
 using Vallalor.Babel.Navigation;
-using Vallalor.Babel.Print;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Session;
-using Vallalor.Babel.Persistence.Config;
 using Vallalor.Babel.Util;
 using Vallalor.Babel.Workflow;
 using Vallalor.Babel.Workflow.Operation;
 using Vallalor.Babel.Workflow.Command;
-using Vallalor.Babel.Workflow.Command.Printing;
 using Vallalor.Babel.Workflow.Operation.Exceptions;
-using Vallalor.Babel.Workflow.Operation.Printing;
-using Vallalor.Babel.Workflow.Operation.Printing.Exceptions;
-using Vallalor.Babel.Customer.CreditMemos;
 using Vallalor.Babel.Validating;
 using Vallalor.Babel.Validating.Validators;
 using Vallalor.Babel.Validating.ErrorHandler;
-using Vallalor.Babel.LPES.Advising;
 using Vallalor.Utils.Logger;
 
 namespace Vallalor.Babel.Action

@@ -7,7 +7,6 @@ using Vallalor.Babel.Controls;
 using Vallalor.Babel.Configuration;
 using Vallalor.Babel.Navigation;
 using Vallalor.Babel.Session;
-using Vallalor.Babel.Persistence.Config;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.View;
 using Vallalor.Babel.Workflow.Operation.Exceptions;
@@ -21,7 +20,6 @@ using Vallalor.Babel.Validating.Validators;
 using Vallalor.Babel.Validating.ErrorHandler;
 using Vallalor.Babel.Exceptions;
 using Vallalor.Babel.Dialog;
-using Vallalor.Babel.Print;
 
 
 

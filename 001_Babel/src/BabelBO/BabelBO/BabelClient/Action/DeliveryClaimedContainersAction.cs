@@ -5,7 +5,6 @@ using Vallalor.Babel.BO.Util;
 using Vallalor.Babel.Configuration;
 using Vallalor.Babel.Dialog;
 using Vallalor.Babel.Exceptions;
-using Vallalor.Babel.Logging;
 using Vallalor.Babel.Navigation;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Session;

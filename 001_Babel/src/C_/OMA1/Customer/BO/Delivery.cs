@@ -6,7 +6,6 @@ using Vallalor.Babel.Util;
 using Vallalor.Babel.Printing.Layout;
 using Vallalor.Babel.Printing;
 using Vallalor.Utils.Logger;
-using Vallalor.Babel.XmlWebService.BO;
 
 namespace Vallalor.Babel.BO
 {

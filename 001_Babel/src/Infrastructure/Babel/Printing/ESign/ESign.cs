@@ -6,7 +6,6 @@ namespace Vallalor.Babel.Printing.ESign
 	using System.Drawing;
 	using System.Globalization;
 	using Vallalor.Babel.BO;
-	using Vallalor.Babel.Print;
 	using Vallalor.Babel.Util;
 
 	/// <summary>

@@ -5,7 +5,6 @@ using Vallalor.Babel.Session;
 using Vallalor.Babel.Validating.Validators;
 using Vallalor.Babel.Transaction;
 using Vallalor.Babel.Exceptions;
-using Vallalor.Babel.ExceptionHandling;
 
 namespace Vallalor.Babel.BO
 {

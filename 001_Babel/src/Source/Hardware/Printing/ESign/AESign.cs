@@ -5,7 +5,6 @@ using Vallalor.Utils;
 using Vallalor.Utils.Logger;
 using System.Drawing;
 using Vallalor.Babel.BO;
-using Vallalor.Babel.Printing.Windows;
 using Vallalor.Babel.Dialog;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Session;

@@ -5,7 +5,6 @@ using Vallalor.Babel.BO;
 using Vallalor.Babel.Dialog;
 using Vallalor.Babel.Exceptions;
 using Vallalor.Babel.Process;
-using Vallalor.Babel.Resource;
 
 namespace Vallalor.Babel.Workflow.Helper.SortingArea
 {

@@ -7,7 +7,6 @@ using Vallalor.Babel.Resources;
 using Vallalor.Babel.Session;
 using Vallalor.Babel.Util;
 using Vallalor.Babel.Dialog;
-using Vallalor.Babel.Log.Operation;
 using Vallalor.Babel.Workflow.Operation.Exceptions;
 using Vallalor.Babel.Exceptions;
 

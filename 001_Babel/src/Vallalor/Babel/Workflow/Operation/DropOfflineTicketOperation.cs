@@ -1,5 +1,4 @@
 using Vallalor.Babel.Persistence;
-using Vallalor.Babel.Log;
 using Vallalor.Babel.Session;
 using Vallalor.Babel.BO;
 using Vallalor.Utils.Logger;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Vallalor.Babel.BO;
-using Vallalor.Babel.DAO.RemObj.Context;
 using Vallalor.Babel.Session;
 using Vallalor.Babel.Util;
 using Vallalor.Babel.Dialog;

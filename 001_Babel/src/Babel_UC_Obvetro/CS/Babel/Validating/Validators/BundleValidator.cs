@@ -9,7 +9,6 @@ using Vallalor.Babel.Util;
 using Vallalor.Babel.Validating.Validators.Exceptions;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Session;
-using Vallalor.Utils.Reflection;
 
 namespace Vallalor.Babel.Validating.Validators
 {

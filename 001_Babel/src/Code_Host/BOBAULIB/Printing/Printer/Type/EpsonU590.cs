@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Vallalor.Babel.Process;
 using Vallalor.Babel.Printing.Layout;
-using Vallalor.Babel.Status;
 using Vallalor.Babel.Configuration;
 using Vallalor.Babel.Dialog;
 using Vallalor.Babel.Resources;

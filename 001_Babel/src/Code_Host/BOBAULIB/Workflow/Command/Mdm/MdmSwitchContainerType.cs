@@ -2,7 +2,6 @@ using Vallalor.Babel.BO;
 using Vallalor.Babel.Exceptions;
 using Vallalor.Babel.Workflow.Operation;
 using Vallalor.Babel.Process;
-using Vallalor.Babel.DataAccess;
 
 namespace Vallalor.Babel.Workflow.Command
 {

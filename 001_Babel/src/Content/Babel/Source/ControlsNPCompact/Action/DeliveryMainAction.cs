@@ -1,6 +1,4 @@
 using System;
-using Vallalor.Babel.Action.Exceptions;
-using Vallalor.Babel.Action.Helper;
 using Vallalor.Babel.BO;
 using Vallalor.Babel.BO.Util;
 using Vallalor.Babel.Config;
