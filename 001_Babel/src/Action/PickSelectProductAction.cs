@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using IContainer = Vallalor.Babel.BO.IContainer;
 using Vallalor.Babel.Action;
 using Vallalor.Babel.BO;
 using Vallalor.Babel.Controls;
