@@ -56,7 +56,7 @@ namespace Vallalor.Babel.BO
           item.MovePlant = this.TargetPlant;
           item.StorageLocation = this.From;
           item.MoveStoreLoc = this.To;
-          item.MoveType = this.P2P;
+          item.MoveType = P2P;
       }
    }
 }
