@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using Vallalor.Babel.BO;
+using Vallalor.Babel.BO.Util;
 using Vallalor.Babel.Dialog;
 using Vallalor.Babel.Exceptions;
 using Vallalor.Babel.Resources;
