@@ -8,6 +8,7 @@ using Vallalor.Babel.Navigation;
 using Vallalor.Babel.Resources;
 using Vallalor.Babel.Dialog;
 using Vallalor.Babel.BO;
+using Vallalor.Babel.Process;
 using Vallalor.Babel.Workflow.Operation;
 using Vallalor.Babel.Workflow.Operation.Exceptions;
 using Vallalor.Babel.Workflow.Command;
