@@ -163,8 +163,8 @@ namespace Vallalor.Babel.Action
                             session.SortingArea, 
                             validator.Errors, 
                             session.SortingArea.Status.Equals(SelectionItemType.Fulls) ? 
-                                Transactions.PickingSortAreaFulls : 
-                                Transactions.PickingSortAreaEmpties,
+                                Transactions.SortingArea : 
+                                Transactions.SortingAreaEmpties,
                             session.ScannedContainer))
                     {
                         throw new Exception("SortAreaScanContainerAction - OkClicked - !ErrorsHandled");

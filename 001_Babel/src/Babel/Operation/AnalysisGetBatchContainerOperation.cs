@@ -24,7 +24,7 @@ namespace Vallalor.Babel.Workflow.Operation {
                 throw new ActionAbortedException();
             }
             Product prd = session.ScannedContainer is IceBin ? (session.ScannedContainer as IceBin).Content.Product : session.ScannedContainer.FullProduct;
-            if (prd.Analysis == Analysis.NoAnalyses) {
+            if (prd.Analysis == Analysis.NoAnalysis) {
                 BabelDialog.Show(manager.GetString("ANALYSIS_CONTAINER_NOT_ANALIZABLE"));
                 throw new ActionAbortedException();
             }

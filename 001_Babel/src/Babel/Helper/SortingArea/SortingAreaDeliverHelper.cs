@@ -52,7 +52,7 @@ namespace Vallalor.Babel.Workflow.Helper.SortingArea {
 
             deliveryItem = GetDeliveryItem(delivery);
             if (deliveryItem == null) {
-                DeliveryItemCreator deliveryItemCreator = new DeliveryItemCreator(delivery, delivery.IsClaim ? DeliveryItemType.Claim : DeliveryItemType.Delivery);
+                DeliveryItemCreator deliveryItemCreator = new DeliveryItemCreator(delivery, delivery.IsClaim ? DeliveryItemType.Claim : DeliveryItemType.AnyReturn);
                 deliveryItemCreator.CreateDeliveryItem(container, delivery.IsClaim ? "02" : "01");
                 if (sortingArea.Status == clp.Status) {
                     sortingArea.AddedContainer.Add(clp);

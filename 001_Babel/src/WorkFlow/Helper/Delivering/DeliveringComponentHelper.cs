@@ -12,7 +12,7 @@ namespace Vallalor.Babel.Workflow.Helper.Delivering
         BabelSession session = BabelSession.Instance;
 
         public DeliveringComponentHelper(Delivery delivery, IContainer container) : 
-            base(delivery, container, ((delivery.IsComponent) ? DeliveryItemType.Component : DeliveryItemType.Container))
+            base(delivery, container, ((delivery.IsComponent) ? DeliveryItemType.Component : DeliveryItemType.DeliverReturnsPo))
         {
             // all in base
         }

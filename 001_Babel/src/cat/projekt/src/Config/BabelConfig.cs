@@ -233,7 +233,7 @@ namespace Vallalor.Babel.Config
             }
             else if (BabelConfig.Configuration.Mode.ToUpper().Equals("WARN"))
             {
-                mode = Vallalor.Utils.Logger.Mode.Warnings;
+                mode = Vallalor.Utils.Logger.Mode.Warn;
             }
             else if (BabelConfig.Configuration.Mode.ToUpper().Equals("PERSISTENCE"))
             {
@@ -241,7 +241,7 @@ namespace Vallalor.Babel.Config
             }
             else if (BabelConfig.Configuration.Mode.ToUpper().Equals("ERROR"))
             {
-                mode = Vallalor.Utils.Logger.Mode.Errors;
+                mode = Vallalor.Utils.Logger.Mode.Error;
             }
 
             String logFile = Vallalor.Utils.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) 
