@@ -17,6 +17,7 @@ using Vallalor.Utils.Messages;
 
 namespace Vallalor.Babel.Update
 {
+	using Process = System.Diagnostics.Process;
 	public class Updater
 	{
 		private static readonly ILogger log = LogManager.GetLogger();
