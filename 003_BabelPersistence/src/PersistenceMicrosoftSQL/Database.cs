@@ -5,7 +5,6 @@ using System.IO;
 using System.Collections;
 using Vallalor.Utils.Logger;
 using Vallalor.Utils;
-using Path = System.IO.Path;
 using Msc=Vallalor.Babel.SapWas;
 using Vallalor.Babel.BO;
 using Vallalor.Babel.BO.Util;
