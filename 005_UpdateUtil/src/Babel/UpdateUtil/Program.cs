@@ -23,7 +23,7 @@ namespace Vallalor.UpdateUtil
       String message = "Installiere Update";
       string logfile = Vallalor.Utils.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)
         + System.IO.Path.DirectorySeparatorChar + "BabelUpdate.log";
-      LogManager.CreateLogger(logfile, Mode.TESTING, 1024 * 1024, 2);
+      LogManager.CreateLogger(logfile, Mode.Debug, 1024 * 1024, 2);
 
 			log.Info("starting UpdateUtil.exe");
 			log.InfoFormat("starting with argumentcount {0}", args.Length);
