@@ -56,7 +56,7 @@ namespace Vallalor.Utils.Messages
             set
             {
                 this.messageLabel.Text = value;
-                this.Refresh();
+                this.messageLabel.Refresh();
             }
         }
     }
