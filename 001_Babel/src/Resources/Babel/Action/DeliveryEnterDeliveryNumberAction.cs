@@ -160,8 +160,8 @@ namespace Vallalor.Babel.Action
 				case Transactions.OfflineDeliveryClaim:
 					try
 					{
-						ISelectDeliveryOperation selectDeliveryOperation = new SelectDeliveryOperation();
-						WorkflowCommand command = new SelectDelivery(selectDeliveryOperation, deliveryNo, false);
+						SelectDeliveryOperation selectDeliveryOperation = new SelectDeliveryOperation();
+						ICommand command = new SelectDelivery(selectDeliveryOperation, deliveryNo, false);
 						
 						WorkflowController controller = new WorkflowController(command);
 						controller.Process(false);
@@ -192,8 +192,8 @@ namespace Vallalor.Babel.Action
 				case Transactions.OnlineDeliveryClaim:
 					try
 					{
-						ISelectDeliveryOperation selectDeliveryOperation = new SelectDeliveryOperation();
-						WorkflowCommand command = new SelectDelivery(selectDeliveryOperation, deliveryNo, true);
+						SelectDeliveryOperation selectDeliveryOperation = new SelectDeliveryOperation();
+						ICommand command = new SelectDelivery(selectDeliveryOperation, deliveryNo, true);
                         
 						WorkflowController controller = new WorkflowController(command);
 						controller.Process(true);
@@ -304,8 +304,8 @@ namespace Vallalor.Babel.Action
 						try
 						{
 							Navigator.Form.Refresh();
-							IDropOfflineTicketOperation operation = new DropOfflineTicketOperation();
-							WorkflowCommand command = new DropOfflineTicket(operation, session.ScannedOfflineTicket, true);
+							DropOfflineTicketOperation operation = new DropOfflineTicketOperation();
+							ICommand command = new DropOfflineTicket(operation, session.ScannedOfflineTicket, true);
 							WorkflowController controller = new WorkflowController(command);
 							controller.Process();
 							session.BabelIsOnline = true;
