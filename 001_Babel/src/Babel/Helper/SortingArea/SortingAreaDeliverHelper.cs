@@ -99,7 +99,7 @@ namespace Vallalor.Babel.Workflow.Helper.SortingArea {
 					if (delivery.IsClaim && container is IceBin) {
 						MassProduct iceBin = (MassProduct)(container as IceBin).Content.Clone();
 						iceBin.Quantity = -iceBin.Quantity;
-						IDeliveringHelper helper = DeliveringHelperFactory.GetInstance(DeliveryItemType.Claim, delivery, iceBin);
+						IUntrackedHelper helper = DeliveringHelperFactory.GetInstance(DeliveryItemType.Claim, delivery, iceBin);
 						helper.AddUntracked();
 					}
                 }

@@ -1,0 +1,23 @@
+using Vallalor.Babel.Process;
+using Vallalor.Babel.Session;
+using Vallalor.Babel.Workflow.Operation.Exceptions;
+
+namespace Vallalor.Babel.Workflow.Operation
+{
+    public class CompleteFillingOperation
+    {
+        private BabelSession session = BabelSession.Instance;
+
+        /// <summary>
+        /// Books the filling of the batch. The callers tell the user when it fails.
+        /// </summary>
+        /// <param name="fillBatch">the filled batch</param>
+        public void Operate(FillBatch fillBatch)
+        {
+            if (!session.CompleteFilling(fillBatch))
+            {
+                throw new ActionAbortedException();
+            }
+        }
+    }
+}
