@@ -15,7 +15,7 @@ namespace Vallalor.Babel.Validating.ErrorHandler
         {
         }
 
-        protected override Exceptions.HandleValidationErrorException HandleWrongStockType(IContainer container, string message, string caption, List<string> messages)
+        protected override HandleValidationErrorException HandleWrongStockType(IContainer container, string message, string caption, List<string> messages)
         {
             if (session.ScannedDeliverable is ScrapMovement && (container.StockType.Equals("1") || container.StockType.Equals("2")))
             {
