@@ -91,7 +91,7 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
             {
                 if (this.purchaseOrder.SelectedItem == null)
                 {
-                    if (this.d.User.ParameterActive("TOLLMA_MANDATORY_ITEM_SELECT"))
+                    if (this.session.User.ParameterActive("TOLLMA_MANDATORY_ITEM_SELECT"))
                     {
                         BabelDialog.Show(string.Format(this.manager.GetString("TOLLMA_ITEM_NOT_UNIQUE"), this.container.Barcode));
                         throw new ActionAbortedException();
@@ -102,7 +102,7 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
                     return this.MapContainerList2SelectedItem();
                 }
             }
-            foreach (PurchaseOrderItem item in base.Deliverable.Items)
+            foreach (PurchaseOrderItem item in this.Deliverable.Items)
             {
                 hashtable.Add(item, item.QuantityActual);
             }
@@ -212,8 +212,8 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
                 IPickable pickable = entry.Value as IPickable;
                 if (this.useContainerAsIs && (key is IBatchable))
                 {
-                    ((pickable as PurchaseOrderItem).Charge = (key as IBatchable).BatchNumber);
-                    ((pickable as PurchaseOrderItem).ExpireDate = (key as IBatchable).BestBeforeDate);
+                    (pickable as PurchaseOrderItem).Charge = (key as IBatchable).BatchNumber;
+                    (pickable as PurchaseOrderItem).ExpireDate = (key as IBatchable).BestBeforeDate;
                 }
                 pickable.AddPickedContainer(key);
                 if ((key is IceBin) && (key as IceBin).ContentMapped)
@@ -262,7 +262,7 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
             {
                 return true;
             }
-            if (this.d.User.ParameterActive("TOLLMA_CHECK_LAST_MVT"))
+            if (this.session.User.ParameterActive("TOLLMA_CHECK_LAST_MVT"))
             {
                 if (this.pallet != null)
                 {
@@ -303,7 +303,7 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
                 }
                 if (pallet.Cylinder.Count > 0)
                 {
-                    if (this.d.User.ParameterActive("ALERT_CONTAINERSTATE") && !this.purchaseOrder.IsCrossCompany)
+                    if (this.session.User.ParameterActive("ALERT_CONTAINERSTATE") && !this.purchaseOrder.IsCrossCompany)
                     {
                         foreach (Cylinder cylinder in pallet.Cylinder)
                         {
@@ -316,7 +316,7 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
                     }
                     num = (byte) (num | 2);
                 }
-                if (!this.PalletIsAlreadyPicked() && this.d.User.Credentials.IsValidTransaction(Vallalor.Babel.Transaction.Transactions.Palletisation))
+                if (!this.PalletIsAlreadyPicked() && this.session.User.Credentials.IsValidTransaction(Vallalor.Babel.Transaction.Transactions.Palletisation))
                 {
                     num = (byte) (num | 8);
                 }
@@ -335,7 +335,7 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
 
         private bool ContainerIsAlreadyBooked(IContainer container)
         {
-            if (container.LastMovement.IsReceiveMovement && container.LastMovement.OrderNumber.Equals(base.Deliverable.Number))
+            if (container.LastMovement.IsReceiveMovement && container.LastMovement.OrderNumber.Equals(this.Deliverable.Number))
             {
                 return true;
             }
@@ -369,7 +369,7 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
 
         private void CheckUseContainersAsIs()
         {
-            bool flag = this.d.User.ParameterActive("TOLLMA_ENTER_PRODUCTION_DATE");
+            bool flag = this.session.User.ParameterActive("TOLLMA_ENTER_PRODUCTION_DATE");
             if (!this.purchaseOrder.IsCrossCompany)
             {
                 return;
@@ -409,7 +409,7 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
                 }
                 str = str + ", " + container.Barcode;
             }
-            return BabelDialog.Show(string.Format(this.manager.GetString("QUESTION_CONTAINER_NOT_NECESSARY"), str, base.Deliverable.Number), string.Empty, MessageBoxButtons.YesNo);
+            return BabelDialog.Show(string.Format(this.manager.GetString("QUESTION_CONTAINER_NOT_NECESSARY"), str, this.Deliverable.Number), string.Empty, MessageBoxButtons.YesNo);
         }
 
         public override bool IsCorrectContainerType()
@@ -508,7 +508,7 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
 
         public override Vallalor.Babel.Dialog.DialogResult ShowNotNeededInformation()
         {
-            if ((this.d.User.ParameterActive("ALLOW_PRODUCT_CHANGE_PO") && this.d.User.Credentials.IsValidTransaction(Vallalor.Babel.Transaction.Transactions.MasterdataMaintenance)) || (this.Container.FullProduct.IsConfigurable && this.purchaseOrder.HasConfigurablePos()))
+            if ((this.session.User.ParameterActive("ALLOW_PRODUCT_CHANGE_PO") && this.session.User.Credentials.IsValidTransaction(Vallalor.Babel.Transaction.Transactions.MasterdataMaintenance)) || (this.Container.FullProduct.IsConfigurable && this.purchaseOrder.HasConfigurablePos()))
             {
                 if ((this.containerItemMapping.ExtraLoad.Count == 1) && this.Container.Equals(this.containerItemMapping.ExtraLoad[0]))
                 {
@@ -674,7 +674,7 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
         private void ChangeContainerState(IContainer container)
         {
             container.IsFull = !container.IsFull;
-            this.d.UpdateContainer(container, true);
+            this.session.UpdateContainer(container, true);
         }
 
         public override void CheckPalletisedContainerState(string status)

@@ -95,7 +95,7 @@ namespace Vallalor.Babel.Workflow.Helper.Picking {
         public override void AddContainerAsExtraload() {
             Delivery p2pDelivery = shipment.GetFirstOpenP2P();
             if (p2pDelivery == null) {
-                availabilityChecker.CheckAvailability(shipment.ItemCollection.ChangedItems.Values);
+                session.CheckAvailability(shipment.ItemCollection.ChangedItems.Values);
                 AddAssignedContainer();
             } else {
                 innerPickingHelper.AddContainerAsExtraload();

@@ -82,11 +82,31 @@ namespace Vallalor.Babel.Validating.Validators
         }
 
         /// <summary>
-        /// Checks the mandatory fields; the validators of the container types check theirs.
+        /// Checks the mandatory fields of all containers: the known full and empty material.
+        /// The validators of the container types check theirs.
         /// </summary>
         /// <param name="code">the transaction</param>
         public virtual void CheckMandatoryFields(Transactions code)
         {
+            if (container.FullProduct == null)
+            {
+                AddIncompleteClientDataError();
+                errors.Add(ValidatingError.NoValidFullMaterial, string.Format(manager.GetString("ERROR_MISSING_MANDATORY_DATA"), manager.GetString("MATERIAL") + " " + manager.GetString("FULL")));
+            }
+
+            if (container.EmptyProduct == null)
+            {
+                AddIncompleteClientDataError();
+                errors.Add(ValidatingError.NoValidEmptyMaterial, string.Format(manager.GetString("ERROR_MISSING_MANDATORY_DATA"), manager.GetString("MATERIAL") + " " + manager.GetString("EMPTY")));
+            }
+        }
+
+        private void AddIncompleteClientDataError()
+        {
+            if (!errors.Contains(ValidatingError.IncompleteClientData))
+            {
+                errors.Add(ValidatingError.IncompleteClientData, manager.GetString("ERROR_NOT_ALL_CONTAINERDATA_SPECIFIED"));
+            }
         }
 
         /// <summary>

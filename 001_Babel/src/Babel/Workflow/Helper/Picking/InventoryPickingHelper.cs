@@ -133,7 +133,7 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
         {
             DialogResult ret;
 
-            if (!d.User.ParameterActive("ALLOW_CONTAINERSTATE_CHANGE"))
+            if (!session.User.ParameterActive("ALLOW_CONTAINERSTATE_CHANGE"))
             {
                 BabelDialog.Show(
                     string.Format(manager.GetString("ERROR_WRONG_CONTAINER_STATE"),

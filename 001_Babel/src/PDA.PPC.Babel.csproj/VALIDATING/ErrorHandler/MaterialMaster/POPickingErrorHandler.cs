@@ -17,7 +17,7 @@ namespace Vallalor.Babel.Validating.ErrorHandler.Picking
 
         protected override List<string> CollectErrors(Hashtable errorTable, ValidatingError error)
         {
-            Deliverable deliverable = session.ScannedDeliverable;
+            IDeliverable deliverable = session.ScannedDeliverable;
 
             if (session.User.ParameterActive("ALLOW_PRODUCT_CHANGE_PO")  && session.User.Credentials.IsValidTransaction(Transactions.MasterdataMaintenance))
             {

@@ -97,7 +97,7 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
         {
             if (goodsMovement is ProductRededicationMovement)
             {
-                Product p = products.GetProduct(((ProductRededicationMovement)goodsMovement).MatNr);
+                Product p = session.GetProduct(((ProductRededicationMovement)goodsMovement).MatNr);
                 if (p != null && p.IsEmpty)
                     base.CheckContainerState("01");
                 else

@@ -112,7 +112,7 @@ namespace Vallalor.Babel.Workflow.Operation
                     containerChanged = true;
                 }
                 if (containerChanged) session.UpdateContainer(container);
-                filling.Container.Add(container);
+                filling.Container.Add((IBatchable)container);
             }
         }
 
