@@ -564,7 +564,7 @@ namespace Vallalor.Babel.Session
 
         public bool UploadOfflineTicket(EventHandler handler)
         {
-            g += handler;
+            StepExecuted += handler;
             bool isResultOk = true;
             try
             {
@@ -608,22 +608,22 @@ namespace Vallalor.Babel.Session
             }
             catch (WasConnectionErrorException wasEx)
             {
-                g -= handler;
+                StepExecuted -= handler;
                 throw wasEx;
             }
             catch (Exception ex)
             {
                 log.Error("Exception: UploadOfflineTicket", ex);
                 isResultOk = false;
-                g -= handler;
+                StepExecuted -= handler;
             }
-            g -= handler;
+            StepExecuted -= handler;
             return isResultOk;
         }
 
         protected void CallStepExecuted()
         {
-            g(null, EventArgs.Empty);
+            StepExecuted(null, EventArgs.Empty);
         }
 
         private static string GetConfigFile()
