@@ -15,6 +15,7 @@ using Vallalor.Babel.BO.Util;
 using Vallalor.Babel.Transaction;
 using Vallalor.Babel.Util;
 using Vallalor.Babel.SapWas;
+using Vallalor.Babel.Workflow.Operation.Exceptions;
 
 using Vallalor.Utils.Logger;
 using System.Collections;
@@ -24,6 +25,13 @@ namespace Vallalor.Babel.Session
     public partial class BabelSession
     {
         #region MEMBER VARS
+
+        private static readonly ILogger log = LogManager.GetLogger();
+
+        /// <summary>
+        /// The one session of the application
+        /// </summary>
+        public static readonly BabelSession Instance = new BabelSession();
 
         private static event System.EventHandler StepExecuted;
 
@@ -536,6 +544,129 @@ namespace Vallalor.Babel.Session
         #endregion
 
         #region PUBLIC METHODS
+        /// <summary>
+        /// Logs the user in. Online a SAP session is opened and the user, the parameters, the configuration,
+        /// the order reasons, the plant and the filling station are read; offline the user of the offline ticket is checked.
+        /// </summary>
+        /// <param name="userId">The user</param>
+        /// <param name="hashedPasswd">The password as Base64 of its MD5 hash</param>
+        /// <param name="passwd">The password as entered</param>
+        /// <param name="plantId">The plant; empty for the plant of the user</param>
+        /// <param name="force">"X" ends the session the user still runs</param>
+        /// <param name="fromOffline">True when the user of the offline ticket logs in again to upload it</param>
+        /// <returns>False when user or password are refused.</returns>
+        public bool Open(string userId, string hashedPasswd, string passwd, string plantId, string force, bool fromOffline)
+        {
+            if (!BabelIsOnline)
+            {
+                User offlineUser = scannedOfflineTicket.User;
+                if (offlineUser == null || !offlineUser.UserId.Equals(userId) || !offlineUser.Password.Equals(passwd))
+                {
+                    log.InfoFormat("Offline login of user {0} refused", userId);
+                    return false;
+                }
+                this.user = offlineUser;
+                this.plant = scannedOfflineTicket.Plant;
+                return true;
+            }
+
+            ZMCT_USER[] zmctUsers = new ZMCT_USER[0];
+            ZMCT_S_SOAP_USER_AUTH[] authorisation = new ZMCT_S_SOAP_USER_AUTH[0];
+            BAPIRET2[] message = new BAPIRET2[0];
+
+            this.InitSapWas();
+
+            try
+            {
+                log.InfoFormat("Start: Z_MCT_SOAP_LOGIN (user {0})", userId);
+                this.sessionId = this.sapwas.Z_MCT_SOAP_LOGIN(
+                    force,
+                    hashedPasswd,
+                    plantId,
+                    userId,
+                    ref authorisation,
+                    ref message,
+                    ref zmctUsers);
+                log.Debug("End:   Z_MCT_SOAP_LOGIN");
+            }
+            catch (Exception ex)
+            {
+                if (!(ex is WasConnectionErrorException))
+                {
+                    log.Error("Exception: Z_MCT_SOAP_LOGIN", ex);
+                    BabelDialog.Show(ex.Message);
+                }
+                throw (new WasConnectionErrorException());
+            }
+            if (message.Length > 0)
+            {
+                ReturnParam loginReturn = new ReturnParam(message[0]);
+                if (loginReturn.HasError(ErrorType.UserAlreadyRunsASession, ReturnParam.MessageWAS))
+                    throw (new UserAlreadyRunsASession(loginReturn.Message));
+
+                BabelDialog.Show(StringUtil.FormatMessages(message));
+                return false;
+            }
+
+            // The user of the offline ticket keeps the parameters and products stored with the ticket
+            if (!fromOffline)
+            {
+                this.User = new User(zmctUsers[0], authorisation);
+                this.User.Password = passwd;
+
+                InitParams();
+                InitConfig();
+                InitOrderReasons();
+            }
+
+            this.plant = GetPlant(plantId.Equals(string.Empty) ? this.User.Werks : plantId);
+            if (this.plant == null)
+                throw (new InvalidUserPlantException());
+            this.User.Plant = this.plant;
+
+            if (!fromOffline)
+            {
+                if (!this.User.FillStation.Equals(string.Empty))
+                    this.User.FillingStation = GetFillingStation(this.User.FillStation, true, true);
+
+                // stored with the offline ticket
+                scannedOfflineTicket.User = this.User;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Logs the user off: closes the SAP session with its locks.
+        /// </summary>
+        public void Close()
+        {
+            if (BabelIsOnline && !sessionId.Equals(string.Empty))
+            {
+                BAPIRET2[] message = new BAPIRET2[0];
+
+                this.InitSapWas();
+                try
+                {
+                    log.Debug("Start: Z_MCT_SOAP_LOGOFF");
+                    this.sapwas.Z_MCT_SOAP_LOGOFF(this.sessionId, ref message);
+                    log.Debug("End:   Z_MCT_SOAP_LOGOFF");
+                }
+                catch (Exception ex)
+                {
+                    if (!(ex is WasConnectionErrorException))
+                    {
+                        log.Error("Exception: Z_MCT_SOAP_LOGOFF", ex);
+                        BabelDialog.Show(ex.Message);
+                    }
+                }
+                foreach (BAPIRET2 bapiret in message)
+                {
+                    log.ErrorFormat("Z_MCT_SOAP_LOGOFF error message: {0}", bapiret.MESSAGE);
+                }
+            }
+            this.sessionId = string.Empty;
+        }
+
         /// <summary>
         /// Initializes the parameters starting with the "01"/client.
         /// </summary>
