@@ -84,6 +84,247 @@ namespace Vallalor.Babel.Session
             return true;
         }
 
+        /// <summary>
+        /// Complete a goods movement in SAP
+        /// </summary>
+        /// <param name="goodsMovement">The actual goods movement data</param>
+        /// <returns>A flag if the process was successfull or not</returns>
+        public bool CompleteSorting(IGoodsMovement goodsMovement)
+        {
+            return CompleteSorting(goodsMovement, new List<SapWas.ZMCT_MISSING_MVT>(), true);
+        }
+
+        /// <summary>
+        /// Complete the filling in SAP, one call per filled product
+        /// </summary>
+        /// <param name="fillBatch">The filled batch</param>
+        /// <returns>A flag if the process was successfull or not</returns>
+        public bool CompleteFilling(FillBatch fillBatch)
+        {
+            InitSapWas();
+
+            foreach (Filling filling in fillBatch.GetFillings())
+            {
+                SapWas.ZMCT_S_CONT_IDENTIFICATION[] containerTable = new SapWas.ZMCT_S_CONT_IDENTIFICATION[filling.Container.Count];
+                SapWas.BAPIRET2[] bapiRet2 = new SapWas.BAPIRET2[0];
+                int i = 0;
+                foreach (IBatchable container in filling.Container)
+                {
+                    containerTable[i] = new SapWas.ZMCT_S_CONT_IDENTIFICATION();
+                    containerTable[i].BARCODE = container.Barcode;
+                    containerTable[i].CONTAINERID = container.ContainerId;
+                    i += 1;
+                }
+
+                try
+                {
+                    log.InfoFormat("Start: Z_MCT_SOAP_COMPLETE_FILLING (batch {0}, product {1})", fillBatch.BatchNumber, filling.Product.ProductNumber);
+                    sapwas.Z_MCT_SOAP_COMPLETE_FILLING(
+                        fillBatch.AutoCrossBorderMovement ? "X" : string.Empty,
+                        fillBatch.BatchNumber,
+                        filling.BestBeforeDate,
+                        fillBatch.BookingDate,
+                        filling.ConsumptionOnly ? "X" : string.Empty,
+                        filling.FilledQuantity,
+                        fillBatch.FillingStation.FillStation,
+                        fillBatch.StorageLocation == null ? string.Empty : fillBatch.StorageLocation.Number,
+                        filling.Product.ProductNumber,
+                        filling.ProcessOrderNumber,
+                        filling.ResidualQuantity,
+                        sessionId,
+                        fillBatch.TrackedUsedAsUntracked ? "X" : string.Empty,
+                        ref containerTable,
+                        ref bapiRet2);
+                    log.Debug("End:   Z_MCT_SOAP_COMPLETE_FILLING");
+                }
+                catch (Exception ex)
+                {
+                    if (!(ex is WasConnectionErrorException))
+                    {
+                        log.Error("Exception: Z_MCT_SOAP_COMPLETE_FILLING", ex);
+                        BabelDialog.Show(ex.Message);
+                    }
+                    return false;
+                }
+
+                if (bapiRet2.Length > 0)
+                {
+                    BabelDialog.Show(StringUtil.FormatMessages(bapiRet2));
+                    HandleBrokenSession(new ReturnParam(bapiRet2[0]));
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Complete the analysis in SAP: the result, the values and the goods movement of the result
+        /// </summary>
+        /// <param name="analysing">The analysis with its goods movement</param>
+        /// <returns>A flag if the process was successfull or not</returns>
+        public bool CompleteAnalysis(Analysing analysing)
+        {
+            List<SapWas.ZMCT_S_INSPCHAR_VALUE> charList = new List<SapWas.ZMCT_S_INSPCHAR_VALUE>();
+            List<SapWas.ZMCT_S_GM_ITEM_SOAP> sItemList = new List<SapWas.ZMCT_S_GM_ITEM_SOAP>();
+            List<SapWas.ZMCT_S_GM_ITEM_CONTAINER> sContList = new List<SapWas.ZMCT_S_GM_ITEM_CONTAINER>();
+            SapWas.BAPIRET2[] bapiRet2 = new SapWas.BAPIRET2[0];
+            InitSapWas();
+
+            // the values are entered either as characteristics or as analysis value and dew point
+            if (analysing.AnalysisCharacteristics != null)
+            {
+                foreach (AnalysisCharacteristic characteristic in analysing.AnalysisCharacteristics)
+                {
+                    charList.Add(characteristic.InspCharValue);
+                }
+            }
+
+            foreach (GMItem item in analysing.GoodsMovement.Items)
+            {
+                sItemList.Add(item.itemData);
+                for (int i = 0; i < item.PickedContainerCount; i++)
+                {
+                    SapWas.ZMCT_S_GM_ITEM_CONTAINER cont = new SapWas.ZMCT_S_GM_ITEM_CONTAINER();
+                    cont.BARCODE = item.GetPickedContainer(i).Barcode;
+                    cont.ITEM_NUMBER = item.ItemNumber;
+                    cont.MOVEMENTSTATUS = "01";
+                    sContList.Add(cont);
+                }
+            }
+
+            SapWas.ZMCT_S_INSPCHAR_VALUE[] charValues = charList.ToArray();
+            SapWas.ZMCT_S_GM_ITEM_SOAP[] itemStatus = sItemList.ToArray();
+            SapWas.ZMCT_S_GM_ITEM_CONTAINER[] containerStatus = sContList.ToArray();
+
+            try
+            {
+                log.InfoFormat("Start: Z_MCT_SOAP_COMPLETE_ANALYSIS (batch {0}, result {1})", analysing.BatchNumber, analysing.AnalysisResult);
+                sapwas.Z_MCT_SOAP_COMPLETE_ANALYSIS(
+                    analysing.AnalysisResult,
+                    analysing.AnalysisValue,
+                    analysing.BatchNumber,
+                    analysing.GoodsMovement.PostingDate,
+                    analysing.GoodsMovement.Number,
+                    analysing.DewPoint,
+                    analysing.Product.ProductNumber,
+                    sessionId,
+                    ref charValues,
+                    ref itemStatus,
+                    ref containerStatus,
+                    ref bapiRet2);
+                log.Debug("End:   Z_MCT_SOAP_COMPLETE_ANALYSIS");
+            }
+            catch (Exception ex)
+            {
+                if (!(ex is WasConnectionErrorException))
+                {
+                    log.Error("Exception: Z_MCT_SOAP_COMPLETE_ANALYSIS", ex);
+                    BabelDialog.Show(ex.Message);
+                }
+                return false;
+            }
+
+            if (bapiRet2.Length > 0)
+            {
+                BabelDialog.Show(StringUtil.FormatMessages(bapiRet2));
+                HandleBrokenSession(new ReturnParam(bapiRet2[0]));
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Complete the toll manufacturing in SAP: the received purchase order items with their containers
+        /// </summary>
+        /// <param name="purchaseOrder">The purchase order</param>
+        /// <param name="pallet">The pallet the cylinders were palletised on, or null</param>
+        /// <returns>A flag if the process was successfull or not</returns>
+        public bool CompleteTollManufacturing(PurchaseOrder purchaseOrder, Pallet pallet)
+        {
+            List<SapWas.ZMCT_S_PO_ITEM> sItemList = new List<SapWas.ZMCT_S_PO_ITEM>();
+            List<SapWas.ZMCT_S_GM_ITEM_CONTAINER> sContList = new List<SapWas.ZMCT_S_GM_ITEM_CONTAINER>();
+            List<SapWas.ZMCT_S_CONCONTENT_BC> contentList = new List<SapWas.ZMCT_S_CONCONTENT_BC>();
+            SapWas.BAPIRET2[] bapiRet2 = new SapWas.BAPIRET2[0];
+            InitSapWas();
+
+            foreach (PurchaseOrderItem item in purchaseOrder.Items)
+            {
+                SapWas.ZMCT_S_PO_ITEM poItem = new SapWas.ZMCT_S_PO_ITEM();
+                poItem.CHARG = item.Charge;
+                poItem.CONTAINERSTATUS = item.ContainerStatus;
+                poItem.EXPIREDATE = item.ExpireDate;
+                poItem.LGORT = item.LagerOrt;
+                poItem.MATNR = item.MatNr;
+                poItem.PO_ITEM = item.ItemNumber;
+                poItem.PO_NUMBER = item.PoNumber;
+                poItem.QUANTITY_ACTUAL = item.QuantityActual;
+                poItem.QUANTITY_ORDERED = item.QuantityOrdered;
+                poItem.S_ORD_ITEM = item.SalesOrderItem;
+                poItem.SALES_ORD = item.SalesOrder;
+                poItem.STOCKTYPE = item.Stocktype;
+                poItem.UNIT = item.Unit;
+                poItem.UPDATEFLAG = item.UpdateFlag;
+                poItem.WERKS = item.Werks;
+                sItemList.Add(poItem);
+
+                for (int i = 0; i < item.PickedContainerCount; i++)
+                {
+                    SapWas.ZMCT_S_GM_ITEM_CONTAINER cont = new SapWas.ZMCT_S_GM_ITEM_CONTAINER();
+                    cont.BARCODE = item.GetPickedContainer(i).Barcode;
+                    cont.ITEM_NUMBER = item.ItemNumber;
+                    cont.MOVEMENTSTATUS = "01";
+                    sContList.Add(cont);
+                }
+            }
+
+            if (pallet != null)
+            {
+                foreach (Cylinder cylinder in pallet.Cylinder)
+                {
+                    SapWas.ZMCT_S_CONCONTENT_BC content = new SapWas.ZMCT_S_CONCONTENT_BC();
+                    content.BARCODE_SUB = cylinder.Barcode;
+                    content.BARCODE_SUPER = pallet.Barcode;
+                    contentList.Add(content);
+                }
+            }
+
+            SapWas.ZMCT_S_PO_ITEM[] itemStatus = sItemList.ToArray();
+            SapWas.ZMCT_S_GM_ITEM_CONTAINER[] containerStatus = sContList.ToArray();
+            SapWas.ZMCT_S_CONCONTENT_BC[] contentBc = contentList.ToArray();
+
+            try
+            {
+                log.InfoFormat("Start: Z_MCT_SOAP_COMPLETE_TOLLMANUF (PO {0})", purchaseOrder.Number);
+                sapwas.Z_MCT_SOAP_COMPLETE_TOLLMANUF(
+                    purchaseOrder.Date,
+                    purchaseOrder.Number,
+                    purchaseOrder.RefDocNo == null ? string.Empty : purchaseOrder.RefDocNo,
+                    sessionId,
+                    ref contentBc,
+                    ref itemStatus,
+                    ref containerStatus,
+                    ref bapiRet2);
+                log.Debug("End:   Z_MCT_SOAP_COMPLETE_TOLLMANUF");
+            }
+            catch (Exception ex)
+            {
+                if (!(ex is WasConnectionErrorException))
+                {
+                    log.Error("Exception: Z_MCT_SOAP_COMPLETE_TOLLMANUF", ex);
+                    BabelDialog.Show(ex.Message);
+                }
+                return false;
+            }
+
+            if (bapiRet2.Length > 0)
+            {
+                BabelDialog.Show(StringUtil.FormatMessages(bapiRet2));
+                HandleBrokenSession(new ReturnParam(bapiRet2[0]));
+                return false;
+            }
+            return true;
+        }
+
         public bool CompleteReduceIcebinQuantity(CostcenterMovement gm, IceBin icebin)
         {
 
