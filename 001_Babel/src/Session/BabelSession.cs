@@ -567,6 +567,127 @@ namespace Vallalor.Babel.Session
 
             return true;
         }
+
+        /// <summary>
+        /// Maps a container with a temporary barcode onto the real container.
+        /// </summary>
+        /// <param name="temporaryContainer">The container with the temporary barcode</param>
+        /// <param name="container">The real container</param>
+        /// <returns>A flag if the process was successfull or not</returns>
+        public bool MapContainer(IContainer temporaryContainer, IContainer container)
+        {
+            ZMCT_S_CONT_IDENTIFICATION[] identData = new ZMCT_S_CONT_IDENTIFICATION[1];
+            ZMCT_S_CONT_IDENTIFICATION[] temporaryIdentData = new ZMCT_S_CONT_IDENTIFICATION[1];
+            BAPIRET2[] messages = new BAPIRET2[0];
+
+            identData[0] = new ZMCT_S_CONT_IDENTIFICATION();
+            identData[0].BARCODE = container.Barcode;
+            identData[0].CONTAINERID = container.ContainerId;
+            temporaryIdentData[0] = new ZMCT_S_CONT_IDENTIFICATION();
+            temporaryIdentData[0].BARCODE = temporaryContainer.Barcode;
+            temporaryIdentData[0].CONTAINERID = temporaryContainer.ContainerId;
+
+            this.InitSapWas();
+            try
+            {
+                log.InfoFormat("Start: Z_MCT_SOAP_MAP_CONTAINER (barcode {0} to {1})", temporaryContainer.Barcode, container.Barcode);
+                sapwas.Z_MCT_SOAP_MAP_CONTAINER(sessionId, ref identData, ref temporaryIdentData, ref messages);
+                log.Debug("End:   Z_MCT_SOAP_MAP_CONTAINER");
+            }
+            catch (Exception ex)
+            {
+                if (!(ex is WasConnectionErrorException))
+                {
+                    log.Error("Exception: Z_MCT_SOAP_MAP_CONTAINER", ex);
+                    BabelDialog.Show(ex.Message);
+                }
+
+                return false;
+            }
+
+            if (messages.Length > 0)
+            {
+                BabelDialog.Show(StringUtil.FormatMessages(messages));
+                HandleBrokenSession(new ReturnParam(messages[0]));
+                return false;
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Maps the history of a temporary barcode onto a container.
+        /// </summary>
+        /// <param name="containerId">The container</param>
+        /// <param name="temporaryBarcode">The temporary barcode</param>
+        /// <returns>A flag if the process was successfull or not</returns>
+        public bool MapContainerHistory(string containerId, string temporaryBarcode)
+        {
+            BAPIRET2[] messages = new BAPIRET2[0];
+            this.InitSapWas();
+            try
+            {
+                log.InfoFormat("Start: Z_MCT_SOAP_MAP_CONT_HISTORY (ContainerID {0})", containerId);
+                sapwas.Z_MCT_SOAP_MAP_CONT_HISTORY(temporaryBarcode, containerId, sessionId, ref messages);
+                log.Debug("End:   Z_MCT_SOAP_MAP_CONT_HISTORY");
+            }
+            catch (Exception ex)
+            {
+                if (!(ex is WasConnectionErrorException))
+                {
+                    log.Error("Exception: Z_MCT_SOAP_MAP_CONT_HISTORY", ex);
+                    BabelDialog.Show(ex.Message);
+                }
+
+                return false;
+            }
+
+            if (messages.Length > 0)
+            {
+                BabelDialog.Show(StringUtil.FormatMessages(messages));
+                HandleBrokenSession(new ReturnParam(messages[0]));
+                return false;
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Stores the RFID tag of a container.
+        /// </summary>
+        /// <param name="containerId">The container</param>
+        /// <param name="rfidTag">The RFID tag</param>
+        /// <returns>A flag if the process was successfull or not</returns>
+        public bool SetRfidTag(string containerId, string rfidTag)
+        {
+            BAPIRET2[] messages = new BAPIRET2[0];
+            this.InitSapWas();
+            try
+            {
+                log.InfoFormat("Start: Z_MCT_SOAP_SET_RFID_TAG (ContainerID {0})", containerId);
+                sapwas.Z_MCT_SOAP_SET_RFID_TAG(containerId, rfidTag, sessionId, ref messages);
+                log.Debug("End:   Z_MCT_SOAP_SET_RFID_TAG");
+            }
+            catch (Exception ex)
+            {
+                if (!(ex is WasConnectionErrorException))
+                {
+                    log.Error("Exception: Z_MCT_SOAP_SET_RFID_TAG", ex);
+                    BabelDialog.Show(ex.Message);
+                }
+
+                return false;
+            }
+
+            if (messages.Length > 0)
+            {
+                BabelDialog.Show(StringUtil.FormatMessages(messages));
+                HandleBrokenSession(new ReturnParam(messages[0]));
+                return false;
+            }
+
+            return true;
+        }
         #endregion
 
         #endregion

@@ -749,6 +749,51 @@ namespace Vallalor.Babel.Session
             return cMessages;
         }
 
+        /// <summary>
+        /// Setzt oder löscht eine Nachricht an einem Behälter.
+        /// </summary>
+        /// <param name="message">Die Nachricht mit dem Behälter.</param>
+        /// <param name="delete">True, wenn die Nachricht gelöscht wird.</param>
+        /// <returns>True, wenn erfolgreich.</returns>
+        public bool SetContainerMessage(ContainerMessage message, bool delete)
+        {
+            BAPIRET2[] BapiRetTab = new BAPIRET2[0];
+            ZMCT_S_CONT_MSG_SOAP[] messages = new ZMCT_S_CONT_MSG_SOAP[1];
+            messages[0] = new ZMCT_S_CONT_MSG_SOAP();
+            messages[0].CONTAINERID = message.ContainerId;
+            messages[0].MSGNO = message.MessageNumber;
+            messages[0].MSGTEXT = message.MessageText;
+            messages[0].MSGTYPE = message.MessageType;
+            InitSapWas();
+
+            try
+            {
+                log.DebugFormat("Start: Z_MCT_SOAP_SET_CONTAINER_MSG (ContainerID {0})", message.ContainerId);
+                sapwas.Z_MCT_SOAP_SET_CONTAINER_MSG(delete ? "X" : string.Empty, SessionId,
+                    ref messages,
+                    ref BapiRetTab);
+                log.Debug("End:   Z_MCT_SOAP_SET_CONTAINER_MSG");
+            }
+            catch (Exception ex)
+            {
+                if (!(ex is WasConnectionErrorException))
+                {
+                    log.Error("Exception: Z_MCT_SOAP_SET_CONTAINER_MSG", ex);
+                    Dialog.BabelDialog.Show(ex.Message);
+                }
+                return false;
+            }
+
+            if (BapiRetTab.Length > 0)
+            {
+                Dialog.BabelDialog.Show(Util.StringUtil.FormatMessages(BapiRetTab));
+                HandleBrokenSession(new ReturnParam(BapiRetTab[0]));
+                return false;
+            }
+
+            return true;
+        }
+
 
         /// <summary>
         /// Lädt den Batchnamen.

@@ -572,6 +572,16 @@ namespace Vallalor.Babel.Session
             return delivery;
         } // end GetDelivery
 
+        /// <summary>
+        /// Writes the key data of a delivery item read from SAP into the log.
+        /// </summary>
+        private void LogDeliveryItem(ZMCT_S_DELIVERYITEM deliveryItem)
+        {
+            log.DebugFormat("Deliveryitem: delivery {0}, item {1}, material {2}, quantity {3} {4}",
+                deliveryItem.DELIVERY_NUMBER, deliveryItem.ITEM_NUMBER, deliveryItem.MATNR,
+                deliveryItem.QUANTITY_ORDERED, deliveryItem.UNIT);
+        } // end LogDeliveryItem
+
         public bool GetPricing(Delivery delivery)
         {
             InitSapWas();

@@ -624,5 +624,44 @@ namespace Vallalor.Babel.Session {
 
 			return true;
 		}
+
+		/// <summary>
+		/// Writes the container service history of the containers for a delivery.
+		/// </summary>
+		/// <param name="containers">The containers the services were charged for</param>
+		/// <param name="deliveryNumber">The delivery the services were charged with</param>
+		/// <param name="flag">The history flag</param>
+		/// <param name="byPlant">True when the services are read by plant</param>
+		public void SetContainerServiceHist(List<IContainer> containers, string deliveryNumber, string flag, bool byPlant) {
+			InitSapWas();
+			BAPIRET2[] returnParams = new BAPIRET2[0];
+			ZMCT_S_CONT_IDENTIFICATION[] sapContainer = new ZMCT_S_CONT_IDENTIFICATION[containers.Count];
+
+			int containerCount = 0;
+			foreach (IContainer container in containers) {
+				sapContainer[containerCount] = new ZMCT_S_CONT_IDENTIFICATION();
+				sapContainer[containerCount].CONTAINERID = container.ContainerId;
+				sapContainer[containerCount].BARCODE = container.Barcode;
+				containerCount++;
+			}
+
+			try {
+				log.DebugFormat("Start: Z_MCT_SOAP_SET_CSERVICE_HIST (number {0})", deliveryNumber);
+				sapwas.Z_MCT_SOAP_SET_CSERVICE_HIST(byPlant ? "X" : string.Empty, flag, sessionId, deliveryNumber, ref sapContainer, ref returnParams);
+				log.Debug("End:   Z_MCT_SOAP_SET_CSERVICE_HIST");
+			}
+			catch (Exception e) {
+				if (!(e is WasConnectionErrorException)) {
+					log.Error("Exception: Z_MCT_SOAP_SET_CSERVICE_HIST", e);
+					BabelDialog.Show(e.Message);
+				}
+				return;
+			}
+
+			if (returnParams.Length > 0) {
+				BabelDialog.Show(StringUtil.FormatMessages(returnParams));
+				HandleBrokenSession(new ReturnParam(returnParams[0]));
+			}
+		}
 	}
 }
