@@ -38,7 +38,7 @@ namespace Vallalor.Babel.Session
 
             var missMvts = missMvtTemp.ToArray();
 
-            foreach (var item in goodsMovement.Items)
+            foreach (GMItem item in goodsMovement.Items)
             {
                 sItemList.Add(item.itemData);
                 for (int i = 0; i < item.PickedContainerCount; i++)
@@ -332,7 +332,7 @@ namespace Vallalor.Babel.Session
 
             var itemStatus = new SapWas.ZMCT_S_GM_ITEM_SOAP[0];
             var bapiRet2 = new SapWas.BAPIRET2[0];
-            foreach (var item in gm.Items)
+            foreach (GMItem item in gm.Items)
             {
                 sItemList.Add(item.itemData);
             }
