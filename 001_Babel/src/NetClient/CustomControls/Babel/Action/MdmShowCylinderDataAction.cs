@@ -213,7 +213,7 @@ namespace Vallalor.Babel.Action
                     Navigate("inventoryScanContainerView");
                     break;
                 case Transactions.ProductRededication:
-                    Navigate("sortScanContainerView");
+                    Navigate("sortScanContainersView");
                     break;
                 case Transactions.OnlineDelivery:
                     if (Navigator.HasReturnMark())
@@ -239,7 +239,7 @@ namespace Vallalor.Babel.Action
                     if (Navigator.HasReturnMark())
                         Navigator.BackToLastMark();
                     else
-                        Navigate("pickFullContainerListAction");
+                        Navigate("pickFullContainerListView");
                     break;
                 case Transactions.Testing:
                     if (session.Testing.Container.IsFull)
