@@ -11,6 +11,7 @@ using Vallalor.Babel.Workflow.Operation;
 using Vallalor.Utils.Logger;
 using Vallalor.Babel.Navigation;
 using Vallalor.Babel.Workflow;
+using Vallalor.Babel.Controls;
 
 #endregion
 

@@ -18,6 +18,7 @@ using Vallalor.Babel.Workflow.Operation;
 using Vallalor.Babel.Workflow.Operation.Exceptions;
 using Vallalor.Utils.Logger;
 using Vallalor.Babel.Navigation;
+using Vallalor.Babel.Controls;
 
 #endregion
 
