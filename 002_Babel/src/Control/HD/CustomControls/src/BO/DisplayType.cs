@@ -1,0 +1,13 @@
+namespace Vallalor.Babel.CustomControls.BO
+{
+    /// <summary>
+    /// Kind of item a product list shows.
+    /// </summary>
+    public enum DisplayType
+    {
+        Product,
+        ItemToContainer,
+        INVENTORYITEM,
+        UNLOADITEM
+    }
+}
