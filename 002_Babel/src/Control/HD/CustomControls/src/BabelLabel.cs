@@ -92,11 +92,10 @@ namespace Vallalor.Babel.CustomControls
         /// <param name="minHeight">Minimum height</param>
         public void SetRequiredHeight(int minHeight)
         {
-            int lineHeight = Font.Height;
-            Size textSize = TextRenderer.MeasureText(Text, Font, new Size(Width, Int32.MaxValue), TextFormatFlags.WordBreak);
-            int neededLines = Math.Max(1, (textSize.Height + lineHeight - 1) / lineHeight);
-            int height = Math.Min(neededLines, Math.Max(1, lines)) * lineHeight + Padding.Vertical;
-            Height = Math.Max(minHeight, height);
+            int lineHeight = TextRenderer.MeasureText("X", Font).Height;
+            int textHeight = TextRenderer.MeasureText(Text, Font, new Size(Width, Int32.MaxValue), TextFormatFlags.WordBreak).Height;
+            int neededLines = Math.Max(1, (textHeight + lineHeight - 1) / lineHeight);
+            Height = Math.Max(minHeight, Math.Min(neededLines, Math.Max(1, lines)) * lineHeight);
         }
 
         #endregion

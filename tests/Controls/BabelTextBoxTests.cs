@@ -1,0 +1,48 @@
+using System.Windows.Forms;
+using Vallalor.Babel.CustomControls;
+using Xunit;
+
+namespace Babel.Tests.Controls
+{
+    /// <summary>
+    /// What each kind of text box lets in when the user types.
+    /// </summary>
+    [Collection("WinForms")]
+    public class BabelTextBoxTests
+    {
+        /// <summary>
+        /// Text box that takes typed keys the way the control does: a key the box handles is dropped.
+        /// </summary>
+        private class TypedTextBox : BabelTextBox
+        {
+            public string Type(string keys)
+            {
+                foreach (char key in keys)
+                {
+                    KeyPressEventArgs e = new KeyPressEventArgs(key);
+                    OnKeyPress(e);
+                    if (!e.Handled)
+                    {
+                        Text += e.KeyChar;
+                    }
+                }
+                return Text;
+            }
+        }
+
+        [Theory]
+        [InlineData(TextBoxType.NUM, "a1.b2,3", "123")]
+        [InlineData(TextBoxType.NumericDecimal, "a1.b2,3", "1.2,3")]
+        [InlineData(TextBoxType.Date, "01.02/2024x", "01.022024")]
+        [InlineData(TextBoxType.UpperTextBox, "ab-1", "AB-1")]
+        [InlineData((TextBoxType)3, "Ab.1 x", "Ab.1 x")]
+        public void TypedTextKeepsOnlyWhatTheTypeAllows(TextBoxType type, string keys, string expected)
+        {
+            using (TypedTextBox box = new TypedTextBox())
+            {
+                box.TextBoxType = type;
+                Assert.Equal(expected, box.Type(keys));
+            }
+        }
+    }
+}
