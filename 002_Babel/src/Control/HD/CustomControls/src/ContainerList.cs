@@ -28,7 +28,7 @@ namespace Vallalor.Babel.CustomControls
         /// </summary>
         public ContainerList()
         {
-            View = View.Details;
+            View = System.Windows.Forms.View.Details;
             FullRowSelect = true;
         }
 

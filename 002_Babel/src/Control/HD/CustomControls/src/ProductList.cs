@@ -51,7 +51,7 @@ namespace Vallalor.Babel.CustomControls
         /// </summary>
         public ProductList()
         {
-            View = View.Details;
+            View = System.Windows.Forms.View.Details;
             FullRowSelect = true;
         }
 
