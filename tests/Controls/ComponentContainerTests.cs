@@ -11,7 +11,7 @@ namespace Babel.Tests.Controls
     public class ComponentContainerTests
     {
         [Fact]
-        public void HiddenChildrenLeaveNoGapAndTheContainerTakesTheHeightItNeeds()
+        public void HiddenChildrenLeaveNoGapAndTheContainerTakesTheHeightItNeedsOnceShown()
         {
             using (Form form = new Form())
             {
@@ -27,11 +27,16 @@ namespace Babel.Tests.Controls
                     buttons[i].Size = new System.Drawing.Size(196, 20);
                     container.Controls.Add(buttons[i]);
                 }
-                form.Controls.Add(container);
-                buttons[1].Visible = false;
+                UserControl view = new UserControl();
+                view.Controls.Add(container);
+                form.Controls.Add(view);
                 form.Show();
+                view.Hide();
 
+                // as a screen does it: hide a button and recompute while the view is still hidden, then show the view
+                buttons[1].Visible = false;
                 container.Recompute();
+                view.Visible = true;
 
                 Assert.Equal(new System.Drawing.Point(5, 5), buttons[0].Location);
                 Assert.Equal(new System.Drawing.Point(5, 35), buttons[2].Location);
