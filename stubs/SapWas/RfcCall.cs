@@ -83,10 +83,12 @@ namespace Vallalor.Babel.SapWas.StandIn
         }
 
         /// <summary>
-        /// Sets an out parameter or a table.
+        /// Sets an out parameter or a table; the function must have a parameter of that name.
         /// </summary>
         public void Set(string name, object value)
         {
+            if (!values.ContainsKey(name))
+                throw new ArgumentException(function + " has no parameter " + name);
             values[name] = value;
         }
 
@@ -95,7 +97,7 @@ namespace Vallalor.Babel.SapWas.StandIn
         /// </summary>
         public void SetTable<T>(string name, List<T> rows)
         {
-            values[name] = rows.ToArray();
+            Set(name, rows.ToArray());
         }
 
         /// <summary>
