@@ -11,6 +11,7 @@ using Vallalor.Babel.BO.Util;
 using Vallalor.Babel.Session;
 using Vallalor.Babel.Persistence;
 using Vallalor.BabelPersistence.Persistence.Crypt;
+using Path = System.IO.Path;
 
 namespace Vallalor.BabelPersistence.Persistence
 {
@@ -106,7 +107,7 @@ namespace Vallalor.BabelPersistence.Persistence
 
 		private const string connectionWinCE = "Data Source=\\Application\\Babel II\\Data\\babel.db;New=False;Compress=True;";
 		
-		private const String connectionWin32 = "Data Source=Data\\babel.db;New=False;Compress=True;";
+		private const String connectionWin32 = "Data Source=Data/babel.db;New=False;Compress=True;";
 
 		private void CreateTables()
 		{		

@@ -38,6 +38,7 @@ namespace Vallalor.BabelPersistence.Persistence
             lock (instance.queue.SyncRoot)
             {
                 instance.queue.Enqueue(t);
+                AsyncDataProcessor.Idle.Reset();
                 //signal data waiting...
                 TransactionQueue.DataInQueue.Set();
             }
