@@ -38,7 +38,7 @@ namespace Vallalor.UpdateUtil.Update
 				Process parent = Process.GetProcessById(int.Parse(parentProcess));
 				if (parent != null && !parent.HasExited)
 				{
-					parent.WaitForExit();
+					while (!parent.HasExited) { System.Threading.Thread.Sleep(500); }
 				}
 			}
 			catch (Exception e)
