@@ -127,6 +127,15 @@ namespace Vallalor.Babel.BO
             get { return data.SALES_ORD; }
         }
 
+        /// <summary>
+        /// Sales order item of a configurable product.
+        /// </summary>
+        public string SalesOrderItem
+        {
+            get { return posNr; }
+            set { posNr = value; }
+        }
+
         public string SpecStock
         {
             get { return data.SPEC_STOCK; }

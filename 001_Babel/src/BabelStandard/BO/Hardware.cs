@@ -1,52 +1,15 @@
 using System;
-using Vallalor.Babel.CustomControls.BO;
 
 namespace Vallalor.Babel.BO
 {
     /// <summary>
-    /// A hardware service (e.g. a valve) that SAP knows and that is added to containers in the container services.
+    /// A hardware product (e.g. a valve) that SAP knows: added to containers as a service in the
+    /// container services, and booked as an untracked product when sorting hardware.
     /// </summary>
-    public class Hardware : IService
+    public class Hardware : ExtraService
     {
-        private Product product;
-
-        public Hardware(Product product)
+        public Hardware(Product product) : base(product)
         {
-            this.product = product;
         }
-
-        public Product Product
-        {
-            get { return product; }
-        }
-
-        #region IContainerItem Members
-
-        public String DisplayedBarcode
-        {
-            get { return product.ProductNumber; }
-        }
-
-        public String DisplayedContainerType
-        {
-            get { return String.Empty; }
-        }
-
-        public String DisplayedMaterialNumber
-        {
-            get { return product.ProductNumber; }
-        }
-
-        public String DisplayedScannedType
-        {
-            get { return String.Empty; }
-        }
-
-        public String DisplayedMaterialDescr
-        {
-            get { return product.GetProductDescription().Description; }
-        }
-
-        #endregion
     }
 }

@@ -68,9 +68,9 @@ namespace Vallalor.Babel.Process
             set { container = value; }
         }
 
-        public string BatchSize
+        public int BatchSize
         {
-            get { return container.Count.ToString(); }
+            get { return container.Count; }
         }
 
         /// <summary>
