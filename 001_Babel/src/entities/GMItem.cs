@@ -14,6 +14,7 @@ namespace Vallalor.Babel.BO
         private ZMCT_S_GM_ITEM_SOAP data = new ZMCT_S_GM_ITEM_SOAP();
         private Product product;
         private string posNr;
+        private string containerStorageLoc;
         private bool modified = true;
 
         private BabelResourceManager manager = BabelResourceManager.Instance;
@@ -56,7 +57,8 @@ namespace Vallalor.Babel.BO
             this.data.BATCH = batch != null ? batch : string.Empty;
             this.data.SALES_ORD = aufNr != null ? aufNr : string.Empty;
             this.posNr = posNr != null ? posNr : string.Empty;
-            this.StorageLocation = storageLoc != null ? storageLoc : string.Empty;
+            this.containerStorageLoc = storageLoc != null ? storageLoc : string.Empty;
+            this.StorageLocation = this.containerStorageLoc;
             this.data.UNIT = this.product != null ? this.product.SalesUnit : ABabelObjectConst.salesUnitPiece;
             this.Plant = string.Empty;
             this.MoveMatNr = string.Empty;
@@ -174,7 +176,7 @@ namespace Vallalor.Babel.BO
 
         /// <summary>
         /// Whether the container belongs to this item: same material in its status, batch,
-        /// sales order reference and storage location.
+        /// sales order reference and storage location of the containers the item was created for.
         /// </summary>
         public bool Accepts(IContainer container)
         {
@@ -184,7 +186,7 @@ namespace Vallalor.Babel.BO
                 && data.BATCH.Equals(batch)
                 && SalesOrder.Equals(container.AufNr)
                 && this.posNr.Equals(container.PosNr)
-                && StorageLocation.Equals(container.StorageLoc);
+                && this.containerStorageLoc.Equals(container.StorageLoc);
         }
 
         /// <summary>
