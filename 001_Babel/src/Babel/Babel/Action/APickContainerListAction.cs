@@ -525,7 +525,7 @@ namespace Vallalor.Babel.Action
                 BabelDialog.Show(string.Format(manager.GetString("ERROR_DELIVERY_OR_SHIPMENT_ALREADY_PICKED"), deliverable.Number),
                                     string.Empty, MessageBoxButtons.YesNo)
                 :
-                DialogResult.Ok;
+                DialogResult.OK;
             switch (result)
             {
                 case DialogResult.Yes:

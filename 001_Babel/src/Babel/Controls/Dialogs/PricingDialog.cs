@@ -41,7 +41,7 @@ namespace Vallalor.Babel.Dialog
         private Label labelProceed;
         private Label labelActionDummy;
 
-        private DialogResult result = DialogResult.None;
+        private DialogResult result = Dialog.DialogResult.None;
 
         #region Private Constructor
 
@@ -104,19 +104,19 @@ namespace Vallalor.Babel.Dialog
 
         private void cashSales_Click(object sender, EventArgs e)
         {
-            this.result = DialogResult.Yes;
+            this.result = Dialog.DialogResult.Yes;
             this.Close();
         }
 
         private void rushOrder_Click(object sender, EventArgs e)
         {
-            this.result = DialogResult.No;
+            this.result = Dialog.DialogResult.No;
             this.Close();
         }
 
         private void cancel_Click(object sender, EventArgs e)
         {
-            this.result = DialogResult.Cancel;
+            this.result = Dialog.DialogResult.Cancel;
             this.Close();
         }
 
@@ -128,7 +128,7 @@ namespace Vallalor.Babel.Dialog
                 case Keys.Escape:
                 case Keys.End:
                     e.Handled = true;
-                    this.result = DialogResult.Cancel;
+                    this.result = Dialog.DialogResult.Cancel;
                     this.Close();
                     break;
                 case Keys.Up:

@@ -454,7 +454,7 @@ namespace Vallalor.Babel.Action
 			MdmInputCylinderDataView.VisibleExtraData extraData = MdmInputCylinderDataView.VisibleExtraData.TestDate;
 			if (session.MdmScreenPropertyIsVisible(MdmScreenConfig.ManufDate))
 			{
-				extraData |= MdmInputCylinderDataView.VisibleExtraData.ManufDate;
+				extraData |= MdmInputCylinderDataView.VisibleExtraData.ManufaturerDate;
 			}
 			if (session.MdmScreenPropertyIsVisible(MdmScreenConfig.CertifNumber))
 			{
@@ -462,7 +462,7 @@ namespace Vallalor.Babel.Action
 			}
 			if (session.MdmScreenPropertyIsVisible(MdmScreenConfig.ManufBatch))
 			{
-				extraData |= MdmInputCylinderDataView.VisibleExtraData.ManufBatch;
+				extraData |= MdmInputCylinderDataView.VisibleExtraData.ManufacturerBatch;
 			}
 			if (session.MdmScreenPropertyIsVisible(MdmScreenConfig.OriginCode))
 			{

@@ -238,7 +238,7 @@ namespace Vallalor.Babel.Action
                 }                
                 catch(LegacyMappingException lme)
                 {
-                    BabelDialog.Show(lme.Returns.FormatMessages());
+                    BabelDialog.Show(StringUtil.FormatMessages(lme.Returns));
                 }
                 catch
                 {
