@@ -23,7 +23,7 @@ namespace Vallalor.Babel.Action
 
         protected BabelSession session = BabelSession.Instance;
 
-        protected ISelectProductView view;
+        protected SelectProductView view;
 
         #endregion
 
@@ -61,7 +61,7 @@ namespace Vallalor.Babel.Action
 
         public override void Perform(BabelView view)
         {
-            this.view = view as ISelectProductView;
+            this.view = view as SelectProductView;
             SetScanner(false);
 
             Navigator.ActionText = manager.GetString("MODHEAD_CHOOSE_PRODUCT");
@@ -71,13 +71,15 @@ namespace Vallalor.Babel.Action
 
             if (this.view.OkButtonClicked == null)
             {
-                this.view.OkButtonClicked += new ViewActionHandler(OkClicked);
-                this.view.CancelButtonClicked += new ViewActionHandler(CancelClicked);
+                this.view.OkButtonClicked += new SelectProductView.OkButtonClickedEventHandler(OkClicked);
+                this.view.CancelButtonClicked += new SelectProductView.CancelButtonClickedEventHandler(CancelClicked);
             }
             Navigator.EnterHandler = new Navigator.EnterActionHandler(OkClicked);
             Navigator.EscapeHandler = new Navigator.EscapeActionHandler(CancelClicked);
 
-            this.view.SetProducts(DataSource, DisplayMember, ValueMember);
+            this.view.DisplayMember = DisplayMember;
+            this.view.ValueMember = ValueMember;
+            this.view.DataSource = DataSource;
             this.view.Show();
             this.view.SetInputFocus();
         }
