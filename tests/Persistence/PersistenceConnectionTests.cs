@@ -4,8 +4,13 @@ using System.Linq;
 using System.Reflection;
 using Vallalor.Babel.BO;
 using Vallalor.Babel.BO.Util;
+using Vallalor.Babel.Controls;
 using Vallalor.Babel.Persistence;
 using Vallalor.Babel.Session;
+using Vallalor.Babel.Workflow;
+using Vallalor.Babel.Workflow.Command;
+using Vallalor.Babel.Workflow.Operation;
+using Vallalor.Babel.Workflow.Operation.Exceptions;
 using Vallalor.BabelPersistence.Persistence;
 using Xunit;
 
@@ -113,6 +118,17 @@ namespace Babel.Tests.Persistence
             Assert.False(PersistenceConnection.Instance.TransactionIsRunning);
             Restart();
             Assert.Null(PersistenceConnection.Instance.GetProductMapper("0001"));
+        }
+
+        [Fact]
+        public void AFailedCommandReachesItsCallerAndLeavesNoTransactionRunning()
+        {
+            ICommand command = new SelectDelivery(new SelectDeliveryOperation(), string.Empty, true);
+            WorkflowController controller = new WorkflowController(command);
+
+            Assert.Throws<EmptyDeliveryNumberException>(() => controller.Process());
+            Assert.False(PersistenceConnection.Instance.TransactionIsRunning);
+            Assert.False(WaitCursor.IsShown);
         }
     }
 }

@@ -1,12 +1,13 @@
 using Vallalor.Babel.Controls;
+using Vallalor.Babel.Persistence;
 using Vallalor.Babel.Workflow.Command;
 using Vallalor.Utils.Logger;
 
 namespace Vallalor.Babel.Workflow
 {
     /// <summary>
-    /// Runs a command of the workflow. The exceptions of the command's operation
-    /// reach the caller, which decides where to go on.
+    /// Runs a command of the workflow in a transaction of the local database. The exceptions of the
+    /// command's operation roll the transaction back and reach the caller, which decides where to go on.
     /// </summary>
     public class WorkflowController
     {
@@ -20,7 +21,7 @@ namespace Vallalor.Babel.Workflow
         }
 
         /// <summary>
-        /// Runs the command and shows the wait cursor meanwhile.
+        /// Runs the command in a transaction of its own and shows the wait cursor meanwhile.
         /// </summary>
         public void Process()
         {
@@ -28,15 +29,16 @@ namespace Vallalor.Babel.Workflow
         }
 
         /// <summary>
-        /// Runs the command.
+        /// Runs the command and shows the wait cursor meanwhile.
         /// </summary>
-        /// <param name="showWaitCursor">shows the wait cursor while the command runs</param>
-        public void Process(bool showWaitCursor)
+        /// <param name="transaction">starts and commits a transaction of its own; false for a command
+        /// that runs inside the transaction of an outer command</param>
+        public void Process(bool transaction)
         {
             log.DebugFormat("WorkflowController - Process {0}", command.GetType().Name);
 
             // an outer controller may show the wait cursor already
-            bool waitCursorShown = showWaitCursor && !WaitCursor.IsShown;
+            bool waitCursorShown = !WaitCursor.IsShown;
             if (waitCursorShown)
             {
                 WaitCursor.Show();
@@ -44,7 +46,23 @@ namespace Vallalor.Babel.Workflow
 
             try
             {
+                if (transaction)
+                {
+                    PersistenceConnection.Instance.StartTransaction();
+                }
                 command.Execute();
+                if (transaction)
+                {
+                    PersistenceConnection.Instance.CommitTransaction();
+                }
+            }
+            catch
+            {
+                if (transaction)
+                {
+                    PersistenceConnection.Instance.RollbackTransaction();
+                }
+                throw;
             }
             finally
             {
