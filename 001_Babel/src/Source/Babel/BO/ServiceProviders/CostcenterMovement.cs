@@ -8,19 +8,12 @@ namespace Vallalor.Babel.BO
     public class CostcenterMovement : AGoodsMovement
     {
         private string moveType;
-        private string costcenter;
 
         /// <param name="moveType">Movement type (GiCostcenter, GrCostcenter).</param>
         /// <param name="costcenter">The cost center.</param>
         public CostcenterMovement(string moveType, string costcenter)
         {
             this.moveType = moveType;
-            this.costcenter = costcenter;
-        }
-
-        public string Costcenter
-        {
-            get { return costcenter; }
         }
 
         protected override void PopulateNewItem(GMItem item)

@@ -8,19 +8,12 @@ namespace Vallalor.Babel.BO
     public class ProductionOrderMovement : AGoodsMovement
     {
         private string moveType;
-        private string orderId;
 
         /// <param name="moveType">Movement type (GiProductionOrder, GrProductionOrder).</param>
         /// <param name="orderId">The production order.</param>
         public ProductionOrderMovement(string moveType, string orderId)
         {
             this.moveType = moveType;
-            this.orderId = orderId;
-        }
-
-        public string OrderId
-        {
-            get { return orderId; }
         }
 
         protected override void PopulateNewItem(GMItem item)
