@@ -9,7 +9,8 @@ namespace Vallalor.Babel.SapWas.StandIn
 {
     /// <summary>
     /// The tables of the seed file. A table starts with a line "[NAME]", followed by a line of
-    /// field names and one line per row, the values separated by "|". Empty lines and lines
+    /// field names and one line per row (a table may start again in another section, with its own
+    /// line of field names), the values separated by "|". Empty lines and lines
     /// starting with "#" are skipped. A row maps field names to values; fields a structure lacks
     /// are the stand-in's own keys (e.g. the company code of a product group).
     /// </summary>
@@ -34,8 +35,13 @@ namespace Vallalor.Babel.SapWas.StandIn
                     continue;
                 if (text.StartsWith("[") && text.EndsWith("]"))
                 {
-                    table = new List<Dictionary<string, string>>();
-                    seed.tables[text.Substring(1, text.Length - 2)] = table;
+                    // a table named again in a later section adds its rows to the first
+                    string name = text.Substring(1, text.Length - 2);
+                    if (!seed.tables.TryGetValue(name, out table))
+                    {
+                        table = new List<Dictionary<string, string>>();
+                        seed.tables[name] = table;
+                    }
                     header = null;
                 }
                 else if (table == null)
