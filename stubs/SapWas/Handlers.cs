@@ -15,7 +15,7 @@ namespace Vallalor.Babel.SapWas.StandIn
     /// a function without one answers the error "not implemented". A call with an unknown
     /// PI_SESSIONID answers ZMCT_MESSAGE 069, which the app takes for a broken session.
     /// </summary>
-    public class Handlers
+    public partial class Handlers
     {
         private static readonly ILogger log = LogManager.GetLogger();
 
@@ -121,6 +121,7 @@ namespace Vallalor.Babel.SapWas.StandIn
                         return;
                     }
                     sessions.Remove(session.Key);
+                    ReleaseLocks(session.Key);
                     break;
                 }
             }
@@ -149,6 +150,7 @@ namespace Vallalor.Babel.SapWas.StandIn
         public void Z_MCT_SOAP_LOGOFF(RfcCall call)
         {
             sessions.Remove(call.Str("PI_SESSIONID"));
+            ReleaseLocks(call.Str("PI_SESSIONID"));
             log.InfoFormat("session {0} closed", call.Str("PI_SESSIONID"));
         }
 

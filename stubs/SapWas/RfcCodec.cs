@@ -128,6 +128,18 @@ namespace Vallalor.Babel.SapWas.StandIn
             }
             return result;
         }
+
+        /// <summary>
+        /// A row of the stand-in's tables made of a structure the client sent: field name to value,
+        /// as Make reads it back.
+        /// </summary>
+        public static Dictionary<string, string> Row(object structure)
+        {
+            Dictionary<string, string> row = new Dictionary<string, string>();
+            foreach (PropertyInfo pi in Fields(structure.GetType()))
+                row[pi.Name] = Format(pi.GetValue(structure, null));
+            return row;
+        }
         #endregion
 
         #region PRIVATE METHODS
