@@ -55,12 +55,13 @@ namespace Vallalor.Babel.SapWas.StandIn
 
         /// <summary>
         /// Answers a request, always with HTTP 200 (any other status opens the app's retry dialog):
-        /// a POST is a function call, anything else (the updater's GET) has an empty answer, i.e.
-        /// no update.
+        /// a POST is a function call (to /sap/bc/soap/rfc/ the SOAP call of the e-signature),
+        /// anything else (the updater's GET) has an empty answer, i.e. no update.
         /// </summary>
         private static void Answer(HttpListenerContext context, Handlers handlers, ILogger log)
         {
             string answer = string.Empty;
+            bool soap = context.Request.Url.AbsolutePath.StartsWith("/sap/bc/soap/rfc/");
             if (context.Request.HttpMethod.Equals("POST"))
             {
                 string request;
@@ -70,9 +71,14 @@ namespace Vallalor.Babel.SapWas.StandIn
 
                 try
                 {
-                    RfcCall call = RfcCodec.Decode(request);
-                    handlers.Dispatch(call);
-                    answer = RfcCodec.Encode(call);
+                    if (soap)
+                        answer = handlers.AnswerSoap(request);
+                    else
+                    {
+                        RfcCall call = RfcCodec.Decode(request);
+                        handlers.Dispatch(call);
+                        answer = RfcCodec.Encode(call);
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -88,7 +94,7 @@ namespace Vallalor.Babel.SapWas.StandIn
 
             byte[] bytes = new UTF8Encoding(false).GetBytes(answer);
             context.Response.StatusCode = 200;
-            context.Response.ContentType = "text/plain; charset=utf-8";
+            context.Response.ContentType = soap ? "text/xml; charset=utf-8" : "text/plain; charset=utf-8";
             context.Response.ContentLength64 = bytes.Length;
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
             context.Response.OutputStream.Close();
