@@ -116,7 +116,7 @@ namespace Vallalor.Babel.Session
 
         private FillBatch fillBatch;
 
-        private Stock stock;
+        private Stock stock = new Stock(true);
 
         private IESign eSign;
 
