@@ -34,6 +34,8 @@ namespace Vallalor.Babel.SapWas.StandIn
         private const string actionCreate = "04";
         private const string actionUpdate = "05";
         private const string actionUnpick = "07";
+        // the storage location of the empties a plant takes back (0002 "Leergut" in the seed)
+        private const string emptiesStorageLocation = "0002";
         // the first number of the deliveries the stand-in creates
         private const int firstNewDelivery = 80090000;
         #endregion
@@ -98,9 +100,9 @@ namespace Vallalor.Babel.SapWas.StandIn
         /// Posts the deliveries of PT_DELIVERY by PI_ACTION: 01 records the picked containers and mass
         /// products of the items (STATUS 01), 07 takes them back, 03 loads (STATUS 03, the delivery
         /// date), 05 posts the delivery (STATUS 06): the delivered containers of PT_DELIVERYITEM_CONTAINER
-        /// go to the ship-to customer, those of return items come empty into the item's plant and
-        /// storage location, those of claim items into claimed stock; the items take their delivered
-        /// quantities, the container services their delivery. 04 creates a delivery (a new number,
+        /// go to the ship-to customer, those of return items come empty into the item's plant (its
+        /// receiving storage location, else the empties'), those of claim items into claimed stock;
+        /// the items take their delivered quantities, the container services their delivery. 04 creates a delivery (a new number,
         /// handed back in PT_DELIVERY with UPDATEFLAG "I") and posts it as 05 does.
         /// </summary>
         public void Z_MCT_SOAP_SET_DELIVERY(RfcCall call)
@@ -398,7 +400,7 @@ namespace Vallalor.Babel.SapWas.StandIn
                 if (IsReturnItem(itemType) || IsClaimItem(itemType))
                 {
                     container["PLANT"] = SeedData.Value(item, "WERKS");
-                    container["STORAGELOC"] = SeedData.Value(item, "LGORT");
+                    container["STORAGELOC"] = TakeBackStorageLocation(item);
                     container["CUSTOMERNUMBER"] = string.Empty;
                     if (IsClaimItem(itemType))
                     {
@@ -461,6 +463,21 @@ namespace Vallalor.Babel.SapWas.StandIn
                 }
                 item["QUANTITY_ACTUAL"] = RfcCodec.Row(sent)["QUANTITY_ACTUAL"];
             }
+        }
+
+        /// <summary>
+        /// Where an item takes containers back: its receiving storage location, else its storage
+        /// location; an item of containers that were at the customer has neither (the app creates
+        /// such items for what it takes back): the empties storage location.
+        /// </summary>
+        private static string TakeBackStorageLocation(Dictionary<string, string> item)
+        {
+            foreach (string field in new string[] { "RECEIVING_STORLOC", "LGORT" })
+            {
+                if (!SeedData.Value(item, field).Equals(string.Empty))
+                    return SeedData.Value(item, field);
+            }
+            return emptiesStorageLocation;
         }
 
         /// <summary>

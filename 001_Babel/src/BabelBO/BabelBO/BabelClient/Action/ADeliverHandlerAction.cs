@@ -304,7 +304,7 @@ namespace Vallalor.Babel.Action
                         {
                             string productNumber = string.Empty;
                             productNumber = session.ProductMapper.GetEmpty(session.ScannedUntracked.ProductNumber);
-                            if (!productNumber.Equals(string.Empty))
+                            if (!string.IsNullOrEmpty(productNumber))
                             {
                                 Product emptyProduct = session.GetProduct(productNumber);
                                 if (emptyProduct != null)
