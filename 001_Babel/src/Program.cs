@@ -7,6 +7,7 @@ using Vallalor.Babel.Controls;
 using Vallalor.Babel.Navigation;
 using Vallalor.Babel.Persistence;
 using Vallalor.Babel.Scanner;
+using Vallalor.Babel.Session;
 using Vallalor.Utils.Logger;
 
 namespace Vallalor.Babel
@@ -40,6 +41,7 @@ namespace Vallalor.Babel
 				BabelForm form = new BabelForm();
 				Navigator.Init(form, directory + System.IO.Path.DirectorySeparatorChar + "Config" + System.IO.Path.DirectorySeparatorChar + navigationFile);
 				form.Load += delegate { Navigator.Call("glLoginView"); };
+				form.SettingsRequested += delegate { BabelSession.Instance.DisplaySettingsForm(); };
 				Application.Run(form);
 			}
 			catch (Exception ex)

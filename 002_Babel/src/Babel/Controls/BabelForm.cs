@@ -12,7 +12,7 @@ namespace Vallalor.Babel.Controls
     /// <summary>
     /// The main frame of Babel: title, status and logo on top, the action text below,
     /// and the current view under them. Enter and Escape go to the Navigator's handlers,
-    /// a tap on the logo shows the Navigator's info form.
+    /// a tap on the logo shows the Navigator's info form, a double tap asks for the settings.
     /// </summary>
     public class BabelForm : Form
     {
@@ -26,6 +26,11 @@ namespace Vallalor.Babel.Controls
         private Panel viewPanel;
 
         #endregion
+
+        /// <summary>
+        /// The logo was tapped twice: the program shows its settings
+        /// </summary>
+        public event EventHandler SettingsRequested;
 
         #region constructor
 
@@ -81,6 +86,7 @@ namespace Vallalor.Babel.Controls
             logoPictureBox.SizeMode = PictureBoxSizeMode.StretchImage;
             logoPictureBox.Width = 26 * scale;
             logoPictureBox.Click += new EventHandler(LogoClicked);
+            logoPictureBox.DoubleClick += new EventHandler(LogoDoubleClicked);
             // 
             // headerPanel
             // 
@@ -232,6 +238,15 @@ namespace Vallalor.Babel.Controls
             if (Navigator.InfoForm != null)
             {
                 Navigator.InfoForm.Show();
+            }
+        }
+
+        private void LogoDoubleClicked(object sender, EventArgs e)
+        {
+            EventHandler handler = SettingsRequested;
+            if (handler != null)
+            {
+                handler(this, e);
             }
         }
 
