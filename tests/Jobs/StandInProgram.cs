@@ -99,6 +99,8 @@ namespace Babel.Tests.Jobs
             // logs off at the stand-in
             UITestSupport.CloseDialogs(BabelSession.Instance.Close);
             BabelSession.Instance.User = sessionUser;
+            // a job that loads or unloads leaves its ticket in the session
+            BabelSession.Instance.ResetOfflineTicket();
             form.Dispose();
             PersistenceConnection.Instance.ShutDown();
             addressBase.SetValue(BabelConfig.Configuration, configuredAddress);
