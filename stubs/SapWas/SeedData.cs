@@ -61,12 +61,17 @@ namespace Vallalor.Babel.SapWas.StandIn
         }
 
         /// <summary>
-        /// The rows of a table; none if the file has no such table.
+        /// The rows of a table; a table the file lacks is created empty, so that rows added to it stay.
         /// </summary>
         public List<Dictionary<string, string>> Rows(string table)
         {
             List<Dictionary<string, string>> rows;
-            return tables.TryGetValue(table, out rows) ? rows : new List<Dictionary<string, string>>();
+            if (!tables.TryGetValue(table, out rows))
+            {
+                rows = new List<Dictionary<string, string>>();
+                tables[table] = rows;
+            }
+            return rows;
         }
 
         /// <summary>
