@@ -23,7 +23,7 @@ namespace Babel.Tests.Jobs
         [Fact]
         public void TheUnloadCheckNamesTheContainerNotScanned()
         {
-            Assert.Empty(program.LogIn("KOCH", "entladen", "1000"));
+            Assert.Empty(program.LogIn("KRAUSE", "entladen", "1000"));
             Assert.Empty(program.Choose(Transactions.Unloading));
             Assert.Contains(program.Press("Complete"), text => text.Contains("No delivery or shipment is selected"));
             Assert.IsType<LoadEnterSapDocNumberView>(program.ShownView);
