@@ -320,7 +320,10 @@ namespace Vallalor.Babel.SapWas.StandIn
             EsignResponse response = new EsignResponse();
             response.PT_RETURN = call.PT_RETURN;
             StringWriter text = new StringWriter();
-            using (XmlWriter writer = XmlWriter.Create(text))
+            XmlWriterSettings settings = new XmlWriterSettings();
+            // the answer goes out in UTF-8, not in the string's UTF-16
+            settings.OmitXmlDeclaration = true;
+            using (XmlWriter writer = XmlWriter.Create(text, settings))
             {
                 writer.WriteStartElement("soap", "Envelope", "http://schemas.xmlsoap.org/soap/envelope/");
                 writer.WriteStartElement("soap", "Body", "http://schemas.xmlsoap.org/soap/envelope/");
