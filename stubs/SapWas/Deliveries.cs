@@ -36,6 +36,8 @@ namespace Vallalor.Babel.SapWas.StandIn
         private const string actionUnpick = "07";
         // the storage location of the empties a plant takes back (0002 "Leergut" in the seed)
         private const string emptiesStorageLocation = "0002";
+        // LOCKTYPE of a container at a customer (LOCKNUMBER the customer)
+        private const string customerLock = "01";
         // the first number of the deliveries the stand-in creates
         private const int firstNewDelivery = 80090000;
         #endregion
@@ -43,7 +45,8 @@ namespace Vallalor.Babel.SapWas.StandIn
         #region DELIVERIES
         /// <summary>
         /// A delivery with its items, its picked containers (with their container data) and mass
-        /// products; returns its shipment number. A delivery of another plant than the user's is
+        /// products, with PI_KNOWN_CONTAINERS "X" the containers at its ship-to customer; returns
+        /// its shipment number. A delivery of another plant than the user's is
         /// refused, unless it is read for unloading (PI_UNLOADING "X"); a processed one (STATUS 06)
         /// is handed back as it is, for the app refuses it itself.
         /// </summary>
@@ -78,6 +81,17 @@ namespace Vallalor.Babel.SapWas.StandIn
             call.SetTable("PT_DELIVERYITEM_CON_ID", Make<ZMCT_S_DELIVERYITEM_CON_ID>(picked));
             call.SetTable("PT_DELIVERYITEM_MASSPROD", Make<ZMCT_S_DELIVERYITEM_MASSPROD>(Rows("DELIVERYITEM_MASSPROD", "DELIVERY_NUMBER", number)));
             SetContainerTables(call, containers);
+            List<ZMCT_S_OFFLINE_CONTAINER> atCustomer = new List<ZMCT_S_OFFLINE_CONTAINER>();
+            if (call.Str("PI_KNOWN_CONTAINERS").Equals("X"))
+            {
+                foreach (Dictionary<string, string> container in Rows("CONTAINER", "LOCKNUMBER", SeedData.Value(delivery, "SHIPTO_PARTY")))
+                {
+                    ZMCT_S_OFFLINE_CONTAINER known = RfcCodec.Make<ZMCT_S_OFFLINE_CONTAINER>(container);
+                    known.BATCHNUMBER = SeedData.Value(ContainerData(container) ?? new Dictionary<string, string>(), "BATCHNUMBER");
+                    atCustomer.Add(known);
+                }
+            }
+            call.SetTable("PT_OFFLINE_CONTAINER", atCustomer);
             call.Return = SeedData.Value(delivery, "SHIPMENT_NUMBER");
         }
 
@@ -99,10 +113,11 @@ namespace Vallalor.Babel.SapWas.StandIn
         /// <summary>
         /// Posts the deliveries of PT_DELIVERY by PI_ACTION: 01 records the picked containers and mass
         /// products of the items (STATUS 01), 07 takes them back, 03 loads (STATUS 03, the delivery
-        /// date), 05 posts the delivery (STATUS 06): the delivered containers of PT_DELIVERYITEM_CONTAINER
-        /// go to the ship-to customer, those of return items come empty into the item's plant (its
-        /// receiving storage location, else the empties'), those of claim items into claimed stock;
-        /// the items take their delivered quantities, the container services their delivery. 04 creates a delivery (a new number,
+        /// date), 05 posts the delivery (STATUS 06): the delivered containers of
+        /// PT_DELIVERYITEM_CONTAINER go to the ship-to customer (LOCKNUMBER, LOCKTYPE 01), those of
+        /// return items come empty into the item's plant (its receiving storage location, else the
+        /// empties'), those of claim items into claimed stock; the items take their delivered
+        /// quantities, the container services their delivery. 04 creates a delivery (a new number,
         /// handed back in PT_DELIVERY with UPDATEFLAG "I") and posts it as 05 does.
         /// </summary>
         public void Z_MCT_SOAP_SET_DELIVERY(RfcCall call)
@@ -175,7 +190,8 @@ namespace Vallalor.Babel.SapWas.StandIn
 
         /// <summary>
         /// The stock of a product in a plant (and storage location, and batch, if given): the count
-        /// of its containers there in free stock, full ones of a full product, empty ones of an empty product.
+        /// of its containers there in free stock, not at a customer: full ones of a full product,
+        /// empty ones of an empty product.
         /// </summary>
         public void Z_MCT_SOAP_GET_CURRENT_STOCK(RfcCall call)
         {
@@ -187,7 +203,7 @@ namespace Vallalor.Babel.SapWas.StandIn
                 Dictionary<string, string> data = ContainerData(container);
                 if (SeedData.Value(container, full ? "MATNR_FULL" : "MATNR_EMPTY").Equals(product)
                     && Matches(container, "STORAGELOC", call.Str("PI_LGORT")) && SeedData.Value(container, "STOCKTYPE").Equals("1")
-                    && SeedData.Value(container, "CUSTOMERNUMBER").Equals(string.Empty) && SeedData.Value(container, "DELETIONFLAG").Equals(string.Empty)
+                    && SeedData.Value(container, "LOCKNUMBER").Equals(string.Empty) && SeedData.Value(container, "DELETIONFLAG").Equals(string.Empty)
                     && (call.Str("PI_CHARG").Equals(string.Empty) || (data != null && Matches(data, "BATCHNUMBER", call.Str("PI_CHARG")))))
                     stock++;
             }
@@ -404,7 +420,8 @@ namespace Vallalor.Babel.SapWas.StandIn
                 {
                     container["PLANT"] = SeedData.Value(item, "WERKS");
                     container["STORAGELOC"] = TakeBackStorageLocation(item);
-                    container["CUSTOMERNUMBER"] = string.Empty;
+                    container["LOCKNUMBER"] = string.Empty;
+                    container["LOCKTYPE"] = string.Empty;
                     if (IsClaimItem(itemType))
                     {
                         container["STOCKTYPE"] = "4";
@@ -420,7 +437,8 @@ namespace Vallalor.Babel.SapWas.StandIn
                 }
                 else
                 {
-                    container["CUSTOMERNUMBER"] = customer;
+                    container["LOCKNUMBER"] = customer;
+                    container["LOCKTYPE"] = customerLock;
                     container["STORAGELOC"] = string.Empty;
                     container["STOCKTYPE"] = string.Empty;
                     movementType = "601";

@@ -79,13 +79,18 @@ namespace Babel.Tests.Jobs
 
             Assert.Contains(program.Scan("80022001"), text => text.Contains("80022001 has already been processed"));
             foreach (string barcode in new string[] { "00220001", "00220002" })
-                Assert.Equal("0000220001", Assert.Single(BabelSession.Instance.GetContainer(barcode, string.Empty, string.Empty, false)).CustomerNumber);
+            {
+                IContainer delivered = Assert.Single(BabelSession.Instance.GetContainer(barcode, string.Empty, string.Empty, false));
+                Assert.Equal("0000220001", delivered.LockNumber);
+                Assert.Equal("01", delivered.LockType);
+            }
             foreach (string barcode in new string[] { "00220011", "00220012" })
             {
                 IContainer empty = Assert.Single(BabelSession.Instance.GetContainer(barcode, string.Empty, string.Empty, false));
                 Assert.True(empty.IsEmpty);
                 Assert.Equal("1000", empty.Plant);
                 Assert.Equal("0002", empty.StorageLoc);
+                Assert.Equal(string.Empty, empty.LockNumber);
             }
             Assert.Contains("signature of delivery 80022001 stored", StandInLog());
         }
