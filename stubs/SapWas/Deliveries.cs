@@ -157,7 +157,11 @@ namespace Vallalor.Babel.SapWas.StandIn
                     log.InfoFormat("delivery {0} created for customer {1}", sent.DELIVERY_NUMBER, sent.SHIPTO_PARTY);
                 }
                 string number = SeedData.Value(delivery, "DELIVERY_NUMBER");
-                Predicate<string> ofDelivery = delegate(string itemDelivery) { return SameNumber(itemDelivery, sentNumber) || SameNumber(itemDelivery, number); };
+                // the items and containers of a new delivery come without its number
+                Predicate<string> ofDelivery = delegate(string itemDelivery)
+                {
+                    return SameNumber(itemDelivery, number) || (sentNumber.Equals(string.Empty) && itemDelivery.Equals(string.Empty));
+                };
 
                 switch (action)
                 {
@@ -234,14 +238,14 @@ namespace Vallalor.Babel.SapWas.StandIn
                 }
                 decimal value = item.QUANTITY_ACTUAL * Decimal(price, "NETPR");
                 net += value;
-                tax += Math.Round(value * Decimal(price, "TAXRATE") / 100, 2);
+                tax += Math.Round(value * Decimal(price, "TAXRATE") / 100, 2, MidpointRounding.AwayFromZero);
                 currency = SeedData.Value(price, "WAERS");
             }
             call.Set("PE_NETPR", net);
             call.Set("PE_TAX", tax);
             call.Set("PE_GROSSPR", net + tax);
             call.Return = currency;
-            log.InfoFormat("delivery {0} priced: net {1}, tax {2} {3}", delivery.DELIVERY_NUMBER, net, tax, currency);
+            log.InfoFormat("delivery {0} of customer {1} priced: net {2}, tax {3} {4}", delivery.DELIVERY_NUMBER, delivery.SOLDTO_PARTY, net, tax, currency);
         }
         #endregion
 
