@@ -15,7 +15,7 @@ namespace Vallalor.Babel.SapWas.StandIn
     /// a function without one answers the error "not implemented". A call with an unknown
     /// PI_SESSIONID answers ZMCT_MESSAGE 069, which the app takes for a broken session.
     /// </summary>
-    public class Handlers
+    public partial class Handlers
     {
         private static readonly ILogger log = LogManager.GetLogger();
 
