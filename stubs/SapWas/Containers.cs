@@ -258,6 +258,8 @@ namespace Vallalor.Babel.SapWas.StandIn
                 moves.Add(new KeyValuePair<ZMCT_S_GM_ITEM_SOAP, Dictionary<string, string>>(item, container));
             }
 
+            if (!Array.TrueForAll(items, i => Array.Exists(itemContainers, c => c.ITEM_NUMBER.Equals(i.ITEM_NUMBER)) || HardwareInStock(call, i)))
+                return;
             string document = Next("MATDOC").ToString("4900000000");
             foreach (KeyValuePair<ZMCT_S_GM_ITEM_SOAP, Dictionary<string, string>> move in moves)
             {
@@ -285,6 +287,7 @@ namespace Vallalor.Babel.SapWas.StandIn
                 if (item.QUANTITY != 0 && !Array.Exists(itemContainers, c => c.ITEM_NUMBER.Equals(item.ITEM_NUMBER)))
                     log.InfoFormat("material document {0}: {1} {2} {3} of {4} moved ({5}) from {6}/{7} to {8}/{9}", document, item.QUANTITY, item.UNIT,
                         item.MATNR, item.BATCH, item.MOVE_TYPE.Equals(string.Empty) ? call.Str("PI_BWART") : item.MOVE_TYPE, item.PLANT, item.STORAGE_LOCATION, item.MOVE_PLANT, item.MOVE_STLOC);
+                MoveHardware(item);
             }
             log.InfoFormat("material document {0} posted: movement type {1}, {2} containers", document, call.Str("PI_BWART"), moves.Count);
         }

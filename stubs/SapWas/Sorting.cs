@@ -36,23 +36,30 @@ namespace Vallalor.Babel.SapWas.StandIn
         }
 
         /// <summary>
-        /// Moves the stock of a hardware item (a goods movement item without containers): its
-        /// quantity leaves PLANT/STORAGE_LOCATION and comes to MOVE_PLANT/MOVE_STLOC. Refuses a
-        /// quantity that the source does not hold; returns false when it refused or the item is no hardware.
+        /// Whether a goods movement item without containers can be posted: true unless it is a
+        /// hardware item whose source (PLANT, STORAGE_LOCATION) holds less than its quantity, which
+        /// adds an error to the call.
         /// </summary>
-        private bool MoveHardware(RfcCall call, ZMCT_S_GM_ITEM_SOAP item)
+        private bool HardwareInStock(RfcCall call, ZMCT_S_GM_ITEM_SOAP item)
+        {
+            Dictionary<string, string> from = HardwareStock(item.MATNR, item.PLANT, item.STORAGE_LOCATION);
+            if (Rows("HARDWARE", "PRODUCTNUMBER", item.MATNR).Count == 0 || from != null && Stock(from) >= item.QUANTITY)
+                return true;
+            call.Error(messageClass, standInError, "Only {0} of hardware {1} in plant {2}, storage location {3}",
+                (from == null ? 0 : Stock(from)).ToString(CultureInfo.InvariantCulture), item.MATNR, item.PLANT, item.STORAGE_LOCATION);
+            return false;
+        }
+
+        /// <summary>
+        /// Moves the stock of a hardware item (a goods movement item without containers): its
+        /// quantity leaves PLANT/STORAGE_LOCATION and comes to MOVE_PLANT/MOVE_STLOC. Does nothing
+        /// for an item that is no hardware; HardwareInStock has checked the source.
+        /// </summary>
+        private void MoveHardware(ZMCT_S_GM_ITEM_SOAP item)
         {
             Dictionary<string, string> from = HardwareStock(item.MATNR, item.PLANT, item.STORAGE_LOCATION);
             if (from == null)
-                return false;
-            decimal stock = decimal.Parse(SeedData.Value(from, "STOCK"), CultureInfo.InvariantCulture);
-            if (stock < item.QUANTITY)
-            {
-                call.Error(messageClass, standInError, "Only {0} of hardware {1} in storage location {2}",
-                    stock.ToString(CultureInfo.InvariantCulture), item.MATNR, item.STORAGE_LOCATION);
-                return false;
-            }
-
+                return;
             Dictionary<string, string> to = HardwareStock(item.MATNR, item.MOVE_PLANT, item.MOVE_STLOC);
             if (to == null)
             {
@@ -62,11 +69,18 @@ namespace Vallalor.Babel.SapWas.StandIn
                 to["STOCK"] = "0";
                 seed.Rows("HARDWARE").Add(to);
             }
-            from["STOCK"] = (stock - item.QUANTITY).ToString(CultureInfo.InvariantCulture);
-            to["STOCK"] = (decimal.Parse(SeedData.Value(to, "STOCK"), CultureInfo.InvariantCulture) + item.QUANTITY).ToString(CultureInfo.InvariantCulture);
-            log.InfoFormat("hardware {0}: {1} moved from {2}/{3} to {4}/{5} (movement type {6})", item.MATNR,
-                item.QUANTITY, item.PLANT, item.STORAGE_LOCATION, item.MOVE_PLANT, item.MOVE_STLOC, item.MOVE_TYPE);
-            return true;
+            from["STOCK"] = (Stock(from) - item.QUANTITY).ToString(CultureInfo.InvariantCulture);
+            to["STOCK"] = (Stock(to) + item.QUANTITY).ToString(CultureInfo.InvariantCulture);
+            log.InfoFormat("hardware {0}: stock {1} in {2}/{3}, {4} in {5}/{6}", item.MATNR, SeedData.Value(from, "STOCK"),
+                item.PLANT, item.STORAGE_LOCATION, SeedData.Value(to, "STOCK"), item.MOVE_PLANT, item.MOVE_STLOC);
+        }
+
+        /// <summary>
+        /// The STOCK of a HARDWARE row.
+        /// </summary>
+        private static decimal Stock(Dictionary<string, string> hardware)
+        {
+            return decimal.Parse(SeedData.Value(hardware, "STOCK"), CultureInfo.InvariantCulture);
         }
 
         /// <summary>
