@@ -140,7 +140,8 @@ namespace Vallalor.Babel.SapWas.StandIn
                     log.InfoFormat("delivery {0} created for customer {1}", sent.DELIVERY_NUMBER, sent.SHIPTO_PARTY);
                 }
                 string number = SeedData.Value(delivery, "DELIVERY_NUMBER");
-                Predicate<string> ofDelivery = delegate(string itemDelivery) { return SameNumber(itemDelivery, sentNumber) || SameNumber(itemDelivery, number); };
+                Predicate<string> ofDelivery = delegate(string itemDelivery) { return SameNumber(itemDelivery, sentNumber) || SameNumber(itemDelivery, number)
+                    || string.IsNullOrEmpty(itemDelivery) && deliveries.Length == 1; };
 
                 switch (action)
                 {

@@ -11,7 +11,7 @@ using Xunit;
 namespace Babel.Tests.Jobs
 {
     /// <summary>
-    /// Sorting and product rededication through the program's own classes as Program.Main joins them,
+    /// Sorting, product rededication and the sorting area through the program's own classes as Program.Main joins them,
     /// against the SAP stand-in (stubs/SapWas, WEBER and the cylinders 2600… of SapWasData.txt).
     /// </summary>
     [Collection("Logger")]
@@ -61,6 +61,24 @@ namespace Babel.Tests.Jobs
             Assert.IsType<RededicEnterProductView>(program.ShownView);
             Assert.Equal("260101", Container("26000009").MatNrFull);
             Assert.Equal("260101", Container("26000010").MatNrFull);
+        }
+
+        [Fact]
+        public void TwoEmptiesOfACustomerInTheSortingAreaPostAReturnDelivery()
+        {
+            Assert.Empty(program.LogIn("WEBER", "sortieren", "1000"));
+            Assert.Empty(program.Choose(Transactions.SortingArea));
+            Assert.Empty(program.Enter());
+
+            Assert.IsType<SortAreaScanContainerView>(program.ShownView);
+            Assert.Empty(program.Scan("26000011"));
+            Assert.Empty(program.Scan("26000012"));
+            Assert.Empty(program.Press("Complete"));
+
+            // back in the main menu; the return delivery has taken the empties from customer 26001
+            Assert.IsType<GlSelectApplicationView>(program.ShownView);
+            Assert.Equal(string.Empty, Container("26000011").CustomerNumber);
+            Assert.Equal(string.Empty, Container("26000012").CustomerNumber);
         }
 
         #region PRIVATE METHODS
