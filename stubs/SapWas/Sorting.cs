@@ -1,6 +1,5 @@
 // Stand-in for the function modules of sorting and the sorting area that no other area owns: the
 // hardware materials (valves, caps) with their stock, and the external returns.
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 
