@@ -193,10 +193,11 @@ namespace Vallalor.Babel.SapWas.StandIn
                 seed.Rows("ANALYSIS_VALUE").Add(row);
                 measured.Add(value.CHAR_DESCR + " " + value.MEAN_VALUE + " " + value.MEAS_UNIT);
             }
-            log.InfoFormat("analysis {0} of batch {1}, material {2}: result {3} (movement type {4}), {5} containers{6}, {7} untracked fillings; values: {8}",
+            if (!call.Str("PI_ANALYSIS_VALUE").Equals(string.Empty))
+                measured.Add(string.Format("analysis value {0}, dew point {1}", call.Str("PI_ANALYSIS_VALUE"), call.Str("PI_DEW_POINT")));
+            log.InfoFormat("analysis {0} of batch {1}, material {2}: result {3} (movement type {4}), {5} containers{6}, {7} untracked fillings{8}",
                 number, batch, product, result, call.Str("PI_BWART"), containers, result.Equals(resultScrapGas) ? " emptied" : string.Empty, fillings,
-                string.Join(", ", measured.ToArray()) + (call.Str("PI_ANALYSIS_VALUE").Equals(string.Empty) ? string.Empty
-                    : string.Format(" analysis value {0}, dew point {1}", call.Str("PI_ANALYSIS_VALUE"), call.Str("PI_DEW_POINT"))));
+                measured.Count == 0 ? string.Empty : "; values: " + string.Join(", ", measured.ToArray()));
         }
         #endregion
 

@@ -29,22 +29,22 @@ namespace Babel.Tests.Jobs
             Assert.Empty(program.Choose(Transactions.Analysis));
 
             // batch 21B0001: three cylinders of medical oxygen, analysed as a batch
-            Assert.Empty(program.Scan("210001"));
+            Assert.Empty(program.Scan("21000001"));
             Assert.IsType<AnalysisBatchMainView>(program.ShownView);
             Assert.Empty(program.Press("Analysis passed"));
             Assert.IsType<MdmScanContainerView>(program.ShownView);
             // another cylinder of the batch: released with it, nothing left to analyse
-            Assert.Contains(program.Scan("210003"), text => text.Contains("holds no batch in quality inspection"));
-            Assert.Equal("1", Stored("210003").StockType);
+            Assert.Contains(program.Scan("21000003"), text => text.Contains("holds no batch in quality inspection"));
+            Assert.Equal("1", Stored("21000003").StockType);
 
             // batch 21B0004: the gas is scrapped
-            Assert.Empty(program.Scan("210031"));
+            Assert.Empty(program.Scan("21000031"));
             Assert.Empty(program.Press("Analysis failed"));
             Assert.IsType<AnalysisNotPassedView>(program.ShownView);
             Assert.Empty(program.Press("Scrap gas"));
             Assert.IsType<MdmScanContainerView>(program.ShownView);
-            Assert.True(Stored("210031").IsEmpty);
-            Assert.True(Stored("210032").IsEmpty);
+            Assert.True(Stored("21000031").IsEmpty);
+            Assert.True(Stored("21000032").IsEmpty);
         }
 
         /// <summary>
