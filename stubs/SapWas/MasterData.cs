@@ -9,11 +9,11 @@ using Vallalor.Utils.Logger;
 namespace Vallalor.Babel.SapWas.StandIn
 {
     /// <summary>
-    /// The master data functions. Customers are two tables: CUSTOMER, one row per customer (KUNNR,
-    /// its name and address and its blocks, fields of ZMCT_S_CUSTOMERDATA and ZMCT_S_CUSTOMER_CONTACT),
-    /// and CUSTOMER_PARTNER, its partners per sales area (KUNNR, VKORG, VTWEG, SPART, PARVW "AG"
-    /// sold-to, "WE" ship-to …, PARZA, KUNN2 the partner's customer number). Container messages are
-    /// the table CONT_MSG, the standard messages the table CONT_MESSAGE (ZMCT_MESSAGES).
+    /// The master data functions. Customers are the table CUSTOMER: one row per partner of a customer
+    /// (KUNNR) in a sales area (VKORG, VTWEG, SPART), PARVW "AG" sold-to, "WE" ship-to …, PARZA, KUNN2
+    /// the partner's number, with the partner's name and address (ZMCT_S_CUSTOMER_CONTACT) and the
+    /// customer's blocks (ZMCT_S_CUSTOMERDATA, read from the customer's first row). Container messages
+    /// are the table CONT_MSG, the standard messages the table CONT_MESSAGE (ZMCT_MESSAGES).
     /// </summary>
     public partial class Handlers
     {
@@ -193,26 +193,20 @@ namespace Vallalor.Babel.SapWas.StandIn
         #region CUSTOMERS
         /// <summary>
         /// A customer (PI_KUNNR, with or without leading zeros) with its partners (of the division
-        /// PI_SPART, if given), each with the partner's name and address. PI_LFART, the delivery
-        /// type the customer is read for, changes nothing here. An unknown customer is an error.
+        /// PI_SPART, if given). PI_LFART, the delivery type the customer is read for, changes nothing
+        /// here. An unknown customer is an error.
         /// </summary>
         public void Z_MCT_SOAP_GET_CUSTOMER(RfcCall call)
         {
-            Dictionary<string, string> customer = Customer(call.Str("PI_KUNNR"));
-            if (customer == null)
+            List<Dictionary<string, string>> partners = Customer(call.Str("PI_KUNNR"));
+            if (partners.Count == 0)
             {
                 call.Error(messageClass, customerNotExists, "Customer {0} does not exist", call.Str("PI_KUNNR"));
                 return;
             }
-
-            List<ZMCT_S_CUSTOMER_CONTACT> contacts = new List<ZMCT_S_CUSTOMER_CONTACT>();
-            foreach (Dictionary<string, string> partner in Rows("CUSTOMER_PARTNER", "KUNNR", SeedData.Value(customer, "KUNNR")))
-            {
-                if (call.Str("PI_SPART").Equals(string.Empty) || SeedData.Value(partner, "SPART").Equals(call.Str("PI_SPART")))
-                    contacts.Add(Contact(partner));
-            }
-            call.SetTable("PT_CUSTOMERDATA", Make<ZMCT_S_CUSTOMERDATA>(new List<Dictionary<string, string>>(new Dictionary<string, string>[] { customer })));
-            call.SetTable("PT_CUSTOMER_CONTACT", contacts);
+            call.SetTable("PT_CUSTOMERDATA", Make<ZMCT_S_CUSTOMERDATA>(partners.GetRange(0, 1)));
+            call.SetTable("PT_CUSTOMER_CONTACT", Make<ZMCT_S_CUSTOMER_CONTACT>(partners.FindAll(partner =>
+                call.Str("PI_SPART").Equals(string.Empty) || SeedData.Value(partner, "SPART").Equals(call.Str("PI_SPART")))));
         }
 
         /// <summary>
@@ -223,50 +217,28 @@ namespace Vallalor.Babel.SapWas.StandIn
         public void Z_MCT_SOAP_SEARCH_CUSTOMER(RfcCall call)
         {
             string term = call.Str("PI_SEARCHTERM").Replace("*", string.Empty).Trim();
-            List<ZMCT_S_CUSTOMER_CONTACT> contacts = new List<ZMCT_S_CUSTOMER_CONTACT>();
-            foreach (Dictionary<string, string> partner in seed.Rows("CUSTOMER_PARTNER"))
+            List<Dictionary<string, string>> partners = new List<Dictionary<string, string>>();
+            foreach (Dictionary<string, string> partner in seed.Rows("CUSTOMER"))
             {
-                if (!call.Str("PI_PARVW").Equals(string.Empty) && !SeedData.Value(partner, "PARVW").Equals(call.Str("PI_PARVW")))
-                    continue;
-                ZMCT_S_CUSTOMER_CONTACT contact = Contact(partner);
-                if (Contains(contact.KUNN2.TrimStart('0'), term) || Contains(contact.NAME1, term) || Contains(contact.ORT01, term)
-                    || SeedData.Value(partner, "KUNNR").TrimStart('0').Equals(term.TrimStart('0')))
-                    contacts.Add(contact);
+                if ((call.Str("PI_PARVW").Equals(string.Empty) || SeedData.Value(partner, "PARVW").Equals(call.Str("PI_PARVW")))
+                    && (Contains(SeedData.Value(partner, "KUNN2").TrimStart('0'), term) || Contains(SeedData.Value(partner, "NAME1"), term)
+                    || Contains(SeedData.Value(partner, "ORT01"), term) || SeedData.Value(partner, "KUNNR").TrimStart('0').Equals(term.TrimStart('0'))))
+                    partners.Add(partner);
             }
-            call.SetTable("PT_CUSTOMER_CONTACT", contacts);
-            log.InfoFormat("search for customers \"{0}\" ({1}): {2} found", term, call.Str("PI_PARVW"), contacts.Count);
+            call.SetTable("PT_CUSTOMER_CONTACT", Make<ZMCT_S_CUSTOMER_CONTACT>(partners));
+            log.InfoFormat("search for customers \"{0}\" ({1}): {2} found", term, call.Str("PI_PARVW"), partners.Count);
         }
         #endregion
 
         #region PRIVATE METHODS
         /// <summary>
-        /// The customer of the number, with or without leading zeros; null if none.
+        /// The rows of the customer of the number (with or without leading zeros): its partners,
+        /// the first one with its blocks; none if there is no such customer.
         /// </summary>
-        private Dictionary<string, string> Customer(string number)
+        private List<Dictionary<string, string>> Customer(string number)
         {
-            foreach (Dictionary<string, string> customer in seed.Rows("CUSTOMER"))
-            {
-                if (!number.Trim().Equals(string.Empty) && SeedData.Value(customer, "KUNNR").TrimStart('0').Equals(number.Trim().TrimStart('0')))
-                    return customer;
-            }
-            return null;
-        }
-
-        /// <summary>
-        /// A partner row with the name and address of the partner's customer (KUNN2).
-        /// </summary>
-        private ZMCT_S_CUSTOMER_CONTACT Contact(Dictionary<string, string> partner)
-        {
-            Dictionary<string, string> row = new Dictionary<string, string>();
-            Dictionary<string, string> customer = Customer(SeedData.Value(partner, "KUNN2"));
-            if (customer != null)
-            {
-                foreach (KeyValuePair<string, string> field in customer)
-                    row[field.Key] = field.Value;
-            }
-            foreach (KeyValuePair<string, string> field in partner)
-                row[field.Key] = field.Value;
-            return RfcCodec.Make<ZMCT_S_CUSTOMER_CONTACT>(row);
+            return seed.Rows("CUSTOMER").FindAll(row => !number.Trim().Equals(string.Empty)
+                && SeedData.Value(row, "KUNNR").TrimStart('0').Equals(number.Trim().TrimStart('0')));
         }
 
         /// <summary>
