@@ -387,6 +387,7 @@ namespace Vallalor.Babel.SapWas.StandIn
                 movement[field.Substring(0, equals)] = field.Substring(equals + 1);
             }
             seed.Rows("MOVEMENT").Add(movement);
+            container["LASTMOVEMENTNR"] = number;
             log.InfoFormat("movement {0} {1} of container {2}: plant {3}, storage location {4}, stock type {5}, status {6}, product {7}{8}",
                 number, movementType, movement["BARCODE"], movement["ENDPLANT"], movement["STORAGELOCATION"], movement["STOCKTYPE"], movement["STATUS"],
                 movement["MATNR"], fields.Length > 0 ? ", " + string.Join(", ", fields) : string.Empty);
