@@ -48,10 +48,12 @@ namespace Babel.Tests.Jobs
             input.ManufCylNr = "M-1899";
             program.Enter();
 
-            // scanned anew, the cylinder shows what was saved
+            // it gets a new barcode; scanned with it, the cylinder shows what was saved
+            program.Press(manager.GetString("CHANGEBARCODE"));
+            Assert.Empty(program.Scan("18000092"));
             program.Step(delegate { Navigator.EscapeHandler(); });
             Assert.IsType<MdmScanContainerView>(program.ShownView);
-            Assert.Empty(program.Scan("18000002"));
+            Assert.Empty(program.Scan("18000092"));
             MdmShowCylinderDataView shown = Assert.IsType<MdmShowCylinderDataView>(program.ShownView);
             Assert.Equal("230", shown.WorkingPressure);
             Assert.Equal("M-1899", shown.ManufCylNr);
@@ -65,7 +67,7 @@ namespace Babel.Tests.Jobs
             Assert.IsType<MdmContainerListView>(program.ShownView);
             List<string> found = BabelSession.Instance.SearchResults.ConvertAll(result => result.Barcode);
             found.Sort();
-            Assert.Equal(new List<string> { "18000001", "18000002", "18000050" }, found);
+            Assert.Equal(new List<string> { "18000001", "18000050", "18000092" }, found);
         }
 
         [Fact]
