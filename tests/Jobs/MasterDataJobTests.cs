@@ -67,7 +67,7 @@ namespace Babel.Tests.Jobs
             Assert.IsType<MdmContainerListView>(program.ShownView);
             List<string> found = BabelSession.Instance.SearchResults.ConvertAll(result => result.Barcode);
             found.Sort();
-            Assert.Equal(new List<string> { "18000001", "18000050", "18000092" }, found);
+            Assert.Equal(new List<string> { "18000001", "18000050", "18000092", "T18000098" }, found);
         }
 
         [Fact]
