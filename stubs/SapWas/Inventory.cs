@@ -7,6 +7,12 @@ using System.Globalization;
 
 namespace Vallalor.Babel.SapWas.StandIn
 {
+    /// <summary>
+    /// Tables: INVENTORY (the documents: IBLNR, GJAHR, PLANT, LGORT, BUDAT, ANZAHL, COUNTED), INVENTORYITEM
+    /// (ZMCT_S_INVENTORYITEM by IBLNR), INVENTORY_CONTAINER (what a count recorded: IBLNR, ITEM, CONTAINERID,
+    /// BARCODE, RESULT, ERRORCODE), CSERVICE (ZMCT_S_CSERVICE_ITEM_CONTAINER, the services charged on
+    /// containers) and CONT_LIST (LISTNUMBER, CONTAINERID, BARCODE, USERID).
+    /// </summary>
     public partial class Handlers
     {
         #region CONSTANTS
