@@ -14,8 +14,9 @@ namespace Vallalor.Babel.SapWas.StandIn
     public partial class Handlers
     {
         #region CONSTANTS
-        // object type of a purchase order in the message "object not found"
-        private const string objectPurchaseOrder = "PURCHASE_ORDER";
+        // object types of a purchase order and its item in the message "object not found"
+        private const string objectPurchaseOrder = "007";
+        private const string objectPurchaseOrderItem = "008";
         // movement type of a goods receipt for a purchase order
         private const string goodsReceipt = "101";
         #endregion
@@ -31,7 +32,7 @@ namespace Vallalor.Babel.SapWas.StandIn
             Dictionary<string, string> header = Find("PO_HEADER", "PO_NUMBER", number);
             if (header == null)
             {
-                call.Error(objectClass, objectNotFound, "Purchase order {0} not found", number, objectPurchaseOrder);
+                call.Error(objectClass, objectNotFound, "Purchase order {0} not found", number, objectPurchaseOrder, SeedData.Value(call.User, "PLANT"));
                 return;
             }
             List<ZMCT_S_PO_ITEM> items = new List<ZMCT_S_PO_ITEM>();
@@ -57,7 +58,7 @@ namespace Vallalor.Babel.SapWas.StandIn
             string number = call.Str("PI_PO_NUMBER");
             if (Find("PO_HEADER", "PO_NUMBER", number) == null)
             {
-                call.Error(objectClass, objectNotFound, "Purchase order {0} not found", number, objectPurchaseOrder);
+                call.Error(objectClass, objectNotFound, "Purchase order {0} not found", number, objectPurchaseOrder, SeedData.Value(call.User, "PLANT"));
                 return;
             }
             ZMCT_S_PO_ITEM[] items = (ZMCT_S_PO_ITEM[])call.Values["PT_ITEM"];
@@ -70,7 +71,7 @@ namespace Vallalor.Babel.SapWas.StandIn
                 Dictionary<string, string> row = PoItem(number, item.PO_ITEM);
                 if (row == null)
                 {
-                    call.Error(objectClass, objectNotFound, "Item {0} of purchase order {1} not found", item.PO_ITEM, number);
+                    call.Error(objectClass, objectNotFound, "Item {0} of purchase order {2} not found", item.PO_ITEM, objectPurchaseOrderItem, number);
                     return;
                 }
                 rows[item] = row;
@@ -79,12 +80,12 @@ namespace Vallalor.Babel.SapWas.StandIn
             {
                 if (Container(itemContainer.BARCODE, null) == null)
                 {
-                    call.Error(objectClass, objectNotFound, "Container {0} not found", itemContainer.BARCODE, "CONTAINER");
+                    call.Error(objectClass, objectNotFound, "Container {0} not found", itemContainer.BARCODE, objectContainer, number);
                     return;
                 }
                 if (Array.Find(items, i => i.PO_ITEM.Equals(itemContainer.ITEM_NUMBER)) == null)
                 {
-                    call.Error(objectClass, objectNotFound, "Item {0} of purchase order {1} not found", itemContainer.ITEM_NUMBER, number);
+                    call.Error(objectClass, objectNotFound, "Item {0} of purchase order {2} not found", itemContainer.ITEM_NUMBER, objectPurchaseOrderItem, number);
                     return;
                 }
             }

@@ -16,8 +16,8 @@ namespace Vallalor.Babel.SapWas.StandIn
     public partial class Handlers
     {
         #region CONSTANTS
-        // object type of an unloading document in the message "object not found"
-        private const string objectUnloadingDoc = "UNLOADING_DOC";
+        // object type of a delivery in the message "object not found"
+        private const string objectDelivery = "004";
         #endregion
 
         #region UNLOADING
@@ -39,7 +39,7 @@ namespace Vallalor.Babel.SapWas.StandIn
                 deliveries = Rows("UNLOAD_DELIVERY", "DELIVERY_NUMBER", number);
                 if (deliveries.Count == 0)
                 {
-                    call.Error(objectClass, objectNotFound, "Unloading document {0} not found", number, objectUnloadingDoc);
+                    call.Error(objectClass, objectNotFound, "Unloading document {0} not found", number, objectDelivery, SeedData.Value(call.User, "PLANT"));
                     return;
                 }
             }
@@ -61,7 +61,7 @@ namespace Vallalor.Babel.SapWas.StandIn
                 string number = delivery.DELIVERY_NUMBER;
                 if (Find("UNLOAD_DELIVERY", "DELIVERY_NUMBER", number) == null)
                 {
-                    call.Error(objectClass, objectNotFound, "Unloading document {0} not found", number, objectUnloadingDoc);
+                    call.Error(objectClass, objectNotFound, "Unloading document {0} not found", number, objectDelivery, SeedData.Value(call.User, "PLANT"));
                     return;
                 }
 

@@ -81,13 +81,13 @@ namespace Vallalor.Babel.Action
         }
 
         /// <summary>
-        /// Loads the purchase order and opens its picking list.
+        /// Loads the purchase order and shows its details, from where its picking list opens.
         /// </summary>
         protected void OkClicked(string number, string date)
         {
             if (LoadPurchaseOrder(number, date))
             {
-                Navigate("tollPickingListView");
+                Navigate("tollDisplayPoDetailsView");
             }
         }
 
