@@ -31,7 +31,7 @@ namespace Vallalor.Babel.View
 		private Label amountLabel;
 		private Label orderNoLabel;
 		private Label orderNoValueLabel;
-		private Button palletiseButton;
+		private BabelButton palletiseButton;
 
 		
 		/// <summary>
@@ -65,7 +65,7 @@ namespace Vallalor.Babel.View
             this.orderNoLabel = new System.Windows.Forms.Label();
             this.orderNoValueLabel = new System.Windows.Forms.Label();
             this.productList = new CustomControls.ProductList();
-            this.palletiseButton = new System.Windows.Forms.Button();
+            this.palletiseButton = new CustomControls.BabelButton();
             this.SuspendLayout();
 			// 
 			// completeButton
