@@ -26,7 +26,7 @@ namespace Babel.Tests.Jobs
         [Fact]
         public void ACompletedReceiptLowersTheOpenQuantitiesOfThePurchaseOrder()
         {
-            Assert.Empty(program.LogIn("KOCH", "entladen", "1000"));
+            Assert.Empty(program.LogIn("KRAUSE", "entladen", "1000"));
             Assert.Empty(program.Choose(Transactions.TollManufacturing));
             Assert.Contains(program.Scan("4599999999"), text => text.Contains("4599999999 was not found"));
             Assert.IsType<TollEnterPoNumberView>(program.ShownView);
