@@ -16,7 +16,8 @@ namespace Vallalor.Babel.SapWas.StandIn
     /// The deliveries: tables DELIVERY (ZMCT_S_DELIVERY, with WADAT, the goods issue date, and
     /// SHIPMENT_NUMBER), DELIVERYITEM (ZMCT_S_DELIVERYITEM), DELIVERYITEM_CONTAINER (the picked
     /// containers of an item: DELIVERY_NUMBER, ITEM_NUMBER, CONTAINERID), DELIVERYITEM_MASSPROD
-    /// (ZMCT_S_DELIVERYITEM_MASSPROD), PRICE (BUKRS, MATNR, KUNNR, NETPR, WAERS, TAXRATE), CSERVICE
+    /// (ZMCT_S_DELIVERYITEM_MASSPROD), STOCK (the quantities of mass products: WERKS, LGORT, MATNR,
+    /// CHARG, QUANTITY), PRICE (BUKRS, MATNR, KUNNR, NETPR, WAERS, TAXRATE), CSERVICE
     /// (ZMCT_S_CSERVICE_ITEM_CONTAINER, with HISTFLAG once charged) and ESIGN (the signatures).
     /// STATUS of a delivery: "" initial, 01 picked, 03 loaded, 06 processed.
     /// </summary>
@@ -192,7 +193,7 @@ namespace Vallalor.Babel.SapWas.StandIn
         /// <summary>
         /// The stock of a product in a plant (and storage location, and batch, if given): the count
         /// of its containers there in free stock, not at a customer: full ones of a full product,
-        /// empty ones of an empty product.
+        /// empty ones of an empty product; and the quantity of a mass product in table STOCK.
         /// </summary>
         public void Z_MCT_SOAP_GET_CURRENT_STOCK(RfcCall call)
         {
@@ -207,6 +208,11 @@ namespace Vallalor.Babel.SapWas.StandIn
                     && SeedData.Value(container, "LOCKNUMBER").Equals(string.Empty) && SeedData.Value(container, "DELETIONFLAG").Equals(string.Empty)
                     && (call.Str("PI_CHARG").Equals(string.Empty) || (data != null && Matches(data, "BATCHNUMBER", call.Str("PI_CHARG")))))
                     stock++;
+            }
+            foreach (Dictionary<string, string> row in Rows("STOCK", "WERKS", call.Str("PI_WERKS")))
+            {
+                if (SeedData.Value(row, "MATNR").Equals(product) && Matches(row, "LGORT", call.Str("PI_LGORT")) && Matches(row, "CHARG", call.Str("PI_CHARG")))
+                    stock += Decimal(row, "QUANTITY");
             }
             call.Return = stock;
         }
@@ -452,6 +458,17 @@ namespace Vallalor.Babel.SapWas.StandIn
                 Dictionary<string, string> row = RfcCodec.Row(sent);
                 row["DELIVERY_NUMBER"] = number;
                 seed.Rows("DELIVERYITEM_MASSPROD").Add(row);
+                Dictionary<string, string> item = Rows("DELIVERYITEM", "DELIVERY_NUMBER", number).Find(i => SeedData.Value(i, "ITEM_NUMBER").Equals(sent.ITEM_NUMBER));
+                Dictionary<string, string> stock = item == null ? null : seed.Rows("STOCK").Find(r => SeedData.Value(r, "WERKS").Equals(SeedData.Value(item, "WERKS"))
+                    && SeedData.Value(r, "LGORT").Equals(SeedData.Value(item, "LGORT")) && SeedData.Value(r, "MATNR").Equals(SeedData.Value(item, "MATNR"))
+                    && SeedData.Value(r, "CHARG").Equals(sent.BATCHNUMBER));
+                if (stock != null)
+                {
+                    bool back = IsReturnItem(SeedData.Value(item, "ITEM_TYPE")) || IsClaimItem(SeedData.Value(item, "ITEM_TYPE"));
+                    stock["QUANTITY"] = (Decimal(stock, "QUANTITY") + (back ? sent.QUANTITY_DELIVERED : -sent.QUANTITY_DELIVERED)).ToString(CultureInfo.InvariantCulture);
+                    log.InfoFormat("stock of {0} batch {1} in {2}/{3}: {4}", SeedData.Value(stock, "MATNR"), sent.BATCHNUMBER,
+                        SeedData.Value(stock, "WERKS"), SeedData.Value(stock, "LGORT"), stock["QUANTITY"]);
+                }
             }
             foreach (ZMCT_S_CSERVICE_ITEM_CONTAINER sent in (ZMCT_S_CSERVICE_ITEM_CONTAINER[])call.Values["PT_CSERVICE_ITEM_CONTAINER"])
             {
