@@ -429,7 +429,9 @@ namespace Vallalor.Babel.SapWas.StandIn
                 row["DELIVERY_NUMBER"] = number;
                 seed.Rows("DELIVERYITEM_MASSPROD").Add(row);
             }
-            foreach (ZMCT_S_CSERVICE_ITEM_CONTAINER sent in (ZMCT_S_CSERVICE_ITEM_CONTAINER[])call.Values["PT_CSERVICE_ITEM_CONTAINER"])
+            object services;
+            call.Values.TryGetValue("PT_CSERVICE_ITEM_CONTAINER", out services); // SET_SHIPMENT has none
+            foreach (ZMCT_S_CSERVICE_ITEM_CONTAINER sent in (ZMCT_S_CSERVICE_ITEM_CONTAINER[])services ?? new ZMCT_S_CSERVICE_ITEM_CONTAINER[0])
             {
                 Dictionary<string, string> service = seed.Rows("CSERVICE").Find(row => SeedData.Value(row, "CONTAINERID").Equals(sent.CONTAINERID)
                     && SeedData.Value(row, "SERVICE_MATNR").Equals(sent.SERVICE_MATNR) && SeedData.Value(row, "VBELN").Equals(string.Empty));

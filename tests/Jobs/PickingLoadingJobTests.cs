@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Windows.Forms;
+using Vallalor.Babel.BO;
+using Vallalor.Babel.CustomControls;
+using Vallalor.Babel.Session;
+using Vallalor.Babel.Transaction;
+using Vallalor.Babel.View;
+using Xunit;
+
+namespace Babel.Tests.Jobs
+{
+    /// <summary>
+    /// Picking, loading the vehicle, the offline delivery on tour and its upload (issue 24) through
+    /// the program's own classes as Program.Main joins them, against the SAP stand-in: LANGE picks
+    /// shipment 0000240001 of SapWasData.txt, loads it and delivers its deliveries offline, one with
+    /// two empties taken back.
+    /// </summary>
+    [Collection("Logger")]
+    public class PickingLoadingJobTests : IDisposable
+    {
+        private readonly StandInProgram program = new StandInProgram();
+
+        public void Dispose()
+        {
+            program.Dispose();
+        }
+
+        [Fact]
+        public void AShipmentPickedLoadedDeliveredOfflineAndUploadedIsDelivered()
+        {
+            Assert.Empty(program.LogIn("LANGE", "tour", "1000"));
+            program.Choose(Transactions.Picking);
+            Assert.Empty(program.Scan("240001"));
+            Assert.IsType<PickFullContainerListView>(program.ShownView);
+            foreach (string barcode in new string[] { "24000001", "24000002", "24000003" })
+                Assert.Empty(program.Scan(barcode));
+            Assert.Empty(program.Press("Complete"));
+            program.Press("Back");
+
+            program.Choose(Transactions.LoadVehicle);
+            Assert.Contains(program.Press("Complete"), text => text.Contains("No delivery or shipment is selected"));
+            Assert.Empty(program.Scan("240001"));
+            Assert.Empty(program.Press("Complete"));
+            Assert.False(BabelSession.Instance.BabelIsOnline);
+            Assert.Empty(program.Scan("1200"));
+
+            // on tour: two full cylinders and two empties back at the first customer, one full at the second
+            Deliver("80024001", "Deliver", "24000001", "24000002");
+            program.Press("Returns");
+            Assert.Empty(program.Scan("24000011"));
+            Assert.Empty(program.Scan("24000012"));
+            program.Press("Complete");
+            Assert.Contains(Answer("Yes", "Complete"), text => text.Equals("Complete the delivery?"));
+            Deliver("80024002", "Deliver", "24000003");
+            Answer("Yes", "Complete");
+
+            Answer("Yes", "Upload");
+            Assert.IsType<DeliveryEndPerformanceDataView>(program.ShownView);
+            Assert.Contains(program.Scan("1100"), text => text.Contains("end mileage must be greater"));
+            ((DeliveryEndPerformanceDataView)program.ShownView).EndPlant = "1000";
+            Assert.Empty(program.Scan("1350"));
+            // the upload runs in its own thread
+            for (int wait = 0; wait < 40 && !(program.ShownView is GlLoginView); wait++)
+                program.Step(delegate { Thread.Sleep(250); Application.DoEvents(); });
+            Assert.IsType<GlLoginView>(program.ShownView);
+            Assert.True(BabelSession.Instance.BabelIsOnline);
+
+            Assert.Empty(program.LogIn("LANGE", "tour", "1000"));
+            Shipment shipment = BabelSession.Instance.GetShipment("240001", string.Empty, false);
+            Assert.Equal("06", shipment.Status);
+            Assert.Equal(150, shipment.Distance);
+            Assert.All(shipment.Deliveries, delivery => Assert.True(delivery.IsUpdated));
+            Assert.Equal("0000240001", Assert.Single(BabelSession.Instance.GetContainer("24000001", string.Empty, string.Empty, false)).CustomerNumber);
+            IContainer empty = Assert.Single(BabelSession.Instance.GetContainer("24000011", string.Empty, string.Empty, false));
+            Assert.Equal(string.Empty, empty.CustomerNumber);
+            Assert.False(empty.IsFull);
+        }
+
+        /// <summary>
+        /// Selects the delivery of the ticket, presses the main view's button of the scan screen, scans
+        /// the barcodes there and saves.
+        /// </summary>
+        private void Deliver(string delivery, string button, params string[] barcodes)
+        {
+            Assert.Empty(program.Scan(delivery));
+            Assert.IsType<DeliveryMainView>(program.ShownView);
+            program.Press(button);
+            foreach (string barcode in barcodes)
+                Assert.Empty(program.Scan(barcode));
+            Assert.Empty(program.Press("Complete"));
+        }
+
+        /// <summary>
+        /// Presses the shown button and answers the dialogs it shows with the button of the given
+        /// text; hands back the dialogs' texts.
+        /// </summary>
+        private List<string> Answer(string answer, string buttonText)
+        {
+            BabelButton button = (BabelButton)StandInProgram.Shown(program.ShownView).Find(c => c is BabelButton && c.Text.Equals(buttonText));
+            Assert.NotNull(button);
+            List<string> texts = new List<string>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 200;
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form.Modal)
+                    {
+                        List<Control> controls = StandInProgram.Shown(form);
+                        texts.AddRange(controls.ConvertAll(c => c.Text));
+                        BabelButton answerButton = (BabelButton)controls.Find(c => c is BabelButton && c.Text.Equals(answer));
+                        if (answerButton != null)
+                            answerButton.PerformClick(EventArgs.Empty);
+                        else
+                            form.Close();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                button.PerformClick(EventArgs.Empty);
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return texts;
+        }
+    }
+}
