@@ -41,7 +41,8 @@ namespace Vallalor.Babel.SapWas.StandIn
         #region DELIVERIES
         /// <summary>
         /// A delivery with its items, its picked containers (with their container data) and mass
-        /// products; returns its shipment number. A delivery of another plant than the user's is
+        /// products, the containers its ship-to customer holds as offline containers (to be taken
+        /// back on tour); returns its shipment number. A delivery of another plant than the user's is
         /// refused, unless it is read for unloading (PI_UNLOADING "X"); a processed one (STATUS 06)
         /// is handed back as it is, for the app refuses it itself.
         /// </summary>
@@ -75,6 +76,7 @@ namespace Vallalor.Babel.SapWas.StandIn
             call.SetTable("PT_DELIVERYITEM", Make<ZMCT_S_DELIVERYITEM>(items));
             call.SetTable("PT_DELIVERYITEM_CON_ID", Make<ZMCT_S_DELIVERYITEM_CON_ID>(picked));
             call.SetTable("PT_DELIVERYITEM_MASSPROD", Make<ZMCT_S_DELIVERYITEM_MASSPROD>(Rows("DELIVERYITEM_MASSPROD", "DELIVERY_NUMBER", number)));
+            call.SetTable("PT_OFFLINE_CONTAINER", CustomerContainers(delivery));
             SetContainerTables(call, containers);
             call.Return = SeedData.Value(delivery, "SHIPMENT_NUMBER");
         }

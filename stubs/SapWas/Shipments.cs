@@ -52,8 +52,7 @@ namespace Vallalor.Babel.SapWas.StandIn
                 items.AddRange(Rows("DELIVERYITEM", "DELIVERY_NUMBER", deliveryNumber));
                 picked.AddRange(Rows("DELIVERYITEM_CONTAINER", "DELIVERY_NUMBER", deliveryNumber));
                 massProducts.AddRange(Rows("DELIVERYITEM_MASSPROD", "DELIVERY_NUMBER", deliveryNumber));
-                foreach (Dictionary<string, string> container in Rows("CONTAINER", "CUSTOMERNUMBER", SeedData.Value(delivery, "SHIPTO_PARTY")))
-                    offline.Add(OfflineContainer(container));
+                offline.AddRange(CustomerContainers(delivery));
             }
 
             List<Dictionary<string, string>> shipmentPicked = Rows("SHIPMENT_CONTAINER", "SHIPMENT_NUMBER", number);
@@ -215,6 +214,15 @@ namespace Vallalor.Babel.SapWas.StandIn
                 Delivery(delivery.DELIVERY_NUMBER)["STATUS"] = "02";
             shipment["STATUS"] = "01";
             log.InfoFormat("shipment {0} picked: {1} containers, {2} mass products, {3} deliveries", number, containers.Length, massProducts.Length, deliveries.Length);
+        }
+
+        /// <summary>
+        /// The containers the delivery's ship-to customer holds, as offline containers (those the
+        /// handheld may take back on tour).
+        /// </summary>
+        private List<ZMCT_S_OFFLINE_CONTAINER> CustomerContainers(Dictionary<string, string> delivery)
+        {
+            return Rows("CONTAINER", "CUSTOMERNUMBER", SeedData.Value(delivery, "SHIPTO_PARTY")).ConvertAll(container => OfflineContainer(container));
         }
 
         /// <summary>

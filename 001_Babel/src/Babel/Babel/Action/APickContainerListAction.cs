@@ -128,8 +128,8 @@ namespace Vallalor.Babel.Action
         protected void SetColumnTitles() {
             view.PickingList.SetHeaderTitle(ProductListColumnType.Product, manager.GetString("PRODUCT"));
             view.PickingList.SetHeaderTitle(ProductListColumnType.Material, manager.GetString("MATERIAL"));
-            view.PickingList.SetHeaderTitle(ProductListColumnType.Picked, manager.GetString("PICKED"));
-            view.PickingList.SetHeaderTitle(ProductListColumnType.Required, manager.GetString("REQUIRED"));
+            view.PickingList.SetHeaderTitle(ProductListColumnType.QuantityActual, manager.GetString("PICKED"));
+            view.PickingList.SetHeaderTitle(ProductListColumnType.QuantityOrdered, manager.GetString("REQUIRED"));
             view.PickingList.SetHeaderTitle(ProductListColumnType.Unit, manager.GetString("UNIT"));
             view.PickingList.SetHeaderTitle(ProductListColumnType.Status, manager.GetString("STATUS"));
             view.PickingList.SetHeaderTitle(ProductListColumnType.LabelSize, manager.GetString("DELIVERYDETAILS_LABEL_SIZE"));
