@@ -103,7 +103,8 @@ namespace Vallalor.Babel.SapWas.StandIn
         /// go to the ship-to customer, those of return items come empty into the item's plant and
         /// storage location, those of claim items into claimed stock; the items take their delivered
         /// quantities, the container services their delivery. 04 creates a delivery (a new number,
-        /// handed back in PT_DELIVERY with UPDATEFLAG "I") and posts it as 05 does.
+        /// handed back in PT_DELIVERY with UPDATEFLAG "I") and posts it as 05 does; so does 05 with a
+        /// delivery of UPDATEFLAG "I" (a claim made offline, under its own number).
         /// </summary>
         public void Z_MCT_SOAP_SET_DELIVERY(RfcCall call)
         {
@@ -117,7 +118,7 @@ namespace Vallalor.Babel.SapWas.StandIn
             foreach (ZMCT_S_DELIVERY sent in deliveries)
             {
                 Dictionary<string, string> delivery = Delivery(sent.DELIVERY_NUMBER);
-                if (delivery == null && !(action.Equals(actionCreate) && sent.DELIVERY_NUMBER.Equals(string.Empty)))
+                if (delivery == null && !(action.Equals(actionCreate) && sent.DELIVERY_NUMBER.Equals(string.Empty)) && !sent.UPDATEFLAG.Equals("I"))
                 {
                     call.Error(messageClass, deliveryNotExists, "Delivery {0} does not exist", sent.DELIVERY_NUMBER);
                     return;
@@ -135,7 +136,9 @@ namespace Vallalor.Babel.SapWas.StandIn
                 string sentNumber = sent.DELIVERY_NUMBER;
                 if (delivery == null)
                 {
-                    sent.DELIVERY_NUMBER = (firstNewDelivery + Next("DELIVERY")).ToString(CultureInfo.InvariantCulture);
+                    // a claim made offline comes with the number of its paper document
+                    if (sent.DELIVERY_NUMBER.Equals(string.Empty))
+                        sent.DELIVERY_NUMBER = (firstNewDelivery + Next("DELIVERY")).ToString(CultureInfo.InvariantCulture);
                     sent.UPDATEFLAG = "I";
                     delivery = RfcCodec.Row(sent);
                     seed.Rows("DELIVERY").Add(delivery);
@@ -461,6 +464,8 @@ namespace Vallalor.Babel.SapWas.StandIn
                 {
                     item = RfcCodec.Row(sent);
                     item["DELIVERY_NUMBER"] = number;
+                    if (SeedData.Value(item, "WERKS").Equals(string.Empty))
+                        item["WERKS"] = SeedData.Value(Delivery(number), "VSTEL"); // an item added offline names no plant
                     seed.Rows("DELIVERYITEM").Add(item);
                 }
                 item["QUANTITY_ACTUAL"] = RfcCodec.Row(sent)["QUANTITY_ACTUAL"];

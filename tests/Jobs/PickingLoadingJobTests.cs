@@ -15,7 +15,7 @@ namespace Babel.Tests.Jobs
     /// Picking, loading the vehicle, the offline delivery on tour and its upload (issue 24) through
     /// the program's own classes as Program.Main joins them, against the SAP stand-in: LANGE picks
     /// shipment 0000240001 of SapWasData.txt, loads it and delivers its deliveries offline, one with
-    /// two empties taken back.
+    /// two empties taken back and a claim.
     /// </summary>
     [Collection("Logger")]
     public class PickingLoadingJobTests : IDisposable
@@ -46,11 +46,18 @@ namespace Babel.Tests.Jobs
             Assert.False(BabelSession.Instance.BabelIsOnline);
             Assert.Empty(program.Scan("1200"));
 
-            // on tour: two full cylinders and two empties back at the first customer, one full at the second
+            // on tour: two full cylinders and two empties back at the first customer, a full one claimed
+            // on the paper claim 24009001; one full at the second customer
             Deliver("80024001", "Deliver", "24000001", "24000002");
             program.Press("Returns");
             Assert.Empty(program.Scan("24000011"));
             Assert.Empty(program.Scan("24000012"));
+            program.Press("Complete");
+            program.Press("Claims");
+            ComboBox reasons = (ComboBox)StandInProgram.Shown(program.ShownView).Find(c => c is ComboBox);
+            reasons.SelectedIndex = reasons.Items.Count - 1;
+            Assert.Empty(program.Scan("24009001"));
+            Assert.Empty(program.Scan("24000021"));
             program.Press("Complete");
             Assert.Contains(Answer("Yes", "Complete"), text => text.Equals("Complete the delivery?"));
             Deliver("80024002", "Deliver", "24000003");
@@ -76,6 +83,9 @@ namespace Babel.Tests.Jobs
             IContainer empty = Assert.Single(BabelSession.Instance.GetContainer("24000011", string.Empty, string.Empty, false));
             Assert.Equal(string.Empty, empty.CustomerNumber);
             Assert.False(empty.IsFull);
+            IContainer claimed = Assert.Single(BabelSession.Instance.GetContainer("24000021", string.Empty, string.Empty, false));
+            Assert.Equal("4", claimed.StockType);
+            Assert.Equal("1000", claimed.Plant);
         }
 
         /// <summary>
