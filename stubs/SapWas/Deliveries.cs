@@ -140,7 +140,9 @@ namespace Vallalor.Babel.SapWas.StandIn
                     log.InfoFormat("delivery {0} created for customer {1}", sent.DELIVERY_NUMBER, sent.SHIPTO_PARTY);
                 }
                 string number = SeedData.Value(delivery, "DELIVERY_NUMBER");
-                Predicate<string> ofDelivery = delegate(string itemDelivery) { return SameNumber(itemDelivery, sentNumber) || SameNumber(itemDelivery, number); };
+                // the items and containers of a created delivery come without a number
+                Predicate<string> ofDelivery = delegate(string itemDelivery) { return SameNumber(itemDelivery, sentNumber) || SameNumber(itemDelivery, number)
+                    || (string.IsNullOrEmpty(sentNumber) && string.IsNullOrEmpty(itemDelivery)); };
 
                 switch (action)
                 {
@@ -413,6 +415,13 @@ namespace Vallalor.Babel.SapWas.StandIn
                     }
                     returned++;
                 }
+                else if (Find("PLANT", "WERKS", customer) != null)
+                {
+                    // a stock transfer: the containers go to the receiving plant
+                    container["PLANT"] = customer;
+                    movementType = "641";
+                    delivered++;
+                }
                 else
                 {
                     container["CUSTOMERNUMBER"] = customer;
@@ -422,6 +431,9 @@ namespace Vallalor.Babel.SapWas.StandIn
                     delivered++;
                 }
                 LogMovement(call, container, movementType, "DELIVERYNUMBER=" + number, "DELIVERYITEM=" + sent.ITEM_NUMBER);
+                // a created delivery keeps its containers as those of its items
+                if (!seed.Rows("DELIVERYITEM_CONTAINER").Exists(row => SeedData.Value(row, "DELIVERY_NUMBER").Equals(number) && SeedData.Value(row, "CONTAINERID").Equals(SeedData.Value(container, "CONTAINERID"))))
+                    seed.Rows("DELIVERYITEM_CONTAINER").Add(new Dictionary<string, string> { { "DELIVERY_NUMBER", number }, { "ITEM_NUMBER", sent.ITEM_NUMBER }, { "CONTAINERID", SeedData.Value(container, "CONTAINERID") } });
             }
             foreach (ZMCT_S_DELIVERYITEM_MASSPROD sent in massProducts)
             {

@@ -1,4 +1,5 @@
 using System;
+using Vallalor.Babel.Session;
 
 namespace Vallalor.Babel.BO.Util
 {
@@ -70,7 +71,8 @@ namespace Vallalor.Babel.BO.Util
             item.Status = status;
             item.ItemType = DeliveryItem.MapItemType2String(deliveryItemType, status, delivery.DeliveryType, product.IsConfigurable, delivery.IsFreeOfCharge);
             item.Unit = delivery.GetItemUnit(product);
-            item.Werks = delivery.VStel;
+            // a delivery on a cost centre or production order has no shipping point: the session's plant issues it
+            item.Werks = string.IsNullOrEmpty(delivery.VStel) ? BabelSession.Instance.Plant.Werks : delivery.VStel;
             item.QuantityOrdered = 0;
             item.UpdateFlag = "I";
             delivery.Items.Add(item);
