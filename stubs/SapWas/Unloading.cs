@@ -7,17 +7,17 @@ namespace Vallalor.Babel.SapWas.StandIn
 {
     /// <summary>
     /// The unloading functions. The documents are the tables UNLOAD_SHIPMENT (ZMCT_S_SHIPMENT) and
-    /// UNLOAD_DELIVERY (ZMCT_S_DELIVERY, with SHIPMENT_NUMBER of its shipment); what a delivery brings
-    /// back is UNLOAD_RETURN (DELIVERY_NUMBER, BARCODE of an expected container), UNLOAD_MASSPROD
-    /// (DELIVERY_NUMBER and ZMCT_S_MATNR_MASSPROD_QUAN) and every container that the movement log
-    /// names with the delivery (DELIVERYNUMBER) and whose row says it was taken back: empty and at no
-    /// customer.
+    /// UNLOAD_DELIVERY (ZMCT_S_DELIVERY, with SHIPMENT_NUMBER of its shipment), and the processed
+    /// deliveries (STATUS 06) of DELIVERY; what a delivery brings back is UNLOAD_RETURN (DELIVERY_NUMBER,
+    /// BARCODE of an expected container), UNLOAD_MASSPROD (DELIVERY_NUMBER and ZMCT_S_MATNR_MASSPROD_QUAN)
+    /// and every container that the movement log names with the delivery (DELIVERYNUMBER) and whose row
+    /// says it was taken back: at no customer. Numbers match with or without leading zeros.
     /// </summary>
     public partial class Handlers
     {
         #region CONSTANTS
-        // object type of an unloading document in the message "object not found"
-        private const string objectUnloadingDoc = "UNLOADING_DOC";
+        // object type of a delivery in the message "object not found"
+        private const string objectDelivery = "004";
         #endregion
 
         #region UNLOADING
@@ -27,21 +27,24 @@ namespace Vallalor.Babel.SapWas.StandIn
         public void Z_MCT_SOAP_GET_UNLOAD_DOC(RfcCall call)
         {
             string number = call.Str("PI_NUMBER");
-            Dictionary<string, string> shipment = Find("UNLOAD_SHIPMENT", "SHIPMENT_NUMBER", number);
+            Dictionary<string, string> shipment = seed.Rows("UNLOAD_SHIPMENT").Find(row => SameNumber(SeedData.Value(row, "SHIPMENT_NUMBER"), number));
             List<Dictionary<string, string>> deliveries;
             if (shipment != null)
             {
                 call.SetTable("PT_SHIPMENT", Make<ZMCT_S_SHIPMENT>(new List<Dictionary<string, string>>(new Dictionary<string, string>[] { shipment })));
-                deliveries = Rows("UNLOAD_DELIVERY", "SHIPMENT_NUMBER", number);
+                deliveries = seed.Rows("UNLOAD_DELIVERY").FindAll(row => SameNumber(SeedData.Value(row, "SHIPMENT_NUMBER"), number));
+                deliveries.AddRange(seed.Rows("DELIVERY").FindAll(row => SameNumber(SeedData.Value(row, "SHIPMENT_NUMBER"), number)
+                    && SeedData.Value(row, "STATUS").Equals("06")));
             }
             else
             {
-                deliveries = Rows("UNLOAD_DELIVERY", "DELIVERY_NUMBER", number);
-                if (deliveries.Count == 0)
+                Dictionary<string, string> delivery = UnloadingDelivery(number);
+                if (delivery == null)
                 {
-                    call.Error(objectClass, objectNotFound, "Unloading document {0} not found", number, objectUnloadingDoc);
+                    call.Error(objectClass, objectNotFound, "Unloading document {0} not found", number, objectDelivery, SeedData.Value(call.User, "PLANT"));
                     return;
                 }
+                deliveries = new List<Dictionary<string, string>>(new Dictionary<string, string>[] { delivery });
             }
             call.SetTable("PT_DELIVERY", Make<ZMCT_S_DELIVERY>(deliveries));
         }
@@ -59,9 +62,9 @@ namespace Vallalor.Babel.SapWas.StandIn
             foreach (ZMCT_S_DELIVERY delivery in (ZMCT_S_DELIVERY[])call.Values["PT_DELIVERY"])
             {
                 string number = delivery.DELIVERY_NUMBER;
-                if (Find("UNLOAD_DELIVERY", "DELIVERY_NUMBER", number) == null)
+                if (UnloadingDelivery(number) == null)
                 {
-                    call.Error(objectClass, objectNotFound, "Unloading document {0} not found", number, objectUnloadingDoc);
+                    call.Error(objectClass, objectNotFound, "Unloading document {0} not found", number, objectDelivery, SeedData.Value(call.User, "PLANT"));
                     return;
                 }
 
@@ -87,7 +90,7 @@ namespace Vallalor.Babel.SapWas.StandIn
                     itemContainers.Add(itemContainer);
                 }
 
-                foreach (Dictionary<string, string> row in Rows("UNLOAD_MASSPROD", "DELIVERY_NUMBER", number))
+                foreach (Dictionary<string, string> row in seed.Rows("UNLOAD_MASSPROD").FindAll(r => SameNumber(SeedData.Value(r, "DELIVERY_NUMBER"), number)))
                 {
                     ZMCT_S_MATNR_MASSPROD_QUAN quantity = RfcCodec.Make<ZMCT_S_MATNR_MASSPROD_QUAN>(row);
                     ZMCT_S_MATNR_MASSPROD_QUAN sum = massProducts.Find(q => q.MATNR.Equals(quantity.MATNR) && q.BATCHNUMBER.Equals(quantity.BATCHNUMBER));
@@ -106,23 +109,33 @@ namespace Vallalor.Babel.SapWas.StandIn
 
         #region PRIVATE METHODS
         /// <summary>
+        /// The delivery of the number that a vehicle brings back: of UNLOAD_DELIVERY, or a processed one
+        /// of DELIVERY; null if none.
+        /// </summary>
+        private Dictionary<string, string> UnloadingDelivery(string number)
+        {
+            Dictionary<string, string> delivery = seed.Rows("UNLOAD_DELIVERY").Find(row => SameNumber(SeedData.Value(row, "DELIVERY_NUMBER"), number));
+            return delivery ?? seed.Rows("DELIVERY").Find(row => SameNumber(SeedData.Value(row, "DELIVERY_NUMBER"), number)
+                && SeedData.Value(row, "STATUS").Equals("06"));
+        }
+
+        /// <summary>
         /// The CONTAINER rows that a delivery brings back: those of UNLOAD_RETURN, and those that the
-        /// movement log names with the delivery and that are empty and at no customer.
+        /// movement log names with the delivery and that are at no customer.
         /// </summary>
         private List<Dictionary<string, string>> ReturnedContainers(string deliveryNumber)
         {
             List<Dictionary<string, string>> containers = new List<Dictionary<string, string>>();
-            foreach (Dictionary<string, string> row in Rows("UNLOAD_RETURN", "DELIVERY_NUMBER", deliveryNumber))
+            foreach (Dictionary<string, string> row in seed.Rows("UNLOAD_RETURN").FindAll(r => SameNumber(SeedData.Value(r, "DELIVERY_NUMBER"), deliveryNumber)))
             {
                 Dictionary<string, string> container = Container(SeedData.Value(row, "BARCODE"), null);
                 if (container != null)
                     containers.Add(container);
             }
-            foreach (Dictionary<string, string> movement in Rows("MOVEMENT", "DELIVERYNUMBER", deliveryNumber))
+            foreach (Dictionary<string, string> movement in seed.Rows("MOVEMENT").FindAll(r => SameNumber(SeedData.Value(r, "DELIVERYNUMBER"), deliveryNumber)))
             {
                 Dictionary<string, string> container = Container(null, SeedData.Value(movement, "CONTAINERID"));
-                if (container != null && !containers.Contains(container) && SeedData.Value(container, "STATUS").Equals("01")
-                    && SeedData.Value(container, "CUSTOMERNUMBER").Equals(string.Empty))
+                if (container != null && !containers.Contains(container) && SeedData.Value(container, "CUSTOMERNUMBER").Equals(string.Empty))
                     containers.Add(container);
             }
             return containers;
