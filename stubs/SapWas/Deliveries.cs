@@ -46,8 +46,8 @@ namespace Vallalor.Babel.SapWas.StandIn
         #region DELIVERIES
         /// <summary>
         /// A delivery with its items, its picked containers (with their container data) and mass
-        /// products, with PI_KNOWN_CONTAINERS "X" the containers at its ship-to customer; returns
-        /// its shipment number. A delivery of another plant than the user's is
+        /// products, the containers its ship-to customer holds as offline containers (to be taken
+        /// back on tour); returns its shipment number. A delivery of another plant than the user's is
         /// refused, unless it is read for unloading (PI_UNLOADING "X"); a processed one (STATUS 06)
         /// is handed back as it is, for the app refuses it itself.
         /// </summary>
@@ -81,18 +81,8 @@ namespace Vallalor.Babel.SapWas.StandIn
             call.SetTable("PT_DELIVERYITEM", Make<ZMCT_S_DELIVERYITEM>(items));
             call.SetTable("PT_DELIVERYITEM_CON_ID", Make<ZMCT_S_DELIVERYITEM_CON_ID>(picked));
             call.SetTable("PT_DELIVERYITEM_MASSPROD", Make<ZMCT_S_DELIVERYITEM_MASSPROD>(Rows("DELIVERYITEM_MASSPROD", "DELIVERY_NUMBER", number)));
+            call.SetTable("PT_OFFLINE_CONTAINER", CustomerContainers(delivery));
             SetContainerTables(call, containers);
-            List<ZMCT_S_OFFLINE_CONTAINER> atCustomer = new List<ZMCT_S_OFFLINE_CONTAINER>();
-            if (call.Str("PI_KNOWN_CONTAINERS").Equals("X"))
-            {
-                foreach (Dictionary<string, string> container in Rows("CONTAINER", "LOCKNUMBER", SeedData.Value(delivery, "SHIPTO_PARTY")))
-                {
-                    ZMCT_S_OFFLINE_CONTAINER known = RfcCodec.Make<ZMCT_S_OFFLINE_CONTAINER>(container);
-                    known.BATCHNUMBER = SeedData.Value(ContainerData(container) ?? new Dictionary<string, string>(), "BATCHNUMBER");
-                    atCustomer.Add(known);
-                }
-            }
-            call.SetTable("PT_OFFLINE_CONTAINER", atCustomer);
             call.Return = SeedData.Value(delivery, "SHIPMENT_NUMBER");
         }
 
@@ -115,11 +105,12 @@ namespace Vallalor.Babel.SapWas.StandIn
         /// Posts the deliveries of PT_DELIVERY by PI_ACTION: 01 records the picked containers and mass
         /// products of the items (STATUS 01), 07 takes them back, 03 loads (STATUS 03, the delivery
         /// date), 05 posts the delivery (STATUS 06): the delivered containers of
-        /// PT_DELIVERYITEM_CONTAINER go to the ship-to customer (LOCKNUMBER, LOCKTYPE 01), those of
-        /// return items come empty into the item's plant (its receiving storage location, else the
-        /// empties'), those of claim items into claimed stock; the items take their delivered
-        /// quantities, the container services their delivery. 04 creates a delivery (a new number,
-        /// handed back in PT_DELIVERY with UPDATEFLAG "I") and posts it as 05 does.
+        /// PT_DELIVERYITEM_CONTAINER go to the ship-to customer (CUSTOMERNUMBER, and LOCKNUMBER with
+        /// LOCKTYPE 01 as the app reads it), those of return items come empty into the item's plant
+        /// (its receiving storage location, else the empties'), those of claim items into claimed
+        /// stock; the items take their delivered quantities, the container services their delivery. 04 creates a delivery (a new number,
+        /// handed back in PT_DELIVERY with UPDATEFLAG "I") and posts it as 05 does; so does 05 with a
+        /// delivery of UPDATEFLAG "I" (a claim made offline, under its own number).
         /// </summary>
         public void Z_MCT_SOAP_SET_DELIVERY(RfcCall call)
         {
@@ -133,7 +124,7 @@ namespace Vallalor.Babel.SapWas.StandIn
             foreach (ZMCT_S_DELIVERY sent in deliveries)
             {
                 Dictionary<string, string> delivery = Delivery(sent.DELIVERY_NUMBER);
-                if (delivery == null && !(action.Equals(actionCreate) && sent.DELIVERY_NUMBER.Equals(string.Empty)))
+                if (delivery == null && !(action.Equals(actionCreate) && sent.DELIVERY_NUMBER.Equals(string.Empty)) && !sent.UPDATEFLAG.Equals("I"))
                 {
                     call.Error(messageClass, deliveryNotExists, "Delivery {0} does not exist", sent.DELIVERY_NUMBER);
                     return;
@@ -151,15 +142,18 @@ namespace Vallalor.Babel.SapWas.StandIn
                 string sentNumber = sent.DELIVERY_NUMBER;
                 if (delivery == null)
                 {
-                    sent.DELIVERY_NUMBER = (firstNewDelivery + Next("DELIVERY")).ToString(CultureInfo.InvariantCulture);
+                    // a claim made offline comes with the number of its paper document
+                    if (sent.DELIVERY_NUMBER.Equals(string.Empty))
+                        sent.DELIVERY_NUMBER = (firstNewDelivery + Next("DELIVERY")).ToString(CultureInfo.InvariantCulture);
                     sent.UPDATEFLAG = "I";
                     delivery = RfcCodec.Row(sent);
                     seed.Rows("DELIVERY").Add(delivery);
                     log.InfoFormat("delivery {0} created for customer {1}", sent.DELIVERY_NUMBER, sent.SHIPTO_PARTY);
                 }
                 string number = SeedData.Value(delivery, "DELIVERY_NUMBER");
+                // the items and containers of a created delivery come without a number
                 Predicate<string> ofDelivery = delegate(string itemDelivery) { return SameNumber(itemDelivery, sentNumber) || SameNumber(itemDelivery, number)
-                    || string.IsNullOrEmpty(itemDelivery) && deliveries.Length == 1; };
+                    || string.IsNullOrEmpty(itemDelivery) && (deliveries.Length == 1 || string.IsNullOrEmpty(sentNumber)); };
 
                 switch (action)
                 {
@@ -429,6 +423,7 @@ namespace Vallalor.Babel.SapWas.StandIn
                     container["STORAGELOC"] = TakeBackStorageLocation(item);
                     container["LOCKNUMBER"] = string.Empty;
                     container["LOCKTYPE"] = string.Empty;
+                    container["CUSTOMERNUMBER"] = string.Empty;
                     if (IsClaimItem(itemType))
                     {
                         container["STOCKTYPE"] = "4";
@@ -442,16 +437,27 @@ namespace Vallalor.Babel.SapWas.StandIn
                     }
                     returned++;
                 }
+                else if (Find("PLANT", "WERKS", customer) != null)
+                {
+                    // a stock transfer: the containers go to the receiving plant
+                    container["PLANT"] = customer;
+                    movementType = "641";
+                    delivered++;
+                }
                 else
                 {
                     container["LOCKNUMBER"] = customer;
                     container["LOCKTYPE"] = customerLock;
+                    container["CUSTOMERNUMBER"] = customer;
                     container["STORAGELOC"] = string.Empty;
                     container["STOCKTYPE"] = string.Empty;
                     movementType = "601";
                     delivered++;
                 }
                 LogMovement(call, container, movementType, "DELIVERYNUMBER=" + number, "DELIVERYITEM=" + sent.ITEM_NUMBER);
+                // a created delivery keeps its containers as those of its items
+                if (!seed.Rows("DELIVERYITEM_CONTAINER").Exists(row => SeedData.Value(row, "DELIVERY_NUMBER").Equals(number) && SeedData.Value(row, "CONTAINERID").Equals(SeedData.Value(container, "CONTAINERID"))))
+                    seed.Rows("DELIVERYITEM_CONTAINER").Add(new Dictionary<string, string> { { "DELIVERY_NUMBER", number }, { "ITEM_NUMBER", sent.ITEM_NUMBER }, { "CONTAINERID", SeedData.Value(container, "CONTAINERID") } });
             }
             foreach (ZMCT_S_DELIVERYITEM_MASSPROD sent in massProducts)
             {
@@ -470,7 +476,9 @@ namespace Vallalor.Babel.SapWas.StandIn
                         SeedData.Value(stock, "WERKS"), SeedData.Value(stock, "LGORT"), stock["QUANTITY"]);
                 }
             }
-            foreach (ZMCT_S_CSERVICE_ITEM_CONTAINER sent in (ZMCT_S_CSERVICE_ITEM_CONTAINER[])call.Values["PT_CSERVICE_ITEM_CONTAINER"])
+            object services;
+            call.Values.TryGetValue("PT_CSERVICE_ITEM_CONTAINER", out services); // SET_SHIPMENT has none
+            foreach (ZMCT_S_CSERVICE_ITEM_CONTAINER sent in (ZMCT_S_CSERVICE_ITEM_CONTAINER[])services ?? new ZMCT_S_CSERVICE_ITEM_CONTAINER[0])
             {
                 Dictionary<string, string> service = seed.Rows("CSERVICE").Find(row => SeedData.Value(row, "CONTAINERID").Equals(sent.CONTAINERID)
                     && SeedData.Value(row, "SERVICE_MATNR").Equals(sent.SERVICE_MATNR) && SeedData.Value(row, "VBELN").Equals(string.Empty));
@@ -498,6 +506,8 @@ namespace Vallalor.Babel.SapWas.StandIn
                 {
                     item = RfcCodec.Row(sent);
                     item["DELIVERY_NUMBER"] = number;
+                    if (SeedData.Value(item, "WERKS").Equals(string.Empty))
+                        item["WERKS"] = SeedData.Value(Delivery(number), "VSTEL"); // an item added offline names no plant
                     seed.Rows("DELIVERYITEM").Add(item);
                 }
                 item["QUANTITY_ACTUAL"] = RfcCodec.Row(sent)["QUANTITY_ACTUAL"];

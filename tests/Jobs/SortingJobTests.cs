@@ -77,8 +77,8 @@ namespace Babel.Tests.Jobs
 
             // back in the main menu; the return delivery has taken the empties from customer 26001
             Assert.IsType<GlSelectApplicationView>(program.ShownView);
-            Assert.Equal(string.Empty, Container("26000011").LockNumber);
-            Assert.Equal(string.Empty, Container("26000012").LockNumber);
+            Assert.Equal(string.Empty, Container("26000011").CustomerNumber);
+            Assert.Equal(string.Empty, Container("26000012").CustomerNumber);
         }
 
         #region PRIVATE METHODS
