@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
@@ -18,7 +19,8 @@ namespace Vallalor.Babel.SapWas.StandIn
     /// containers of an item: DELIVERY_NUMBER, ITEM_NUMBER, CONTAINERID), DELIVERYITEM_MASSPROD
     /// (ZMCT_S_DELIVERYITEM_MASSPROD), STOCK (the quantities of mass products: WERKS, LGORT, MATNR,
     /// CHARG, QUANTITY), PRICE (BUKRS, MATNR, KUNNR, NETPR, WAERS, TAXRATE), CSERVICE
-    /// (ZMCT_S_CSERVICE_ITEM_CONTAINER, with HISTFLAG once charged) and ESIGN (the signatures).
+    /// (ZMCT_S_CSERVICE_ITEM_CONTAINER, with HISTFLAG once charged) and ESIGN (the signatures: the
+    /// delivery, the user and the picture's file).
     /// STATUS of a delivery: "" initial, 01 picked, 03 loaded, 06 processed.
     /// </summary>
     public partial class Handlers
@@ -292,7 +294,8 @@ namespace Vallalor.Babel.SapWas.StandIn
 
         #region E-SIGNATURE
         /// <summary>
-        /// Stores the signature (the picture of the signed delivery note) under the delivery number.
+        /// Stores the signature (the picture of the signed delivery note) under the delivery number:
+        /// ESign/&lt;delivery&gt;.jpg beside the stand-in, and a row of ESIGN.
         /// </summary>
         public void Z_MCT_SOAP_COMPLETE_ESIGN(EsignCall call)
         {
@@ -313,11 +316,15 @@ namespace Vallalor.Babel.SapWas.StandIn
                 signature = new Dictionary<string, string>();
                 seed.Rows("ESIGN").Add(signature);
             }
+            // the picture as the app sends it (AESign saves it as JPEG), in ESign beside the stand-in
+            string file = Path.Combine(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "ESign"), call.PI_DELIVERY + ".jpg");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllBytes(file, call.PI_SIGNATURE ?? new byte[0]);
             signature["DELIVERY_NUMBER"] = call.PI_DELIVERY;
             signature["USERID"] = SeedData.Value(user, "USERID");
-            signature["SIGNATURE"] = Convert.ToBase64String(call.PI_SIGNATURE ?? new byte[0]);
+            signature["FILE"] = file;
             call.PT_RETURN = new SapWasOriginSOAP.BAPIRET2[0];
-            log.InfoFormat("signature of delivery {0} stored: {1} bytes", call.PI_DELIVERY, (call.PI_SIGNATURE ?? new byte[0]).Length);
+            log.InfoFormat("signature of delivery {0} stored: {1} bytes in {2}", call.PI_DELIVERY, (call.PI_SIGNATURE ?? new byte[0]).Length, file);
         }
 
         /// <summary>

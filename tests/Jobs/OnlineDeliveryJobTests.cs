@@ -71,9 +71,11 @@ namespace Babel.Tests.Jobs
             Assert.Contains("000010 100001", note);
             Assert.Contains("2 ST Empties returned", note);
 
-            // the signature as the handheld leaves it
+            // the signature as the handheld leaves it; the stand-in keeps what it is sent beside itself
             using (Bitmap signature = new Bitmap(120, 40))
                 signature.Save(AESign.GetFileName("80022001"), ImageFormat.Png);
+            string signed = Path.Combine(Vallalor.Utils.Path.GetDirectoryName(typeof(OnlineDeliveryJobTests).Assembly.CodeBase), "..", "..", "bin", "ESign", "80022001.jpg");
+            File.Delete(signed);
             Assert.DoesNotContain(Answer("Yes", manager.GetString("CUSTOMERDETAILS_BUTTON_COMPLETE")), text => text.Contains("80022001"));
             Assert.IsType<DeliveryEnterDeliveryNumberView>(program.ShownView);
 
@@ -92,7 +94,7 @@ namespace Babel.Tests.Jobs
                 Assert.Equal("0002", empty.StorageLoc);
                 Assert.Equal(string.Empty, empty.LockNumber);
             }
-            Assert.Contains("signature of delivery 80022001 stored", StandInLog());
+            Assert.True(new FileInfo(signed).Length > 0);
         }
 
         /// <summary>
@@ -134,16 +136,6 @@ namespace Babel.Tests.Jobs
                 timer.Dispose();
             }
             return texts;
-        }
-
-        /// <summary>
-        /// What the stand-in wrote into its log (SapWas.log beside SapWas.exe).
-        /// </summary>
-        private static string StandInLog()
-        {
-            string testsBin = Vallalor.Utils.Path.GetDirectoryName(typeof(OnlineDeliveryJobTests).Assembly.CodeBase);
-            using (StreamReader reader = new StreamReader(new FileStream(Path.Combine(testsBin, "..", "..", "bin", "SapWas.log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                return reader.ReadToEnd();
         }
     }
 }
