@@ -43,7 +43,7 @@ namespace Babel.Tests.Jobs
             Assert.Empty(program.Press("Complete"));
             Assert.IsType<DeliveryMainView>(program.ShownView);
 
-            string created = Answer("Yes", "Complete").Find(text => text.Contains("has been created"));
+            string created = program.Answer("Yes", "Complete").Find(text => text.Contains("has been created"));
             Assert.NotNull(created);
             Assert.IsType<DeliveryEnterDeliveryNumberView>(program.ShownView);
             Delivery delivery = BabelSession.Instance.GetDelivery(Regex.Match(created, "[0-9]+").Value, string.Empty, true);
@@ -67,7 +67,7 @@ namespace Babel.Tests.Jobs
             Assert.Empty(program.Scan("23000004"));
             Assert.Empty(program.Scan("23000005"));
             Assert.Empty(program.Press("Complete"));
-            Answer("Yes", "Complete");
+            program.Answer("Yes", "Complete");
             Assert.IsType<DeliveryEnterDeliveryNumberView>(program.ShownView);
 
             foreach (string barcode in new string[] { "23000004", "23000005" })
@@ -75,51 +75,6 @@ namespace Babel.Tests.Jobs
                 List<ContainerMovement> movements = BabelSession.Instance.GetMovements("00" + barcode, string.Empty);
                 Assert.Equal("201", movements[movements.Count - 1].MovementType);
             }
-        }
-
-        /// <summary>
-        /// Presses the shown button and answers the dialog it shows first with the button of the
-        /// given text (the others are closed); hands back the dialogs' texts.
-        /// </summary>
-        private List<string> Answer(string answer, string buttonText)
-        {
-            BabelButton button = (BabelButton)StandInProgram.Shown(program.ShownView).Find(c => c is BabelButton && c.Text.Equals(buttonText));
-            Assert.NotNull(button);
-            List<string> texts = new List<string>();
-            bool answered = false;
-            Timer timer = new Timer();
-            timer.Interval = 200;
-            timer.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form.Modal)
-                    {
-                        List<Control> controls = StandInProgram.Shown(form);
-                        texts.AddRange(controls.ConvertAll(c => c.Text));
-                        BabelButton answerButton = (BabelButton)controls.Find(c => c is BabelButton && c.Text.Equals(answer));
-                        if (answerButton != null && !answered)
-                        {
-                            answered = true;
-                            answerButton.PerformClick(EventArgs.Empty);
-                        }
-                        else
-                            form.Close();
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-            try
-            {
-                button.PerformClick(EventArgs.Empty);
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
-            return texts;
         }
     }
 }

@@ -44,7 +44,7 @@ namespace Babel.Tests.Jobs
             Assert.Empty(program.Scan("19000001"));
             Assert.Empty(program.Scan("19000002"));
             // the medical gas's question (company text FILLING_MED) answered with Yes
-            dialogs = Answer("Yes", "Batch complete");
+            dialogs = program.Answer("Yes", "Batch complete");
             Assert.Contains(dialogs, text => text.Contains("Medical gas"));
             Assert.IsType<FillPalletisingView>(program.ShownView);
             // no pallet: SAP gives the batch, the labels are printed and the filling is completed
@@ -65,47 +65,6 @@ namespace Babel.Tests.Jobs
             string label = File.ReadAllText(AESign.GetESignPath() + AESign.ActualFolder + Path.DirectorySeparatorChar + batch + ".TXT");
             Assert.Contains("Batch: " + batch, label);
             Assert.Contains("Product: 100001", label);
-        }
-
-        /// <summary>
-        /// Presses the shown button and answers the dialogs it shows with the button of the given
-        /// text; hands back the dialogs' texts.
-        /// </summary>
-        private List<string> Answer(string answer, string buttonText)
-        {
-            BabelButton button = (BabelButton)StandInProgram.Shown(program.ShownView).Find(c => c is BabelButton && c.Text.Equals(buttonText));
-            Assert.NotNull(button);
-            List<string> texts = new List<string>();
-            Timer timer = new Timer();
-            timer.Interval = 200;
-            timer.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form.Modal)
-                    {
-                        List<Control> controls = StandInProgram.Shown(form);
-                        texts.AddRange(controls.ConvertAll(c => c.Text));
-                        BabelButton answerButton = (BabelButton)controls.Find(c => c is BabelButton && c.Text.Equals(answer));
-                        if (answerButton != null)
-                            answerButton.PerformClick(EventArgs.Empty);
-                        else
-                            form.Close();
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-            try
-            {
-                button.PerformClick(EventArgs.Empty);
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
-            return texts;
         }
     }
 }

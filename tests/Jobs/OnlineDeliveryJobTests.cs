@@ -76,7 +76,7 @@ namespace Babel.Tests.Jobs
                 signature.Save(AESign.GetFileName("80022001"), ImageFormat.Png);
             string signed = Path.Combine(Vallalor.Utils.Path.GetDirectoryName(typeof(OnlineDeliveryJobTests).Assembly.CodeBase), "..", "..", "bin", "ESign", "80022001.jpg");
             File.Delete(signed);
-            Assert.DoesNotContain(Answer("Yes", manager.GetString("CUSTOMERDETAILS_BUTTON_COMPLETE")), text => text.Contains("80022001"));
+            Assert.DoesNotContain(program.Answer("Yes", manager.GetString("CUSTOMERDETAILS_BUTTON_COMPLETE")), text => text.Contains("80022001"));
             Assert.IsType<DeliveryEnterDeliveryNumberView>(program.ShownView);
 
             Assert.Contains(program.Scan("80022001"), text => text.Contains("80022001 has already been processed"));
@@ -95,47 +95,6 @@ namespace Babel.Tests.Jobs
                 Assert.Equal(string.Empty, empty.LockNumber);
             }
             Assert.True(new FileInfo(signed).Length > 0);
-        }
-
-        /// <summary>
-        /// Presses the shown button and answers the dialogs it shows with the button of the given
-        /// text; hands back the dialogs' texts.
-        /// </summary>
-        private List<string> Answer(string answer, string buttonText)
-        {
-            BabelButton button = (BabelButton)StandInProgram.Shown(program.ShownView).Find(c => c is BabelButton && c.Text.Equals(buttonText));
-            Assert.NotNull(button);
-            List<string> texts = new List<string>();
-            Timer timer = new Timer();
-            timer.Interval = 200;
-            timer.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form.Modal)
-                    {
-                        List<Control> controls = StandInProgram.Shown(form);
-                        texts.AddRange(controls.ConvertAll(c => c.Text));
-                        BabelButton answerButton = (BabelButton)controls.Find(c => c is BabelButton && c.Text.Equals(answer));
-                        if (answerButton != null)
-                            answerButton.PerformClick(EventArgs.Empty);
-                        else
-                            form.Close();
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-            try
-            {
-                button.PerformClick(EventArgs.Empty);
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
-            return texts;
         }
     }
 }

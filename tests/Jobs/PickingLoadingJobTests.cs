@@ -59,11 +59,11 @@ namespace Babel.Tests.Jobs
             Assert.Empty(program.Scan("24009001"));
             Assert.Empty(program.Scan("24000021"));
             program.Press("Complete");
-            Assert.Contains(Answer("Yes", "Complete"), text => text.Equals("Complete the delivery?"));
+            Assert.Contains(program.Answer("Yes", "Complete"), text => text.Equals("Complete the delivery?"));
             Deliver("80024002", "Deliver", "24000003");
-            Answer("Yes", "Complete");
+            program.Answer("Yes", "Complete");
 
-            Answer("Yes", "Upload");
+            program.Answer("Yes", "Upload");
             Assert.IsType<DeliveryEndPerformanceDataView>(program.ShownView);
             Assert.Contains(program.Scan("1100"), text => text.Contains("end mileage must be greater"));
             ((DeliveryEndPerformanceDataView)program.ShownView).EndPlant = "1000";
@@ -100,47 +100,6 @@ namespace Babel.Tests.Jobs
             foreach (string barcode in barcodes)
                 Assert.Empty(program.Scan(barcode));
             Assert.Empty(program.Press("Complete"));
-        }
-
-        /// <summary>
-        /// Presses the shown button and answers the dialogs it shows with the button of the given
-        /// text; hands back the dialogs' texts.
-        /// </summary>
-        private List<string> Answer(string answer, string buttonText)
-        {
-            BabelButton button = (BabelButton)StandInProgram.Shown(program.ShownView).Find(c => c is BabelButton && c.Text.Equals(buttonText));
-            Assert.NotNull(button);
-            List<string> texts = new List<string>();
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 200;
-            timer.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form.Modal)
-                    {
-                        List<Control> controls = StandInProgram.Shown(form);
-                        texts.AddRange(controls.ConvertAll(c => c.Text));
-                        BabelButton answerButton = (BabelButton)controls.Find(c => c is BabelButton && c.Text.Equals(answer));
-                        if (answerButton != null)
-                            answerButton.PerformClick(EventArgs.Empty);
-                        else
-                            form.Close();
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-            try
-            {
-                button.PerformClick(EventArgs.Empty);
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
-            return texts;
         }
     }
 }

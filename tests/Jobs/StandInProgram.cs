@@ -156,6 +156,47 @@ namespace Babel.Tests.Jobs
         }
 
         /// <summary>
+        /// Presses the shown button with the given text and answers each dialog that comes up with
+        /// its button of the answer's text (a dialog without one is closed); hands back the dialogs' texts.
+        /// </summary>
+        public List<string> Answer(string answer, string buttonText)
+        {
+            BabelButton button = (BabelButton)Shown(ShownView).Find(c => c is BabelButton && c.Text.Equals(buttonText));
+            Assert.True(button != null, "no button " + buttonText + " on " + ShownView.GetType().Name);
+            List<string> texts = new List<string>();
+            Timer timer = new Timer();
+            timer.Interval = 200;
+            timer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open.Modal)
+                    {
+                        List<Control> controls = Shown(open);
+                        texts.AddRange(controls.ConvertAll(c => c.Text));
+                        BabelButton answerButton = (BabelButton)controls.Find(c => c is BabelButton && c.Text.Equals(answer));
+                        if (answerButton != null)
+                            answerButton.PerformClick(EventArgs.Empty);
+                        else
+                            open.Close();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                button.PerformClick(EventArgs.Empty);
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return texts;
+        }
+
+        /// <summary>
         /// Types the text into the view's input box (the barcode box of a scan screen) and presses
         /// Enter, as a scanner does; hands back the texts of the dialogs.
         /// </summary>
