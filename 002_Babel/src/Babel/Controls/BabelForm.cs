@@ -51,7 +51,8 @@ namespace Vallalor.Babel.Controls
         #region designer
 
         /// <summary>
-        /// Lay out the frame: 240x320 on a handheld, scaled on a large screen
+        /// Lay out the frame: a handheld's 240x320 screen less its 26 pixel task bar (the views put
+        /// their last buttons at 225 to 245 under the 45 pixels of title and action), scaled on a large screen
         /// </summary>
         private void InitializeComponent()
         {
@@ -113,7 +114,7 @@ namespace Vallalor.Babel.Controls
             // 
             // BabelForm
             // 
-            ClientSize = new Size(240 * scale, 320 * scale);
+            ClientSize = new Size(240 * scale, 294 * scale);
             Controls.Add(viewPanel);
             Controls.Add(actionLabel);
             Controls.Add(headerPanel);
