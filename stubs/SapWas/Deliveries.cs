@@ -208,7 +208,7 @@ namespace Vallalor.Babel.SapWas.StandIn
             foreach (Dictionary<string, string> row in Rows("STOCK", "WERKS", call.Str("PI_WERKS")))
             {
                 if (SeedData.Value(row, "MATNR").Equals(product) && Matches(row, "LGORT", call.Str("PI_LGORT")) && Matches(row, "CHARG", call.Str("PI_CHARG")))
-                    stock += Decimal(row, "QUANTITY");
+                    stock += SeedData.Decimal(row, "QUANTITY");
             }
             call.Return = stock;
         }
@@ -235,9 +235,9 @@ namespace Vallalor.Babel.SapWas.StandIn
                     call.Error(messageClass, noPrice, "No price for material {0}", item.MATNR);
                     return;
                 }
-                decimal value = item.QUANTITY_ACTUAL * Decimal(price, "NETPR");
+                decimal value = item.QUANTITY_ACTUAL * SeedData.Decimal(price, "NETPR");
                 net += value;
-                tax += Math.Round(value * Decimal(price, "TAXRATE") / 100, 2, MidpointRounding.AwayFromZero);
+                tax += Math.Round(value * SeedData.Decimal(price, "TAXRATE") / 100, 2, MidpointRounding.AwayFromZero);
                 currency = SeedData.Value(price, "WAERS");
             }
             call.Set("PE_NETPR", net);
@@ -478,7 +478,7 @@ namespace Vallalor.Babel.SapWas.StandIn
                 if (stock != null)
                 {
                     bool back = IsReturnItem(SeedData.Value(item, "ITEM_TYPE")) || IsClaimItem(SeedData.Value(item, "ITEM_TYPE"));
-                    stock["QUANTITY"] = (Decimal(stock, "QUANTITY") + (back ? sent.QUANTITY_DELIVERED : -sent.QUANTITY_DELIVERED)).ToString(CultureInfo.InvariantCulture);
+                    stock["QUANTITY"] = (SeedData.Decimal(stock, "QUANTITY") + (back ? sent.QUANTITY_DELIVERED : -sent.QUANTITY_DELIVERED)).ToString(CultureInfo.InvariantCulture);
                     log.InfoFormat("stock of {0} batch {1} in {2}/{3}: {4}", SeedData.Value(stock, "MATNR"), sent.BATCHNUMBER,
                         SeedData.Value(stock, "WERKS"), SeedData.Value(stock, "LGORT"), stock["QUANTITY"]);
                 }
@@ -576,12 +576,6 @@ namespace Vallalor.Babel.SapWas.StandIn
         private static bool IsClaimItem(string itemType)
         {
             return Array.IndexOf(new string[] { "REN", "RENN", "ZITR", "REX", "YREC", "KAN" }, itemType) >= 0;
-        }
-
-        private static decimal Decimal(Dictionary<string, string> row, string field)
-        {
-            string value = SeedData.Value(row, field).Replace(',', '.');
-            return value.Equals(string.Empty) ? 0 : decimal.Parse(value, NumberStyles.Number, CultureInfo.InvariantCulture);
         }
 
         private static SapWasOriginSOAP.BAPIRET2 EsignError(string number, string text)

@@ -142,7 +142,7 @@ namespace Vallalor.Babel.SapWas.StandIn
                 seed.Rows("BATCH").Add(batch);
             }
 
-            decimal filled = FillingQuantity(SeedData.Value(order, "FILLED_QUANTITY")) + (filledQuantity > 0 ? filledQuantity : containers.Count);
+            decimal filled = SeedData.Decimal(order, "FILLED_QUANTITY") + (filledQuantity > 0 ? filledQuantity : containers.Count);
             order["FILLED_QUANTITY"] = filled.ToString(CultureInfo.InvariantCulture);
             log.InfoFormat("filling of process order {0}: {1} containers full of {2}, batch {3}, filled quantity of the order {4}",
                 call.Str("PI_PROCESS_ORDER"), containers.Count, matnr, batchNumber, order["FILLED_QUANTITY"]);
@@ -198,7 +198,7 @@ namespace Vallalor.Babel.SapWas.StandIn
                 call.Error(messageClass, fillingNotFull, "Ice bin {0} is not full", SeedData.Value(container, "BARCODE"));
                 return;
             }
-            decimal amount = FillingQuantity(SeedData.Value(icebin, "ACTUALAMOUNT"));
+            decimal amount = SeedData.Decimal(icebin, "ACTUALAMOUNT");
             if (icebinData.ACTUALAMOUNT > amount)
             {
                 call.Error(messageClass, fillingTooMuch, "Ice bin {0} holds only {1}", SeedData.Value(container, "BARCODE"), amount.ToString(CultureInfo.InvariantCulture));
@@ -211,16 +211,6 @@ namespace Vallalor.Babel.SapWas.StandIn
                 "BATCHNUMBER=" + SeedData.Value(icebin, "BATCHNUMBER"));
             log.InfoFormat("content of ice bin {0} reduced from {1} to {2} {3} (movement type {4})", SeedData.Value(container, "BARCODE"),
                 amount.ToString(CultureInfo.InvariantCulture), icebin["ACTUALAMOUNT"], SeedData.Value(icebin, "AMOUNTUNIT"), call.Str("PI_BWART"));
-        }
-        #endregion
-
-        #region PRIVATE METHODS
-        /// <summary>
-        /// A quantity of a row ("15,5" or "15.5"), zero if empty.
-        /// </summary>
-        private static decimal FillingQuantity(string value)
-        {
-            return value.Equals(string.Empty) ? 0 : decimal.Parse(value.Replace(',', '.'), NumberStyles.Number, CultureInfo.InvariantCulture);
         }
         #endregion
     }

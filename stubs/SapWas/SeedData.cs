@@ -2,6 +2,7 @@
 // plain-text seed file and kept in memory while the stand-in runs.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -81,6 +82,15 @@ namespace Vallalor.Babel.SapWas.StandIn
         {
             string value;
             return row.TryGetValue(field, out value) ? value : string.Empty;
+        }
+
+        /// <summary>
+        /// The decimal value of a field of a row ("15,5" or "15.5"); zero if the row lacks it.
+        /// </summary>
+        public static decimal Decimal(Dictionary<string, string> row, string field)
+        {
+            string value = Value(row, field).Replace(',', '.');
+            return value.Equals(string.Empty) ? 0 : decimal.Parse(value, NumberStyles.Number, CultureInfo.InvariantCulture);
         }
         #endregion
 

@@ -42,10 +42,10 @@ namespace Vallalor.Babel.SapWas.StandIn
         private bool HardwareInStock(RfcCall call, ZMCT_S_GM_ITEM_SOAP item)
         {
             Dictionary<string, string> from = HardwareStock(item.MATNR, item.PLANT, item.STORAGE_LOCATION);
-            if (Rows("HARDWARE", "PRODUCTNUMBER", item.MATNR).Count == 0 || from != null && Stock(from) >= item.QUANTITY)
+            if (Rows("HARDWARE", "PRODUCTNUMBER", item.MATNR).Count == 0 || from != null && SeedData.Decimal(from, "STOCK") >= item.QUANTITY)
                 return true;
             call.Error(messageClass, standInError, "Only {0} of hardware {1} in plant {2}, storage location {3}",
-                (from == null ? 0 : Stock(from)).ToString(CultureInfo.InvariantCulture), item.MATNR, item.PLANT, item.STORAGE_LOCATION);
+                (from == null ? 0 : SeedData.Decimal(from, "STOCK")).ToString(CultureInfo.InvariantCulture), item.MATNR, item.PLANT, item.STORAGE_LOCATION);
             return false;
         }
 
@@ -68,18 +68,10 @@ namespace Vallalor.Babel.SapWas.StandIn
                 to["STOCK"] = "0";
                 seed.Rows("HARDWARE").Add(to);
             }
-            from["STOCK"] = (Stock(from) - item.QUANTITY).ToString(CultureInfo.InvariantCulture);
-            to["STOCK"] = (Stock(to) + item.QUANTITY).ToString(CultureInfo.InvariantCulture);
+            from["STOCK"] = (SeedData.Decimal(from, "STOCK") - item.QUANTITY).ToString(CultureInfo.InvariantCulture);
+            to["STOCK"] = (SeedData.Decimal(to, "STOCK") + item.QUANTITY).ToString(CultureInfo.InvariantCulture);
             log.InfoFormat("hardware {0}: stock {1} in {2}/{3}, {4} in {5}/{6}", item.MATNR, SeedData.Value(from, "STOCK"),
                 item.PLANT, item.STORAGE_LOCATION, SeedData.Value(to, "STOCK"), item.MOVE_PLANT, item.MOVE_STLOC);
-        }
-
-        /// <summary>
-        /// The STOCK of a HARDWARE row.
-        /// </summary>
-        private static decimal Stock(Dictionary<string, string> hardware)
-        {
-            return decimal.Parse(SeedData.Value(hardware, "STOCK"), CultureInfo.InvariantCulture);
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace Vallalor.Babel.SapWas.StandIn
             foreach (Dictionary<string, string> row in Rows("PO_ITEM", "PO_NUMBER", number))
             {
                 ZMCT_S_PO_ITEM item = RfcCodec.Make<ZMCT_S_PO_ITEM>(row);
-                item.QUANTITY_ORDERED -= Quantity(row, "QUANTITY_RECEIVED");
+                item.QUANTITY_ORDERED -= SeedData.Decimal(row, "QUANTITY_RECEIVED");
                 if (item.QUANTITY_ORDERED > 0)
                     items.Add(item);
             }
@@ -94,7 +94,7 @@ namespace Vallalor.Babel.SapWas.StandIn
             foreach (ZMCT_S_PO_ITEM item in items)
             {
                 Dictionary<string, string> row = rows[item];
-                row["QUANTITY_RECEIVED"] = (Quantity(row, "QUANTITY_RECEIVED") + item.QUANTITY_ACTUAL).ToString(CultureInfo.InvariantCulture);
+                row["QUANTITY_RECEIVED"] = (SeedData.Decimal(row, "QUANTITY_RECEIVED") + item.QUANTITY_ACTUAL).ToString(CultureInfo.InvariantCulture);
             }
             foreach (ZMCT_S_GM_ITEM_CONTAINER itemContainer in itemContainers)
             {
@@ -141,15 +141,6 @@ namespace Vallalor.Babel.SapWas.StandIn
                     return row;
             }
             return null;
-        }
-
-        /// <summary>
-        /// A decimal field of a row, 0 if empty; "," or "." as the decimal point.
-        /// </summary>
-        private static decimal Quantity(Dictionary<string, string> row, string field)
-        {
-            string value = SeedData.Value(row, field).Replace(',', '.');
-            return value.Equals(string.Empty) ? 0 : decimal.Parse(value, NumberStyles.Number, CultureInfo.InvariantCulture);
         }
         #endregion
     }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using System.Windows.Forms;
 using Vallalor.Babel.BO;
 using Vallalor.Babel.CustomControls;
 using Vallalor.Babel.Session;

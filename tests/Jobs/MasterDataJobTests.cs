@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Forms;
 using Vallalor.Babel.BO;
 using Vallalor.Babel.Controls;
 using Vallalor.Babel.CustomControls;
@@ -80,8 +79,8 @@ namespace Babel.Tests.Jobs
 
             // 18000006 is on the pallet already: OK takes it off; 18000008 is taken from pallet 18000021
             Assert.Contains(string.Format(manager.GetString("ERROR_CYLINDER_ALREADY_ON_PALLET"), "18000006"),
-                Answer(manager.GetString("OK"), "18000006"));
-            Assert.Contains(Answer(manager.GetString("YES"), "18000008"),
+                program.Answer(manager.GetString("OK"), delegate { program.ShownView.Control2Focus.Text = "18000006"; Navigator.EnterHandler(); }));
+            Assert.Contains(program.Answer(manager.GetString("YES"), delegate { program.ShownView.Control2Focus.Text = "18000008"; Navigator.EnterHandler(); }),
                 text => text.Contains(string.Format(manager.GetString("DIALOG_EXTRACT_FROM_OTHER_PALLET"), "18000021")));
             Assert.Empty(program.Scan("18000009"));
             program.Press(manager.GetString("FINISH"));
@@ -102,47 +101,6 @@ namespace Babel.Tests.Jobs
             cylinders.Sort();
             program.Step(delegate { Navigator.EscapeHandler(); });
             return cylinders;
-        }
-
-        /// <summary>
-        /// Scans the barcode and answers the dialogs it brings with the button of the given text;
-        /// hands back their texts.
-        /// </summary>
-        private List<string> Answer(string button, string barcode)
-        {
-            List<string> texts = new List<string>();
-            Timer timer = new Timer();
-            timer.Interval = 200;
-            timer.Tick += delegate
-            {
-                foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
-                {
-                    if (form.Modal)
-                    {
-                        BabelButton answer = null;
-                        foreach (Control control in StandInProgram.Shown(form))
-                        {
-                            if (!(control is BabelButton))
-                                texts.Add(control.Text);
-                            else if (control.Text.Equals(button))
-                                answer = (BabelButton)control;
-                        }
-                        answer.PerformClick(EventArgs.Empty);
-                    }
-                }
-            };
-            timer.Start();
-            try
-            {
-                program.ShownView.Control2Focus.Text = barcode;
-                Navigator.EnterHandler();
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
-            return texts;
         }
         #endregion
     }

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
-using System.Windows.Forms;
 using Vallalor.Babel.BO;
 using Vallalor.Babel.Config;
 using Vallalor.Babel.CustomControls;

@@ -163,6 +163,15 @@ namespace Babel.Tests.Jobs
         {
             BabelButton button = (BabelButton)Shown(ShownView).Find(c => c is BabelButton && c.Text.Equals(buttonText));
             Assert.True(button != null, "no button " + buttonText + " on " + ShownView.GetType().Name);
+            return Answer(answer, delegate { button.PerformClick(EventArgs.Empty); });
+        }
+
+        /// <summary>
+        /// Runs one step of the user's and answers each dialog that comes up with its button of the
+        /// answer's text (a dialog without one is closed); hands back the dialogs' texts.
+        /// </summary>
+        public List<string> Answer(string answer, System.Action step)
+        {
             List<string> texts = new List<string>();
             Timer timer = new Timer();
             timer.Interval = 200;
@@ -186,7 +195,7 @@ namespace Babel.Tests.Jobs
             timer.Start();
             try
             {
-                button.PerformClick(EventArgs.Empty);
+                step();
             }
             finally
             {
