@@ -79,12 +79,7 @@ namespace Vallalor.Babel.SapWas.StandIn
         /// </summary>
         private Dictionary<string, string> HardwareStock(string matnr, string plant, string storageLocation)
         {
-            foreach (Dictionary<string, string> row in Rows("HARDWARE", "PRODUCTNUMBER", matnr))
-            {
-                if (SeedData.Value(row, "WERKS").Equals(plant) && SeedData.Value(row, "LGORT").Equals(storageLocation))
-                    return row;
-            }
-            return null;
+            return Rows("HARDWARE", "PRODUCTNUMBER", matnr).Find(row => SeedData.Value(row, "WERKS").Equals(plant) && SeedData.Value(row, "LGORT").Equals(storageLocation));
         }
         #endregion
 

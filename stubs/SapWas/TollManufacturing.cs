@@ -135,12 +135,7 @@ namespace Vallalor.Babel.SapWas.StandIn
         /// </summary>
         private Dictionary<string, string> PoItem(string number, string item)
         {
-            foreach (Dictionary<string, string> row in Rows("PO_ITEM", "PO_NUMBER", number))
-            {
-                if (SeedData.Value(row, "PO_ITEM").Equals(item))
-                    return row;
-            }
-            return null;
+            return Rows("PO_ITEM", "PO_NUMBER", number).Find(row => SeedData.Value(row, "PO_ITEM").Equals(item));
         }
         #endregion
     }
