@@ -113,14 +113,18 @@ namespace Vallalor.Babel.SapWas.StandIn
 
         /// <summary>
         /// Creates or updates a container with its type data; a new one (CONTAINERID empty) gets an
-        /// id, which PT_CONTAINDATA hands back. The cylinders of a bundle or pallet are exactly those
-        /// of PT_CONCONTENT_BC; a cylinder put on it leaves any other.
+        /// id, which PT_CONTAINDATA hands back. One sent without a full product (Master data creates a
+        /// cylinder of its empty product) is of its empty product alone, as the seed's pallets are. The
+        /// cylinders of a bundle or pallet are exactly those of PT_CONCONTENT_BC; a cylinder put on it
+        /// leaves any other.
         /// </summary>
         public void Z_MCT_SOAP_SET_CONTAINERS(RfcCall call)
         {
             ZMCT_CONTAINDATA[] containData = (ZMCT_CONTAINDATA[])call.Values["PT_CONTAINDATA"];
             foreach (ZMCT_CONTAINDATA data in containData)
             {
+                if (data.MATNR_FULL.Equals(string.Empty))
+                    data.MATNR_FULL = data.MATNR_EMPTY;
                 Dictionary<string, string> container = Container(string.Empty, data.CONTAINERID);
                 Dictionary<string, string> sameBarcode = Container(data.BARCODE, string.Empty);
                 if (sameBarcode != null && sameBarcode != container)

@@ -73,6 +73,20 @@ namespace Babel.Tests.Jobs
         public void APalletGetsExactlyTheCylindersScanned()
         {
             Assert.Empty(program.LogIn("WAGNER", "pallet", "1000"));
+
+            // a new empty cylinder, created in Master data with its empty product
+            program.Choose(Transactions.MasterdataMaintenance);
+            program.Press(manager.GetString("CYLINDERS"));
+            program.Scan("18000066");
+            program.Press(manager.GetString("NO_MATCH"));
+            MdmInputCylinderDataView input = Assert.IsType<MdmInputCylinderDataView>(program.ShownView);
+            input.MaterialNumber = "200001";
+            input.NextImpDate = "01.01.2030";
+            program.Enter();
+            Assert.IsType<MdmScanContainerView>(program.ShownView);
+            program.Step(delegate { Navigator.EscapeHandler(); });
+            program.Step(delegate { Navigator.EscapeHandler(); });
+
             program.Choose(Transactions.Palletisation);
             Assert.Empty(program.Scan("18000020"));
             Assert.IsType<PalletScanCylindersView>(program.ShownView);
@@ -83,9 +97,12 @@ namespace Babel.Tests.Jobs
             Assert.Contains(program.Answer(manager.GetString("YES"), delegate { program.ShownView.Control2Focus.Text = "18000008"; Navigator.EnterHandler(); }),
                 text => text.Contains(string.Format(manager.GetString("DIALOG_EXTRACT_FROM_OTHER_PALLET"), "18000021")));
             Assert.Empty(program.Scan("18000009"));
+            // the new cylinder goes on as an empty cylinder of its empty product
+            Assert.Empty(program.Scan("18000066"));
+            Assert.Contains(BabelSession.Instance.Palletisation.PalletisationItems, item => item.Productnumber.Equals("200001") && item.Status.Equals("01"));
             program.Press(manager.GetString("FINISH"));
 
-            Assert.Equal(new List<string> { "18000007", "18000008", "18000009" }, PalletRead("18000020"));
+            Assert.Equal(new List<string> { "18000007", "18000008", "18000009", "18000066" }, PalletRead("18000020"));
             Assert.Empty(PalletRead("18000021"));
         }
 

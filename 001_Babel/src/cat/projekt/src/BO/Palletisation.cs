@@ -75,6 +75,11 @@ namespace Vallalor.Babel.BO
         private PalletisationItem GetItem(Cylinder cylinder)
         {
             Product product = cylinder.IsFull ? cylinder.FullProduct : cylinder.EmptyProduct;
+            if (product == null)
+            {
+                // a cylinder of products the app does not know (BabelSession.InitProducts cleared them)
+                product = Product.getUnknownProduct(cylinder.ContainerType);
+            }
             foreach (PalletisationItem item in palletisationItems)
             {
                 if (item.Productnumber.Equals(product.ProductNumber) && item.Status.Equals(cylinder.Status))
