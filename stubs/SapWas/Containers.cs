@@ -38,8 +38,9 @@ namespace Vallalor.Babel.SapWas.StandIn
         #region CONTAINERS
         /// <summary>
         /// The containers of PT_CONT_IDENTIFICATION (by barcode or id); with PI_AGGREGATION "X", and
-        /// always for a cylinder, the bundle or pallet of each together with all its cylinders; with PI_LAST_MOVEMENT "X" their
-        /// last movements. Each container is locked for the session. Returns the id of the first.
+        /// always for a cylinder, the bundle or pallet of each together with all its cylinders, and always
+        /// a pallet's own cylinders; with PI_LAST_MOVEMENT "X" their last movements. Each container is
+        /// locked for the session. Returns the id of the first.
         /// </summary>
         public void Z_MCT_SOAP_GET_CONTAINERS(RfcCall call)
         {
@@ -68,10 +69,12 @@ namespace Vallalor.Babel.SapWas.StandIn
             }
 
             string first = SeedData.Value(found[0], "CONTAINERID");
-            // a cylinder always comes with its bundle or pallet: the scanning jobs ask what to do with it
+            // a cylinder always comes with its bundle or pallet: the scanning jobs ask what to do with it;
+            // a pallet with its cylinders: the filling's palletising asks about them
             foreach (Dictionary<string, string> container in new List<Dictionary<string, string>>(found))
             {
-                if (call.Str("PI_AGGREGATION").Equals("X") || SeedData.Value(container, "CONTAINERTYPE").Equals("01"))
+                if (call.Str("PI_AGGREGATION").Equals("X") || SeedData.Value(container, "CONTAINERTYPE").Equals("01")
+                    || SeedData.Value(container, "CONTAINERTYPE").Equals("03"))
                 {
                     foreach (Dictionary<string, string> member in Aggregate(container))
                     {

@@ -1,3 +1,4 @@
+using Vallalor.Babel.BO;
 using Vallalor.Babel.Process;
 using Vallalor.Babel.Session;
 using Vallalor.Babel.Workflow.Operation.Exceptions;
@@ -9,7 +10,8 @@ namespace Vallalor.Babel.Workflow.Operation
         private BabelSession session = BabelSession.Instance;
 
         /// <summary>
-        /// Books the filling of the batch. The callers tell the user when it fails.
+        /// Books the filling of the batch, then saves the pallets its cylinders were put on
+        /// (FillPalletisingAction) with them. The callers tell the user when the booking fails.
         /// </summary>
         /// <param name="fillBatch">the filled batch</param>
         public void Operate(FillBatch fillBatch)
@@ -17,6 +19,11 @@ namespace Vallalor.Babel.Workflow.Operation
             if (!session.CompleteFilling(fillBatch))
             {
                 throw new ActionAbortedException();
+            }
+
+            foreach (Pallet pallet in fillBatch.Pallets)
+            {
+                session.SaveContainer(pallet);
             }
         }
     }
