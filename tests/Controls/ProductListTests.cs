@@ -58,7 +58,7 @@ namespace Babel.Tests.Controls
             using (ProductList list = NewList(false, new Item("100200")))
             {
                 list.SetHeaderTitle(ProductListColumnType.Material, "Material");
-                list.SetHeaderTitle(ProductListColumnType.Batch, "Batch");
+                list.SetHeaderTitle(ProductListColumnType.StockType, "Stock type");
 
                 Assert.Equal(new[] { string.Empty, "Material", string.Empty }, new[] { list.Columns[0].Text, list.Columns[1].Text, list.Columns[2].Text });
                 Assert.Equal(list.ClientSize.Width - SystemInformation.VerticalScrollBarWidth - 96, list.Columns[0].Width);

@@ -52,6 +52,9 @@ namespace Babel.Tests.Jobs
             Assert.IsType<DeliveryMainView>(program.ShownView);
 
             Assert.Empty(program.Press(manager.GetString("CUSTOMERDETAILS_BUTTON_DELIVER")));
+            ProductList list = ((DeliveryHandlerView)program.ShownView).ProductList;
+            Assert.Equal(new[] { manager.GetString("PRODUCT"), manager.GetString("DELIVERYDETAILS_LABEL_ORDERED"), manager.GetString("DELIVERYDETAILS_LABEL_DELIVERED") },
+                new[] { list.Columns[0].Text, list.Columns[1].Text, list.Columns[2].Text });
             Assert.Empty(program.Scan("220001"));
             Assert.Empty(program.Scan("220002"));
             Assert.Empty(program.Press(manager.GetString("LABEL_BUTTON_COMPLETE")));

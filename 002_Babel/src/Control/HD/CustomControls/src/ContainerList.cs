@@ -10,7 +10,7 @@ namespace Vallalor.Babel.CustomControls
     /// List of scanned containers or services, one row per <see cref="IContainerItem"/>.
     /// (Not the business object ContainerList of the sorting area.)
     /// </summary>
-    public class ContainerList : ListView
+    public class ContainerList : BabelListView
     {
         #region Data
 

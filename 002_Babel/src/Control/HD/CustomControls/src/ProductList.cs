@@ -12,7 +12,7 @@ namespace Vallalor.Babel.CustomControls
     /// <see cref="IProductItem"/>, with the columns the SAP list configuration chooses.
     /// If the list is checkable, at most one item is checked.
     /// </summary>
-    public class ProductList : ListView
+    public class ProductList : BabelListView
     {
         /// <summary>
         /// Called when the user checks or unchecks an item.
