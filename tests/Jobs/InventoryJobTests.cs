@@ -33,6 +33,7 @@ namespace Babel.Tests.Jobs
 
             Assert.Empty(program.Scan("2700000001"));
             Assert.IsType<InventoryScanContainerView>(program.ShownView);
+            Assert.Contains("No container found for barcode 27999999.", program.Scan("27999999"));
             Assert.Empty(program.Scan("27000001"));
             Assert.Empty(program.Scan("27000002"));
             Assert.Contains("The data were sent successfully.", program.Press("Assign"));

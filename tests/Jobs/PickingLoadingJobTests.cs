@@ -34,6 +34,7 @@ namespace Babel.Tests.Jobs
             program.Choose(Transactions.Picking);
             Assert.Empty(program.Scan("240001"));
             Assert.IsType<PickFullContainerListView>(program.ShownView);
+            Assert.Contains("No container found for barcode 24999999.", program.Scan("24999999"));
             foreach (string barcode in new string[] { "24000001", "24000002", "24000003" })
                 Assert.Empty(program.Scan(barcode));
             Assert.Empty(program.Press("Complete"));

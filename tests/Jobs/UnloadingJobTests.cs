@@ -31,6 +31,7 @@ namespace Babel.Tests.Jobs
             Assert.Empty(program.Scan("80250001"));
             Assert.Empty(program.Press("Complete"));
             Assert.IsType<UnloadScanContainersView>(program.ShownView);
+            Assert.Contains("No container found for barcode 25999999.", program.Scan("25999999"));
             Assert.Empty(program.Scan("25000001"));
             Assert.Empty(program.Scan("25000003"));
 

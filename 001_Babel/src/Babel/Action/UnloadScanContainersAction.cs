@@ -105,6 +105,7 @@ namespace Vallalor.Babel.Action
 
 		protected  void OkClicked()
 		{
+			string barcode = view.Barcode;
 			try
 			{
 				ContainerScannedOperation operation = new ContainerScannedOperation();
@@ -121,7 +122,7 @@ namespace Vallalor.Babel.Action
 			}
 			catch(NoContainerFoundException)
 			{
-				if(!HandleNoContainerFound(view.Barcode))
+				if(!HandleNoContainerFound(barcode))
 				{
 					InitPickables();
 				}

@@ -262,6 +262,7 @@ namespace Vallalor.Babel.Action
         /// </summary>
         protected void OkClicked()
         {
+            string barcode = view.Barcode;
             try
             {
                 ContainerScannedOperation containerScannedOperation = new ContainerScannedOperation();
@@ -287,7 +288,7 @@ namespace Vallalor.Babel.Action
             catch (NoContainerFoundException)
             {
                 // handle empty containermanagement
-                if (!HandleNoContainerFound(view.Barcode))
+                if (!HandleNoContainerFound(barcode))
                 {
                     InitPickables();
                 }

@@ -137,6 +137,7 @@ namespace Vallalor.Babel.Action
             ContainerScannedOperation scannedOperation;
             ContainerScanned scannedCommand;
             WorkflowController workflow;
+            string barcode = this.view.Barcode;
 
             try
             {
@@ -157,7 +158,7 @@ namespace Vallalor.Babel.Action
             }
             catch(NoContainerFoundException)
             {
-                if (!HandleNoContainerFound(this.view.Barcode))
+                if (!HandleNoContainerFound(barcode))
                     this.InitPickables();
                 return;
             }
