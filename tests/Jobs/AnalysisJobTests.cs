@@ -45,6 +45,12 @@ namespace Babel.Tests.Jobs
             Assert.IsType<MdmScanContainerView>(program.ShownView);
             Assert.True(Stored("21000031").IsEmpty);
             Assert.True(Stored("21000032").IsEmpty);
+
+            // batch 21B0005 is downgraded, not to an empty product
+            Assert.Empty(program.Scan("21000041"));
+            Assert.Empty(program.Press("Analysis failed"));
+            Assert.Empty(program.Press("Downgrade"));
+            Assert.Contains("An empty product cannot be the product to downgrade to.", program.Scan("200001"));
         }
 
         /// <summary>
