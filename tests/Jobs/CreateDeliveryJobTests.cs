@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using Vallalor.Babel.BO;
 using Vallalor.Babel.CustomControls;
 using Vallalor.Babel.Session;
@@ -52,6 +53,32 @@ namespace Babel.Tests.Jobs
                 item.PickedContainer.ForEach(container => barcodes.Add(container.Barcode));
             barcodes.Sort();
             Assert.Equal(new string[] { "23000001", "23000002" }, barcodes);
+        }
+
+        [Fact]
+        public void AStockTransferListsItsTwoCylindersInOneItemAndBringsThemToTheReceivingPlant()
+        {
+            Assert.Empty(program.LogIn("HOFFMANN", "anlegen", "1000"));
+            program.Choose(Transactions.OnlineDelivery);
+            Assert.Empty(program.Press("Stock transfer"));
+            Assert.Empty(program.Scan("1100"));
+            Assert.IsType<DeliveryMainView>(program.ShownView);
+            Assert.Empty(program.Press("Deliver"));
+            Assert.Empty(program.Scan("23000001"));
+            Assert.Empty(program.Scan("23000004"));
+            ListViewItem row = (ListViewItem)Assert.Single(((DeliveryHandlerView)program.ShownView).ProductList.Items);
+            Assert.Equal("2", row.SubItems[2].Text);
+            Assert.Empty(program.Press("Complete"));
+
+            string created = program.Answer("Yes", "Complete").Find(text => text.Contains("has been created"));
+            Assert.NotNull(created);
+            Delivery delivery = BabelSession.Instance.GetDelivery(Regex.Match(created, "[0-9]+").Value, string.Empty, true);
+            Assert.Equal(2, ((DeliveryItem)Assert.Single(delivery.Items)).PickedContainer.Count);
+            foreach (string barcode in new string[] { "23000001", "23000004" })
+            {
+                List<ContainerMovement> movements = BabelSession.Instance.GetMovements("00" + barcode, string.Empty);
+                Assert.Equal("641", movements[movements.Count - 1].MovementType);
+            }
         }
 
         [Fact]

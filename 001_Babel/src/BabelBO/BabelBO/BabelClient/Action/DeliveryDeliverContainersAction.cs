@@ -3,17 +3,19 @@ using Vallalor.Babel.Controls;
 using Vallalor.Babel.Exceptions;
 using Vallalor.Babel.Navigation;
 using Vallalor.Babel.Resources;
+using Vallalor.Babel.Session;
 using Vallalor.Babel.View;
 using Vallalor.Babel.Workflow.Operation.Exceptions;
 
 namespace Vallalor.Babel.Action
 {
 	/// <summary>
-	/// Scan of the containers delivered to the customer.
+	/// Scan of the containers delivered to the customer, or to the receiving plant of a stock transfer.
 	/// </summary>
 	public class DeliveryDeliverContainersAction : ADeliverHandlerAction
 	{
 		private BabelResourceManager manager = BabelResourceManager.Instance;
+		private BabelSession session = BabelSession.Instance;
 		private DeliveryDeliverContainersView view;
 
 		public override void Perform(BabelView view)
@@ -21,6 +23,10 @@ namespace Vallalor.Babel.Action
 			this.view = view as DeliveryDeliverContainersView;
 
 			DeliveryItemType = DeliveryItemType.AnyDeliver;
+			if (session.SelectedDelivery.IsStock || session.SelectedDelivery.IsStockCC)
+			{
+				DeliveryItemType = DeliveryItemType.Stock;
+			}
 
 			base.Perform(this.view);
 
