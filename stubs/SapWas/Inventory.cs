@@ -135,7 +135,8 @@ namespace Vallalor.Babel.SapWas.StandIn
         /// <summary>
         /// Charges each service material on each container: one row per container and service in
         /// CSERVICE (ZMCT_S_CSERVICE_ITEM_CONTAINER, not yet on a delivery), with the container's
-        /// current product and its cylinder number. Nothing is posted if a container or material is unknown.
+        /// current product and its cylinder number. A service material is a product (PRODUCT) or a
+        /// hardware material (HARDWARE). Nothing is posted if a container or material is unknown.
         /// </summary>
         public void Z_MCT_SOAP_ASSIGN_SERVICES(RfcCall call)
         {
@@ -145,7 +146,7 @@ namespace Vallalor.Babel.SapWas.StandIn
                 return;
             foreach (ZMCT_S_MATNR service in services)
             {
-                if (Find("PRODUCT", "PRODUCTNUMBER", service.MATNR) == null)
+                if (Find("PRODUCT", "PRODUCTNUMBER", service.MATNR) == null && Find("HARDWARE", "PRODUCTNUMBER", service.MATNR) == null)
                 {
                     call.Error(messageClass, materialNotExists, "Material {0} does not exist", service.MATNR);
                     return;

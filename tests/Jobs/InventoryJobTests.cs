@@ -12,7 +12,8 @@ namespace Babel.Tests.Jobs
     /// <summary>
     /// The inventory, the container services and the container list through the program's own classes
     /// as Program.Main joins them, against the SAP stand-in (user BECKER of SapWasData.txt; inventory
-    /// 2700000001 expects 27000001-27000003, services 270901/270902, containers 27000011 … 27000022).
+    /// 2700000001 expects 27000001-27000003, services 270901/270902 and hardware 260201, containers
+    /// 27000011 … 27000022).
     /// </summary>
     [Collection("Logger")]
     public class InventoryJobTests : IDisposable
@@ -61,6 +62,14 @@ namespace Babel.Tests.Jobs
             BabelSession.Instance.GetContainerServiceQty(new List<IContainer> { Read("27000011"), Read("27000012") }, false, services);
             Assert.Equal(new[] { "27000011 270901", "27000012 270901" },
                 services.ConvertAll(s => s.Barcode + " " + s.CServiceItemContainerData.SERVICE_MATNR));
+
+            // a hardware material (GET_HARDWARE) is assigned as a service too
+            Assert.Empty(program.Choose(Transactions.ContainerServices));
+            Assert.Empty(program.Scan("260201"));
+            Assert.Empty(program.Press("Continue"));
+            Assert.Empty(program.Scan("27000011"));
+            Assert.Empty(program.Press("Complete"));
+            Assert.IsType<GlSelectApplicationView>(program.ShownView);
         }
 
         [Fact]
