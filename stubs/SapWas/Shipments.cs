@@ -60,7 +60,12 @@ namespace Vallalor.Babel.SapWas.StandIn
             foreach (Dictionary<string, string> row in shipmentPicked)
                 containers.Add(Container(string.Empty, SeedData.Value(row, "CONTAINERID")));
             foreach (Dictionary<string, string> row in picked)
-                containers.Add(Container(string.Empty, SeedData.Value(row, "CONTAINERID")));
+            {
+                // a delivered tour has its containers in both tables
+                Dictionary<string, string> container = Container(string.Empty, SeedData.Value(row, "CONTAINERID"));
+                if (!containers.Contains(container))
+                    containers.Add(container);
+            }
             containers.RemoveAll(container => container == null);
 
             call.SetTable("PT_SHIPMENT", Make<ZMCT_S_SHIPMENT>(new List<Dictionary<string, string>>(new Dictionary<string, string>[] { shipment })));
