@@ -110,7 +110,7 @@ namespace Vallalor.Babel.SapWas.StandIn
         /// PT_DELIVERYITEM_CONTAINER go to the ship-to customer (CUSTOMERNUMBER, and LOCKNUMBER with
         /// LOCKTYPE 01 as the app reads it), those of return items come empty into the item's plant
         /// (its receiving storage location, else the empties'), those of claim items into claimed
-        /// stock; the items take their delivered quantities, the container services their delivery. 04 creates a delivery (a new number,
+        /// stock (an external return of theirs is processed); the items take their delivered quantities, the container services their delivery. 04 creates a delivery (a new number,
         /// handed back in PT_DELIVERY with UPDATEFLAG "I") and posts it as 05 does; so does 05 with a
         /// delivery of UPDATEFLAG "I" (a claim made offline, under its own number).
         /// </summary>
@@ -442,6 +442,7 @@ namespace Vallalor.Babel.SapWas.StandIn
                         container["STOCKTYPE"] = "1";
                         movementType = "651";
                     }
+                    ProcessReturnExt(container);
                     returned++;
                 }
                 else if (Find("PLANT", "WERKS", customer) != null)

@@ -86,11 +86,27 @@ namespace Vallalor.Babel.SapWas.StandIn
         #region SORTING AREA
         /// <summary>
         /// The external return of the barcode (table RETURN_EXT: a container of another company
-        /// coming back, with the delivery, customer and delivery type); no row if there is none.
+        /// coming back, with the delivery, customer and delivery type); no row if there is none or
+        /// its return delivery is posted (PROCESSED).
         /// </summary>
         public void Z_MCT_SOAP_GET_RETURN_EXT(RfcCall call)
         {
-            call.SetTable("PT_RETURN_EXT", Make<ZMCT_RETURN_EXT>(Rows("RETURN_EXT", "BARCODE", call.Str("PI_BARCODE"))));
+            call.SetTable("PT_RETURN_EXT", Make<ZMCT_RETURN_EXT>(Rows("RETURN_EXT", "BARCODE", call.Str("PI_BARCODE"))
+                .FindAll(row => SeedData.Value(row, "PROCESSED").Equals(string.Empty))));
+        }
+
+        /// <summary>
+        /// A container taken back by a posted delivery: its external return, if it has one, is processed.
+        /// </summary>
+        private void ProcessReturnExt(Dictionary<string, string> container)
+        {
+            foreach (Dictionary<string, string> row in Rows("RETURN_EXT", "BARCODE", SeedData.Value(container, "BARCODE")))
+            {
+                if (!SeedData.Value(row, "PROCESSED").Equals(string.Empty))
+                    continue;
+                row["PROCESSED"] = "X";
+                log.InfoFormat("external return {0} of delivery {1} processed", SeedData.Value(row, "BARCODE"), SeedData.Value(row, "VBELN"));
+            }
         }
         #endregion
     }
