@@ -108,7 +108,8 @@ namespace Vallalor.Babel.SapWas.StandIn
         /// products of the items (STATUS 01), 07 takes them back, 03 loads (STATUS 03, the delivery
         /// date), 05 posts the delivery (STATUS 06): the delivered containers of
         /// PT_DELIVERYITEM_CONTAINER go to the ship-to customer (CUSTOMERNUMBER, and LOCKNUMBER with
-        /// LOCKTYPE 01 as the app reads it), those of return items come empty into the item's plant
+        /// LOCKTYPE 01 as the app reads it; they keep STORAGELOC and STOCKTYPE, which the app reads on a
+        /// container at a customer: a return item takes it by its LGORT), those of return items come empty into the item's plant
         /// (its receiving storage location, else the empties'), those of claim items into claimed
         /// stock (an external return of theirs is processed); the items take their delivered quantities, the container services their delivery. 04 creates a delivery (a new number,
         /// handed back in PT_DELIVERY with UPDATEFLAG "I") and posts it as 05 does; so does 05 with a
@@ -457,8 +458,6 @@ namespace Vallalor.Babel.SapWas.StandIn
                     container["LOCKNUMBER"] = customer;
                     container["LOCKTYPE"] = customerLock;
                     container["CUSTOMERNUMBER"] = customer;
-                    container["STORAGELOC"] = string.Empty;
-                    container["STOCKTYPE"] = string.Empty;
                     movementType = "601";
                     delivered++;
                 }

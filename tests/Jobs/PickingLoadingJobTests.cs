@@ -79,6 +79,9 @@ namespace Babel.Tests.Jobs
             Assert.Equal("06", shipment.Status);
             Assert.Equal(150, shipment.Distance);
             Assert.All(shipment.Deliveries, delivery => Assert.True(delivery.IsUpdated));
+            // the empties taken back count against the delivery's return item, not a new one
+            Delivery first = shipment.Deliveries.Find(delivery => delivery.Number.EndsWith("80024001"));
+            Assert.Equal(new[] { "000010 2", "000020 2" }, first.Items.ConvertAll(item => item.ItemNumber + " " + item.QuantityActual));
             Assert.Equal("0000240001", Assert.Single(BabelSession.Instance.GetContainer("24000001", string.Empty, string.Empty, false)).CustomerNumber);
             IContainer empty = Assert.Single(BabelSession.Instance.GetContainer("24000011", string.Empty, string.Empty, false));
             Assert.Equal(string.Empty, empty.CustomerNumber);
