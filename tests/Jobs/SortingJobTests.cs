@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Vallalor.Babel.BO;
+using Vallalor.Babel.Navigation;
 using Vallalor.Babel.Session;
 using Vallalor.Babel.Transaction;
 using Vallalor.Babel.Util;
@@ -70,13 +71,18 @@ namespace Babel.Tests.Jobs
             Assert.Empty(program.Choose(Transactions.SortingArea));
             Assert.Empty(program.Enter());
 
-            Assert.IsType<SortAreaScanContainerView>(program.ShownView);
+            SortAreaScanContainerView scan = Assert.IsType<SortAreaScanContainerView>(program.ShownView);
+            // a free full of plant 1000 in 0001 needs no booking: "Yes" lists it among the fulls
+            Assert.Contains("Add the container to the fulls?",
+                program.Answer("Yes", delegate { scan.Control2Focus.Text = "26000009"; Navigator.EnterHandler(); }));
+            Assert.Equal("1", StandInProgram.Shown(scan).Find(c => c.Name.Equals("scannedContainersValueLabel")).Text);
             Assert.Empty(program.Scan("26000011"));
             Assert.Empty(program.Scan("26000012"));
             Assert.Empty(program.Press("Complete"));
 
-            // back in the main menu; the return delivery has taken the empties from customer 26001
+            // back in the main menu; the return delivery has taken the empties from customer 26001, the full stays
             Assert.IsType<GlSelectApplicationView>(program.ShownView);
+            Assert.Equal("0001", Container("26000009").StorageLoc);
             Assert.Equal(string.Empty, Container("26000011").CustomerNumber);
             Assert.Equal(string.Empty, Container("26000012").CustomerNumber);
         }

@@ -83,6 +83,10 @@ namespace Vallalor.Babel.Workflow.Helper.SortingArea
         public override bool IsAlreadyProcessed()
         {
             ContainerList containerList = GetContainerList();
+            if (containerList == null)
+            {
+                return false;
+            }
             foreach (ContainerListItem item in containerList.Items)
             {
                 if (item.ContainerIsAlreadyPicked(container))
