@@ -88,6 +88,9 @@ namespace Vallalor.Babel.View
 
 			// KeyPress Eventhandler registrieren
 			this.deliveryNumberComboBox.KeyPress += new KeyPressEventHandler(this.comboBox_KeyPress);
+
+			// SelectedValueChanged Eventhandler registrieren
+			this.deliveryNumberComboBox.SelectedValueChanged += new EventHandler(this.deliveryNumberComboBox_SelectedValueChanged);
 		}
 
 		#endregion
