@@ -96,8 +96,10 @@ namespace Vallalor.Babel.Action
             {
                 return;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                BabelDialog.Show(ex.Message);
+                return;
             }
             Navigator.HistoryStepBack();
         }
