@@ -54,12 +54,12 @@ namespace Vallalor.Babel.Printing.Layout
 
         protected void AddText(string text, int size, int hOffset)
         {
-			AddText(text, size, defaultFont, hOffset, linefeed);
+			AddText(text, defaultFont, size, hOffset, linefeed);
         }
 
         protected void AddText(string text, int size, int hOffset, int vOffset)
         {
-			AddText(text, size, defaultFont, hOffset, vOffset);
+			AddText(text, defaultFont, size, hOffset, vOffset);
         }
 
         protected void AddText(string text, int font, int size, int hOffset, int vOffset)
