@@ -70,7 +70,7 @@ namespace Babel.Tests.Jobs
             string note = File.ReadAllText(AESign.GetESignPath() + AESign.ActualFolder + Path.DirectorySeparatorChar + "80022001.TXT");
             Assert.Contains("Schlosserei Weber", note);
             Assert.Contains("2 ST Delivered", note);
-            Assert.Contains("000010 100001", note);
+            Assert.Contains("000010  100001", note);
             Assert.Contains("2 ST Empties returned", note);
 
             // the signature as the handheld leaves it; the stand-in keeps what it is sent beside itself

@@ -149,8 +149,8 @@ namespace Vallalor.Babel.Printing.Layout
                     b = this.strBuffer.ToString();
                     if (idx > 0)
                     {
-                        strStart = b.Substring(0, idx - 1);
-                        strEnd = b.Substring(idx, lineLength - idx);
+                        strStart = b.Substring(0, idx);
+                        strEnd = b.Substring(idx + str.Length, lineLength - idx - str.Length);
                            
                         this.strBuffer = new StringBuilder(strStart);
                         this.strBuffer.Append(str);
@@ -387,7 +387,7 @@ namespace Vallalor.Babel.Printing.Layout
 									matNr = item.Product.ProductNumber;
 								}
 
-								if (matNr.Equals(String.Empty))
+								if (matNr == null || matNr.Equals(String.Empty))
 								{
 									matNr = item.MatNr;
 								}
