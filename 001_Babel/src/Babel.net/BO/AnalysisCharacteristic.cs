@@ -136,12 +136,12 @@ namespace Vallalor.Babel.BO
       }
 
       if (inspCharValue.CHAR_TYPE.Equals(charTypeQuantitative)) {
-        if (convertValue2Decimal(value).Equals(decimal.MaxValue)) {
+        if (!value.Trim().Equals(string.Empty) && convertValue2Decimal(value).Equals(decimal.MaxValue)) {
           return false;
         }
       } else if (inspCharValue.CHAR_TYPE.Equals(charTypeNumberOfDefects) ||
                  inspCharValue.CHAR_TYPE.Equals(charTypeNumberOfNonconformingUnits)) {
-        if (convertValue2Integer(value).Equals(Int32.MaxValue)) {
+        if (!value.Trim().Equals(string.Empty) && convertValue2Integer(value).Equals(Int32.MaxValue)) {
           return false;
         }
       }
