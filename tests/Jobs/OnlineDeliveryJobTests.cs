@@ -98,5 +98,25 @@ namespace Babel.Tests.Jobs
             }
             Assert.True(new FileInfo(signed).Length > 0);
         }
+
+        [Fact]
+        public void ContainerServicesDeclinedAreNotCharged()
+        {
+            Assert.Empty(program.LogIn("KOCH", "liefern", "1000"));
+            program.Choose(Transactions.OnlineDelivery);
+            Assert.Empty(program.Scan("80022002"));
+            Assert.Empty(program.Press(manager.GetString("CUSTOMERDETAILS_BUTTON_DELIVER")));
+            Assert.Empty(program.Scan("220003"));
+            Assert.Empty(program.Press(manager.GetString("LABEL_BUTTON_COMPLETE")));
+
+            // the customer's own cylinder has a test fee; the user does not add it to the delivery
+            Assert.Contains(manager.GetString("DIALOG_ADD_CONTAINER_SERVICES2DELIVERY"),
+                program.Answer(new string[] { "Yes", "No" }, manager.GetString("CUSTOMERDETAILS_BUTTON_COMPLETE")));
+            Assert.IsType<DeliveryEnterDeliveryNumberView>(program.ShownView);
+
+            List<CServiceItemContainer> services = new List<CServiceItemContainer>();
+            BabelSession.Instance.GetContainerServiceQty(new List<IContainer>(BabelSession.Instance.GetContainer("00220003", string.Empty, string.Empty, false)), false, services);
+            Assert.Equal("220901", Assert.Single(services).CServiceItemContainerData.SERVICE_MATNR);
+        }
     }
 }

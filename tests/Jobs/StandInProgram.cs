@@ -161,9 +161,18 @@ namespace Babel.Tests.Jobs
         /// </summary>
         public List<string> Answer(string answer, string buttonText)
         {
+            return Answer(new string[] { answer }, buttonText);
+        }
+
+        /// <summary>
+        /// Presses the shown button with the given text and answers the dialogs that come up in turn
+        /// with the answers given, the last answer for all that follow; hands back the dialogs' texts.
+        /// </summary>
+        public List<string> Answer(string[] answers, string buttonText)
+        {
             BabelButton button = (BabelButton)Shown(ShownView).Find(c => c is BabelButton && c.Text.Equals(buttonText));
             Assert.True(button != null, "no button " + buttonText + " on " + ShownView.GetType().Name);
-            return Answer(answer, delegate { button.PerformClick(EventArgs.Empty); });
+            return Answer(answers, delegate { button.PerformClick(EventArgs.Empty); });
         }
 
         /// <summary>
@@ -172,7 +181,13 @@ namespace Babel.Tests.Jobs
         /// </summary>
         public List<string> Answer(string answer, System.Action step)
         {
+            return Answer(new string[] { answer }, step);
+        }
+
+        private List<string> Answer(string[] answers, System.Action step)
+        {
             List<string> texts = new List<string>();
+            int answered = 0;
             Timer timer = new Timer();
             timer.Interval = 200;
             timer.Tick += delegate
@@ -183,6 +198,7 @@ namespace Babel.Tests.Jobs
                     {
                         List<Control> controls = Shown(open);
                         texts.AddRange(controls.ConvertAll(c => c.Text));
+                        string answer = answers[Math.Min(answered++, answers.Length - 1)];
                         BabelButton answerButton = (BabelButton)controls.Find(c => c is BabelButton && c.Text.Equals(answer));
                         if (answerButton != null)
                             answerButton.PerformClick(EventArgs.Empty);

@@ -117,6 +117,7 @@ namespace Vallalor.Babel.Workflow.Operation
                                         break;
 
                                     default:
+                                        containerServices = new List<IUntracked>();
                                         break;
                                 }
                             }
