@@ -138,8 +138,10 @@ namespace Vallalor.Babel.Action
 				InitPickables();
 				return;
 			}
-			catch
+			catch(Exception ex)
 			{
+				log.Error("UnloadScanContainersAction - OkClicked", ex);
+				InitPickables();
 				return;
 			}
 
