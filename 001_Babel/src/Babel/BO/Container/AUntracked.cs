@@ -143,6 +143,10 @@ namespace Vallalor.Babel.BO
         #region ToString
         public override string ToString()
         {
+            if (this.product == null)
+            {
+                return this.ProductNumber ?? String.Empty;
+            }
             ProductDescription pd = this.product.GetProductDescription(Navigator.CultureInfo.TwoLetterISOLanguageName);
             if (pd != null)
             {
