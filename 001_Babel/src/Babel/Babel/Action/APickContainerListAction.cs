@@ -187,7 +187,7 @@ namespace Vallalor.Babel.Action
 
                         if (stat.Equals(status))
                         {
-                            if ( prod.IsTracked || prod.IsUntracked ) {
+                            if ( prod == null || prod.IsTracked || prod.IsUntracked ) {
                                 items.Add(qci);
                             }
                         }
@@ -566,7 +566,7 @@ namespace Vallalor.Babel.Action
                     )
                 )
                 {
-                    if(!di.IsAnyReturn && !di.IsClaim && !di.Product.IsServiceOffline && !di.Product.IsServiceOnline)
+                    if(!di.IsAnyReturn && !di.IsClaim && (di.Product == null || (!di.Product.IsServiceOffline && !di.Product.IsServiceOnline)))
                     {
                         list.Add(di);
                     }
