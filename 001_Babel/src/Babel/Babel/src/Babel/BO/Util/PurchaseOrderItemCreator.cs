@@ -42,6 +42,7 @@ namespace Vallalor.Babel.BO.Util
             item.Product = product;
             item.QuantityActual = qty;
             item.Unit = product.SalesUnit;
+            item.ContainerStatus = status;
             return item;
         }
 
