@@ -157,8 +157,8 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
                         {
                             // check container for customer configurable product
                             if (!container.IsEmpty && container.FullProduct.IsConfigurable && session.User.ParameterActive("CONFIGURABLE_NEEDS_ORDER_REF")
-                                && ((deliveryItem.IsStock && container.AufNr != deliveryItem.VgBelAcc && container.PosNr != deliveryItem.VgPosAcc)
-                                || (!deliveryItem.IsStock && container.AufNr != deliveryItem.VgBel && container.PosNr != deliveryItem.VgPos)))
+                                && ((deliveryItem.IsStock && (container.AufNr != deliveryItem.VgBelAcc || container.PosNr != deliveryItem.VgPosAcc))
+                                || (!deliveryItem.IsStock && (container.AufNr != deliveryItem.VgBel || container.PosNr != deliveryItem.VgPos))))
                             {
                                 // cont cont item with different references
                             }
