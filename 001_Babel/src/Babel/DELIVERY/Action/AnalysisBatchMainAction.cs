@@ -125,7 +125,11 @@ namespace Vallalor.Babel.Action
                     WorkflowController workflowController = new WorkflowController(command);
                     workflowController.Process(false);
                 }
-                catch { }
+                catch (Exception exc)
+                {
+                    log.Error("AnalysisBatchMainAction - AnalysisSuccessfulClicked", exc);
+                    return;
+                }
                 Navigate("mdmScanContainerView");
             }
         }
