@@ -198,7 +198,11 @@ namespace Vallalor.Babel.Action
                     WorkflowController workflowController = new WorkflowController(command);
                     workflowController.Process(false);
                 }
-                catch { }
+                catch (Exception exc)
+                {
+                    log.Error("AnalysisIndividualMainAction - AnalysisSuccessfulClicked", exc);
+                    return;
+                }
                 Navigate("mdmScanContainerView");
             }
         }
