@@ -60,7 +60,7 @@ namespace Vallalor.Babel.Workflow.Helper.SortingArea {
                     if (sortingArea.Status != SelectionItemType.Empties) {
                         itemTypeList.Add(SelectionItemType.Empties);
                     }
-                    if (sortingArea.Status != SelectionItemType.None) {
+                    if (sortingArea.Status != SelectionItemType.Fulls) {
                         itemTypeList.Add(SelectionItemType.Fulls);
                     }
                     SelectionItemType originalStatus = sortingArea.Status;
