@@ -41,11 +41,16 @@ namespace Vallalor.Babel.Workflow.Helper.SortingArea {
 							choiceList.Add(reason.Augru + ": " + reason.Bezei);
 						} 
 					}
-					string selectedReason = MultipleChoiceDialog.Show(string.Empty,
-					manager.GetString("ORDER_REASON"),
-					choiceList,
-					choiceList[0]);
-					delivery.OrderReason = selectedReason.Substring(0, selectedReason.IndexOf(":"));
+					if (choiceList.Count > 0) {
+						string selectedReason = MultipleChoiceDialog.Show(string.Empty,
+						manager.GetString("ORDER_REASON"),
+						choiceList,
+						choiceList[0]);
+						if (string.IsNullOrEmpty(selectedReason)) {
+							return;
+						}
+						delivery.OrderReason = selectedReason.Substring(0, selectedReason.IndexOf(":"));
+					}
 				}
                 sortingArea.AddDeliverable(delivery, clp.Status);
             }
