@@ -106,7 +106,14 @@ namespace Vallalor.Babel.Workflow.Operation
 			{
 				if (autoExtraload)
 				{
-					helper.AddUntrackedAsExtraload();
+					try
+					{
+						helper.AddUntrackedAsExtraload();
+					}
+					catch (InsufficientStockException ex)
+					{
+						BabelDialog.Show(ex.Message);
+					}
 					return;
 				}
 				if (helper.AllowsUntrackedAsExtraLoad())
