@@ -94,7 +94,7 @@ namespace Vallalor.Babel.Action
                 if (product != null)
                 {
                     ProductMapper mapper = session.ProductMapper;
-                    Product fullProduct = product.IsFull ? product : session.GetProduct(mapper.GetEmpty(product.ProductNumber));
+                    Product fullProduct = product.IsFull ? product : session.GetProduct(mapper.GetFull(product.ProductNumber));
                     Product emptyProduct = product.IsFull ? session.GetProduct(mapper.GetEmpty(product.ProductNumber)) : product;
 
                     fullProduct = (fullProduct == null) ? emptyProduct : fullProduct;
