@@ -927,9 +927,7 @@ namespace Vallalor.Babel.Session
                                                             ref productDescriptions, ref message);
                     log.Debug("End: Z_MCT_SOAP_GET_PRODUCTS");
 
-                    if (message.Length == 0)
-                        PersistenceConnection.Instance.UpdateLastSyncTimeStamp(timeStamp);
-                    else
+                    if (message.Length > 0)
                     {
                         foreach (BAPIRET2 bapiret in message)
                         {
@@ -992,6 +990,8 @@ namespace Vallalor.Babel.Session
                 {
                     PersistenceConnection.Instance.UpdateProduct(prod);
                 }
+                if (message.Length == 0)
+                    PersistenceConnection.Instance.UpdateLastSyncTimeStamp(timeStamp);
                 log.Info("End: Save Products");
             }
             catch (Exception ex)
