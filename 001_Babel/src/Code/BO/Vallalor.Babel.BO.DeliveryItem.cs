@@ -450,7 +450,7 @@ namespace Vallalor.Babel.BO
             get
             {
                 ProductDescription description =
-                    product.GetProductDescription(
+                    this.Product.GetProductDescription(
                         Navigator.CultureInfo.TwoLetterISOLanguageName);
 
                 if (description != null)
@@ -459,7 +459,7 @@ namespace Vallalor.Babel.BO
                 }
                 else
                 {
-                    return product.ProductNumber;
+                    return this.Product.ProductNumber;
                 }
             }
         }
@@ -1321,17 +1321,17 @@ namespace Vallalor.Babel.BO
 
         public string DisplayedVolume
         {
-            get { return this.Product.Volum.ToString(); }
+            get { return this.Product != null ? this.Product.Volum.ToString() : string.Empty; }
         }
 
         public string DisplayedVolumeUnit
         {
-            get { return this.Product.VolEh; }
+            get { return this.Product != null ? this.Product.VolEh : string.Empty; }
         }
 
         public bool IsCustomerOwned
         {
-            get { return this.Product.IsCustomerOwned; }
+            get { return this.Product != null && this.Product.IsCustomerOwned; }
         }
 
         public bool IsError
@@ -1362,7 +1362,7 @@ namespace Vallalor.Babel.BO
 
         public string DisplayedContainerType
         {
-            get { return product.ContainerType; }
+            get { return this.Product != null ? this.Product.ContainerType : ContainerType; }
         }
 
         #endregion
