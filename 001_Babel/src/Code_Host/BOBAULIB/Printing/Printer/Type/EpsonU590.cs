@@ -125,7 +125,7 @@ namespace Vallalor.Babel.Printing.Printer.Type
                     case FontType.Medium:
                         if (b_Fonttype_Bold_enabled == false)
                         {
-                            PSExternal(266, "x1B!16");
+                            PSExternal(266, "\x1B" + "!16");
                             b_Fonttype_Bold_enabled = true;
                         }    
                         break;
@@ -134,7 +134,7 @@ namespace Vallalor.Babel.Printing.Printer.Type
                     case FontType.Normal:
                         if (b_Fonttype_Bold_enabled == true)
                         {
-                            PSExternal(266, "x1B!0");                      
+                            PSExternal(266, "\x1B" + "!0");                      
                             b_Fonttype_Bold_enabled = false;
                         }
                         break;
