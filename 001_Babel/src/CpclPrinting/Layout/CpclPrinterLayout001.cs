@@ -133,8 +133,8 @@ namespace Vallalor.Babel.Printing.Layout {
 
 					
 					if (idx > 0) {
-						headpart	= buffer.Substring(0, idx-1);
-						tailpart	= buffer.Substring(idx, (lineLength - idx));
+						headpart	= buffer.Substring(0, idx);
+						tailpart	= buffer.Substring(idx + str.Length, (lineLength - idx - str.Length));
 						strBuffer	= new StringBuilder(headpart);
 						strBuffer.Append(str);
 						strBuffer.Append(tailpart);
@@ -376,7 +376,7 @@ namespace Vallalor.Babel.Printing.Layout {
 						else
 							matnr = item.Product.ProductNumber;
 
-						if (matnr.Equals(String.Empty))
+						if (string.IsNullOrEmpty(matnr))
 							matnr = item.MatNr;
 							
 						if ((matnr != null) && !matnr.Equals(String.Empty)) {	
@@ -578,7 +578,7 @@ namespace Vallalor.Babel.Printing.Layout {
 		/// <param name="item">item to print</param>
 		public override void AddLine(PrintItem item) {
 			if ((item != null) && (item.Text.Length > 0)) {
-				AddText(this.strBuffer.ToString(), this.defaultFont, fontSizeSmall, hOffset, vOffsetSmall);
+				AddText(item.Text, this.defaultFont, fontSizeSmall, hOffset, vOffsetSmall);
 			}
 
 			Flush();
