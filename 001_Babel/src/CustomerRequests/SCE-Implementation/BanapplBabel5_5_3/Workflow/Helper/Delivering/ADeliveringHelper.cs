@@ -58,7 +58,7 @@ namespace Vallalor.Babel.Workflow.Helper.Delivering
 			if (this.Delivery.IsStock || this.Delivery.IsStockCC || ((session.User.ParameterActive("DELIVER_ON_SPART_LEVEL") == false)))
 				return true;
 			// Noch nicht zugewiesene Divison übernehmen
-			if (this.Delivery.Spart.Equals(string.Empty))
+			if (this.Delivery.Spart.Equals(string.Empty) && (this.Container.FullProduct != null))
 				this.Delivery.Spart = this.Container.FullProduct.Spart;
 			// Zu überprüfende Container aufbauen
 			this.containers = new List<IContainer>();
