@@ -230,7 +230,7 @@ namespace Vallalor.Babel.Action
                     convertProduct = session.GetProduct(newMatNr);
                 }
 
-                if (convertProduct != null || NeedsFull && product.IsConfigurable && !product.IsIceBin)
+                if (convertProduct != null || NeedsFull && product.IsConfigurable && product.IsFull && !product.IsIceBin)
                 {
                     if (NeedsFull != product.IsFull || product.IsIceBin)
                     {
