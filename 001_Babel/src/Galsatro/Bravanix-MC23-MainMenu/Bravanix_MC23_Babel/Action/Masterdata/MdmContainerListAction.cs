@@ -115,7 +115,7 @@ namespace Vallalor.Babel.Action
                     else
                     {
                         this.view.VisibleColumns(MdmContainerListView.Columns.FifthColumn);
-                        if (session.SearchCriterium.ContainerNumb.Equals(string.Empty))
+                        if (session.SearchCriterium == null || session.SearchCriterium.ContainerNumb.Equals(string.Empty))
                         {
                             this.view.ThirdColumnTitle = manager.GetString("OWNERNR");
                         }
@@ -240,8 +240,9 @@ namespace Vallalor.Babel.Action
                 {
                     BabelDialog.Show(StringUtil.FormatMessages(lme.Returns));
                 }
-                catch
+                catch (Exception ex)
                 {
+                    BabelDialog.Show(ex.Message);
                 }
             }
 
