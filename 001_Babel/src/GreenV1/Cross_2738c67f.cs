@@ -65,7 +65,7 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
                     bool flag = false;
                     foreach (PurchaseOrderItem item2 in this.purchaseOrder.Items)
                     {
-                        if (item2.MatNr.Equals(container.MatNrEmpty) && (item2.QuantityOrdered < item2.QuantityActual))
+                        if (item2.MatNr.Equals(container.MatNrEmpty) && (item2.QuantityActual < item2.QuantityOrdered))
                         {
                             containerItemMapping.Add(container, item2);
                             this.SetContainerProduct(container, item2);
@@ -453,7 +453,7 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
                                 num2++;
                                 num3 -= 12;
                             }
-                            return StringUtil.GetSapInternalDateString(new DateTime(time.Year - num2, time.Month - num3, time.Day));
+                            return StringUtil.GetSapInternalDateString(new DateTime(time.Year - num2, time.Month - num3, Math.Min(time.Day, DateTime.DaysInMonth(time.Year - num2, time.Month - num3))));
                         }
                         if (iprkz == "3")
                         {
