@@ -81,6 +81,11 @@ namespace Vallalor.Babel.Action
             
             InitData();
             
+            if (container == null)
+            {
+                return;
+            }
+
             this.view.SetInputFocus();
 			this.view.Show();
 		}
