@@ -109,7 +109,7 @@ namespace Vallalor.Babel.Validating.ErrorHandler
         /// </summary>
         protected virtual HandleValidationErrorException HandleExpiredBestBeforeDate(IContainer container, string message, string caption, List<string> messages)
         {
-            return ShowAndReturnException(message, caption, ValidatingError.BundledCylinderScanned);
+            return ShowAndReturnException(message, caption, ValidatingError.ExpiredBestBeforeDate);
         }
 
         /// <summary>
@@ -510,7 +510,7 @@ namespace Vallalor.Babel.Validating.ErrorHandler
         /// </summary>
         protected virtual HandleValidationErrorException HandleWrongContainerType(IContainer container, string message, string caption, List<string> messages)
         {
-            return ShowAndReturnException(message, caption, ValidatingError.ContainerOffline);
+            return ShowAndReturnException(message, caption, ValidatingError.WrongContainerType);
         }
 
         /// <summary>
