@@ -68,6 +68,11 @@ namespace Vallalor.Babel.Workflow.Helper
                     palletTarget = (container as Cylinder).Pallet;
                 }
 
+                if (palletTarget == null)
+                {
+                    return (byte)PalletDialogResult.None;
+                }
+
                 if (palletTarget.Cylinder.Count > 0)
                 {
                     buttons |= (byte)PalletDialogResult.TakePallet;
