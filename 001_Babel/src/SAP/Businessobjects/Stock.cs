@@ -97,6 +97,8 @@ namespace Vallalor.Babel.BO
 
 		internal void CheckAvailability()
 		{
+			if( generalAvailability )
+				return;
 			StockEntry entry;
 
 			foreach( string key in requested.Keys )
