@@ -255,7 +255,10 @@ namespace Vallalor.Babel.Printing.Layout
 
       buffer.Append(manager.GetString("DELIVERY_NOTE_HEADER_CUSTOMERNUMBER",CultureInfo));
       JumpToPos(19);
-      buffer.Append(StringUtil.StripLeadingZeros(shipTo.KunNr));
+      if(shipTo != null)
+      {
+        buffer.Append(StringUtil.StripLeadingZeros(shipTo.KunNr));
+      }
       buffer.Append(" ");
       AddLine(new PrintItem(buffer.ToString(),DefaultFontSize));
       if(!delivery.CustomerOrderNumber.Equals(string.Empty))
@@ -578,7 +581,14 @@ namespace Vallalor.Babel.Printing.Layout
 
           foreach (IUntracked be in di.Untracked)
           {
-            beHash.Add(be.BatchNumber,be.QuantityDelivered);
+            if(beHash.ContainsKey(be.BatchNumber))
+            {
+              beHash[be.BatchNumber] = Convert.ToDecimal(beHash[be.BatchNumber]) + Convert.ToDecimal(be.QuantityDelivered);
+            }
+            else
+            {
+              beHash.Add(be.BatchNumber,be.QuantityDelivered);
+            }
           }
           
           foreach (object key in beHash.Keys)
@@ -742,7 +752,14 @@ namespace Vallalor.Babel.Printing.Layout
 
           foreach (IUntracked be in di.Untracked)
           {
-            beHash.Add(be.BatchNumber,be.QuantityDelivered);
+            if(beHash.ContainsKey(be.BatchNumber))
+            {
+              beHash[be.BatchNumber] = Convert.ToDecimal(beHash[be.BatchNumber]) + Convert.ToDecimal(be.QuantityDelivered);
+            }
+            else
+            {
+              beHash.Add(be.BatchNumber,be.QuantityDelivered);
+            }
           }
           
           foreach (object key in beHash.Keys)
