@@ -219,7 +219,7 @@ namespace Vallalor.Babel.Workflow.Helper.SortingArea
            			if (gm is ChangePlantMovement
            			    && (gm as ChangePlantMovement).FromPlant.Equals(container.Plant)
            			    && (gm as ChangePlantMovement).From.Equals(container.StorageLoc) 
-           			    && !container.StockType.Equals("4")
+           			    && !(container.StockType.Equals("4") && clp.Status.Equals(SelectionItemType.Fulls))
            			    && (gm as ChangePlantMovement).PostingDate.Equals(BookingDate))
            			{
            				return gm as IGoodsMovement;
