@@ -181,6 +181,8 @@ namespace Vallalor.Babel.Action
                     catch (Exception e)
                     {
                         log.Error("MdmChangeBarcodeAction - ContinueClicked", e);
+                        SetScanner();
+                        break;
                     }
 
                     if (session.CompleteTesting(session.Testing))
