@@ -94,6 +94,7 @@ namespace Vallalor.Babel.Action
        
         protected void OkClicked()
         {
+            string scannedBarcode = view.Barcode;
             try
             {
                 if ( ((session.ScannedDeliverable as ChangeStoreLocMovement) != null) && ((((session.ScannedDeliverable as ChangeStoreLocMovement).From.Equals(session.User.GetParameterValue("SORTING_STLOC_HAWA")) ||
@@ -122,7 +123,7 @@ namespace Vallalor.Babel.Action
             }
             catch (NoContainerFoundException)
             {
-                if (!HandleNoContainerFound(view.Barcode))
+                if (!HandleNoContainerFound(scannedBarcode))
                 {
                     InitPickables();
                 }
