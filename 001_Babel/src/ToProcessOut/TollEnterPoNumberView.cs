@@ -166,7 +166,7 @@ namespace Vallalor.Babel.View
             this.poNumberTextBox.SelectTextOnFocus = true;
             this.poNumberTextBox.Size = new System.Drawing.Size(112, 21);
             this.poNumberTextBox.TabIndex = 1;
-            this.poNumberTextBox.TextBoxType = Vallalor.Babel.CustomControls.TextBoxType.Date;
+            this.poNumberTextBox.TextBoxType = Vallalor.Babel.CustomControls.TextBoxType.Numeric;
             //
             // dateLabel
             //
