@@ -69,6 +69,12 @@ namespace Vallalor.Babel.Controllers
 				bestBeforeStr = cc.TimeToString(DateTime.Now.AddYears(2));
 			}
 			DateTime bestBefore = cc.UploadStringToTime(bestBeforeStr);
+			if (bestBefore == DateTime.MinValue) {
+				MessageBox.Show(mylm.GetString("BestBeforeLabelText"), lm.GetString("Cmd_Ok"),
+					MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				view.SetInputFocus();
+				return;
+			}
 
 			SetReturnValue(baseEntity.dbService.TollInsertBatch(batch, bestBefore));
 
