@@ -228,7 +228,7 @@ namespace Vallalor.Babel.Workflow.Operation
                 if (htCustomers.Count == 1)
                 {
                     delivery.SoldToParty = StringUtil.ConvertCustomerNumberToInternalFormat((htCustomers[keyItem]
-                                                                                as CustomerContact).KunNr);
+                                                                                as CustomerContact).KunNr2);
                     delivery.Spart = (htCustomers[keyItem] as CustomerContact).Spart;
                     // reload selected customer with sold to party customer number
                     try
