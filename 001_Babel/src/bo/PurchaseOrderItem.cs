@@ -263,7 +263,7 @@ namespace Vallalor.Babel.BO {
 
 		public string DisplayedStatus {
 			get {
-				if (ContainerStatus.Equals("02"))
+				if ("02".Equals(ContainerStatus))
 					return Vallalor.Babel.Resources.BabelResourceManager.Instance.GetString("FULL");
 				else
 					return Vallalor.Babel.Resources.BabelResourceManager.Instance.GetString("EMPTY");
