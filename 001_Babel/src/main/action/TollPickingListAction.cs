@@ -231,6 +231,7 @@ namespace Vallalor.Babel.Action
 		{
 			PurchaseOrder po = session.ScannedDeliverable as PurchaseOrder;
 
+			string scannedBarcode = view.Barcode;
 			try
 			{
 				ContainerScannedOperation op = new ContainerScannedOperation();
@@ -253,7 +254,7 @@ namespace Vallalor.Babel.Action
 			}
 			catch (NoContainerFoundException)
 			{
-				HandleNoContainerFound(view.Barcode);
+				HandleNoContainerFound(scannedBarcode);
 				return;
 			}
 			catch (LegacyMappingException)
