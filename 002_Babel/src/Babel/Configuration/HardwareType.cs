@@ -78,6 +78,10 @@ namespace Vallalor.Babel.Configuration
 			{
 				CreateConfigFile();
 			}
+			catch (XmlException)
+			{
+				CreateConfigFile();
+			}
 			
 			ReadNodes();
 
