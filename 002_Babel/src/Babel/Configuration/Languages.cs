@@ -264,7 +264,10 @@ namespace Vallalor.Babel.Configuration
                 {
                     lock (syncroot)
                     {
-                        instance = new Languages();
+                        if (null == instance)
+                        {
+                            instance = new Languages();
+                        }
                     }
                 }
                 return instance;
