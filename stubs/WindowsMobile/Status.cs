@@ -12,7 +12,7 @@ namespace Microsoft.WindowsMobile.Status
     /// </summary>
     public enum SystemProperty
     {
-        PowerBatteryBackupChargeLifePercent
+        PowerBatteryStrength
     }
 
     /// <summary>

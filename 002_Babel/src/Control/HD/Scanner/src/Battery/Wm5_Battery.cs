@@ -17,9 +17,9 @@ namespace Vallalor.Babel.Battery
 		{
 			try
 			{
-				int test = (int) SystemState.GetValue(SystemProperty.PowerBatteryBackupChargeLifePercent);
+				int test = (int) SystemState.GetValue(SystemProperty.PowerBatteryStrength);
 				isAvailable = true;
-				state = new SystemState(SystemProperty.PowerBatteryBackupChargeLifePercent);
+				state = new SystemState(SystemProperty.PowerBatteryStrength);
 			}
 			catch
 			{
@@ -48,7 +48,7 @@ namespace Vallalor.Babel.Battery
 			{
 				if (isAvailable)
 				{
-					int batt = (int) SystemState.GetValue(SystemProperty.PowerBatteryBackupChargeLifePercent);
+					int batt = (int) SystemState.GetValue(SystemProperty.PowerBatteryStrength);
 					if (batt == 0)
 						return batt;
 					else
