@@ -66,6 +66,7 @@ namespace Vallalor.Utils.Logger.File
                 {
                     this.streamWriter.Flush();
                     this.streamWriter.Close();
+                    this.streamWriter = null;
                 }
                 
                 for (int i = this.countLogFiles - 1; i >= 0; i--)
