@@ -158,7 +158,7 @@ namespace Vallalor.Utils.Logger
         /// <since>KR2p3k</since>
         public void Warn(string message)
         {
-            if (LogManager.Mode == Mode.Persistence || LogManager.Mode == Mode.Debug || LogManager.Mode == Mode.Warn)
+            if (LogManager.Mode == Mode.Persistence || LogManager.Mode == Mode.Debug || LogManager.Mode == Mode.Info || LogManager.Mode == Mode.Warn)
             {
                 Write(" Warn           " + message);
             }
@@ -172,7 +172,7 @@ namespace Vallalor.Utils.Logger
         /// <since>KR1p10s</since>
         public void Warn(string message, Exception ex)
         {
-            if (LogManager.Mode == Mode.Persistence || LogManager.Mode == Mode.Debug || LogManager.Mode == Mode.Warn)
+            if (LogManager.Mode == Mode.Persistence || LogManager.Mode == Mode.Debug || LogManager.Mode == Mode.Info || LogManager.Mode == Mode.Warn)
             {
                 Write(" Warn           " + message + ": " + ex.Message + "\n" + ex.StackTrace);
             }
@@ -186,7 +186,7 @@ namespace Vallalor.Utils.Logger
         /// <since>KR2p3</since>
         public void WarnFormat(string format, params object[] list)
         {
-            if (LogManager.Mode == Mode.Persistence || LogManager.Mode == Mode.Debug || LogManager.Mode == Mode.Warn)
+            if (LogManager.Mode == Mode.Persistence || LogManager.Mode == Mode.Debug || LogManager.Mode == Mode.Info || LogManager.Mode == Mode.Warn)
             {
                 Write(" Warn           " + String.Format(format, list));
             }
