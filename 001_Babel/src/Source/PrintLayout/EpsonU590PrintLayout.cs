@@ -369,8 +369,8 @@ namespace Vallalor.Babel.Printing.Layout {
                     tmp = buffer.ToString();
                     if (idx > 0)
                     {
-                        prefix = tmp.Substring(0, idx - 1);
-                        postfix = tmp.Substring(idx, lineLength - idx);
+                        prefix = tmp.Substring(0, idx);
+                        postfix = tmp.Substring(idx + str.Length, lineLength - idx - str.Length);
                         buffer = new StringBuilder(prefix);
                         buffer.Append(str);
                         buffer.Append(postfix);

@@ -369,8 +369,8 @@ namespace Vallalor.Babel.Printing.Layout
           restoreText = buffer.ToString();
           if(idx > 0)
           {
-            leadingText = restoreText.Substring(0,idx-1);
-            trailingText = restoreText.Substring(idx,EpsonU590FrPrintLayout.lineLength- idx);
+            leadingText = restoreText.Substring(0,idx);
+            trailingText = restoreText.Substring(idx + str.Length,EpsonU590FrPrintLayout.lineLength - idx - str.Length);
             buffer = new StringBuilder(leadingText);
             buffer.Append(str);
             buffer.Append(trailingText);
