@@ -142,6 +142,7 @@ namespace Vallalor.Babel.Action
             }
             catch
             {
+                InitPickables();
                 return;
             }
              
