@@ -94,6 +94,7 @@ namespace Vallalor.Babel.Action
                             }
                             catch
                             {
+                                return;
                             }
                             session.Analysing = null;
                         Navigate("mdmScanContainerView");

@@ -50,15 +50,15 @@ namespace Vallalor.Babel.Action
         protected void ScrapGasClicked()
         {
             session.Analysing.AnalysisResult = "03";
-            this.PerformOperation();
-            Navigate("mdmScanContainerView");
+            if (this.PerformOperation())
+                Navigate("mdmScanContainerView");
         }
 
         protected void ScrapAllClicked()
         {
             session.Analysing.AnalysisResult = "04";
-            this.PerformOperation();
-            Navigate("mdmScanContainerView");
+            if (this.PerformOperation())
+                Navigate("mdmScanContainerView");
         }
 
         protected void DowngradeClicked()
@@ -66,7 +66,7 @@ namespace Vallalor.Babel.Action
             Navigate("analysisDowngradeView");
         }
 
-        private void PerformOperation()
+        private bool PerformOperation()
         {
             try
             {
@@ -77,7 +77,9 @@ namespace Vallalor.Babel.Action
             }
             catch
             {
+                return false;
             }
+            return true;
         }
     }
 }

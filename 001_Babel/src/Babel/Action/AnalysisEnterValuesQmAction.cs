@@ -208,7 +208,7 @@ namespace Vallalor.Babel.Action
                 WorkflowController wc = new WorkflowController(command);
                 wc.Process(false);
             }
-            catch  {}
+            catch  { return; }
 
             if (session.Analysing.IsControlAnalysis)
             {
