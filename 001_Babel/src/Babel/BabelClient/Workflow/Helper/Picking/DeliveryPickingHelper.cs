@@ -58,7 +58,7 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
 
             foreach (IContainer cont in this.containers)
             {
-                if (!cont.FullProduct.Spart.Equals(this.delivery.Spart))
+                if ((cont.FullProduct != null) && !cont.FullProduct.Spart.Equals(this.delivery.Spart))
                 {
                     BabelDialog.Show(string.Format(manager.GetString("ERROR_WRONG_SPART"), cont.FullProduct.ProductNumber, cont.FullProduct.Spart, this.delivery.Spart), manager.GetString("CONTAINER") + " " + cont.Barcode);
                     return false;
