@@ -301,6 +301,10 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
                 {
                     num = 1;
                 }
+                if (pallet == null)
+                {
+                    return 0;
+                }
                 if (pallet.Cylinder.Count > 0)
                 {
                     if (this.session.User.ParameterActive("ALERT_CONTAINERSTATE") && !this.purchaseOrder.IsCrossCompany)

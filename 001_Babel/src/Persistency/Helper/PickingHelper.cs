@@ -34,6 +34,11 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
                 buttons |= (byte)PalletDialogResult.TakeContainerOut;
                 palletTarget = (container as Cylinder).Pallet;
             }
+
+            if (palletTarget == null)
+            {
+                return (byte)PalletDialogResult.None;
+            }
             
             if (palletTarget.Cylinder.Count > 0)
             {
