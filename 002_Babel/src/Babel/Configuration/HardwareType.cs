@@ -205,7 +205,10 @@ namespace Vallalor.Babel.Configuration
 				{
 					lock (syncroot)
 					{
-						instance = new HardwareType();
+						if (null == instance)
+						{
+							instance = new HardwareType();
+						}
 					}
 				}
 				return instance;

@@ -91,6 +91,10 @@ namespace Vallalor.Babel.Configuration
             {
                 doc = CreateConfigFile();
             }
+            catch (XmlException)
+            {
+                doc = CreateConfigFile();
+            }
 
             XmlNodeList nodes = doc.ChildNodes;
 
