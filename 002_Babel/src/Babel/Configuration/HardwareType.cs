@@ -78,6 +78,10 @@ namespace Vallalor.Babel.Configuration
 			{
 				CreateConfigFile();
 			}
+			catch (XmlException)
+			{
+				CreateConfigFile();
+			}
 			
 			ReadNodes();
 
@@ -201,7 +205,10 @@ namespace Vallalor.Babel.Configuration
 				{
 					lock (syncroot)
 					{
-						instance = new HardwareType();
+						if (null == instance)
+						{
+							instance = new HardwareType();
+						}
 					}
 				}
 				return instance;

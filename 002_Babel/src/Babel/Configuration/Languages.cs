@@ -91,6 +91,10 @@ namespace Vallalor.Babel.Configuration
             {
                 doc = CreateConfigFile();
             }
+            catch (XmlException)
+            {
+                doc = CreateConfigFile();
+            }
 
             XmlNodeList nodes = doc.ChildNodes;
 
@@ -264,7 +268,10 @@ namespace Vallalor.Babel.Configuration
                 {
                     lock (syncroot)
                     {
-                        instance = new Languages();
+                        if (null == instance)
+                        {
+                            instance = new Languages();
+                        }
                     }
                 }
                 return instance;

@@ -255,7 +255,10 @@ namespace Vallalor.Babel.Printing.Layout
 
       buffer.Append(manager.GetString("DELIVERY_NOTE_HEADER_CUSTOMERNUMBER",CultureInfo));
       JumpToPos(19);
-      buffer.Append(StringUtil.StripLeadingZeros(shipTo.KunNr));
+      if(shipTo != null)
+      {
+        buffer.Append(StringUtil.StripLeadingZeros(shipTo.KunNr));
+      }
       buffer.Append(" ");
       AddLine(new PrintItem(buffer.ToString(),DefaultFontSize));
       if(!delivery.CustomerOrderNumber.Equals(string.Empty))
@@ -366,8 +369,8 @@ namespace Vallalor.Babel.Printing.Layout
           restoreText = buffer.ToString();
           if(idx > 0)
           {
-            leadingText = restoreText.Substring(0,idx-1);
-            trailingText = restoreText.Substring(idx,EpsonU590FrPrintLayout.lineLength- idx);
+            leadingText = restoreText.Substring(0,idx);
+            trailingText = restoreText.Substring(idx + str.Length,EpsonU590FrPrintLayout.lineLength - idx - str.Length);
             buffer = new StringBuilder(leadingText);
             buffer.Append(str);
             buffer.Append(trailingText);
@@ -578,7 +581,14 @@ namespace Vallalor.Babel.Printing.Layout
 
           foreach (IUntracked be in di.Untracked)
           {
-            beHash.Add(be.BatchNumber,be.QuantityDelivered);
+            if(beHash.ContainsKey(be.BatchNumber))
+            {
+              beHash[be.BatchNumber] = Convert.ToDecimal(beHash[be.BatchNumber]) + Convert.ToDecimal(be.QuantityDelivered);
+            }
+            else
+            {
+              beHash.Add(be.BatchNumber,be.QuantityDelivered);
+            }
           }
           
           foreach (object key in beHash.Keys)
@@ -742,7 +752,14 @@ namespace Vallalor.Babel.Printing.Layout
 
           foreach (IUntracked be in di.Untracked)
           {
-            beHash.Add(be.BatchNumber,be.QuantityDelivered);
+            if(beHash.ContainsKey(be.BatchNumber))
+            {
+              beHash[be.BatchNumber] = Convert.ToDecimal(beHash[be.BatchNumber]) + Convert.ToDecimal(be.QuantityDelivered);
+            }
+            else
+            {
+              beHash.Add(be.BatchNumber,be.QuantityDelivered);
+            }
           }
           
           foreach (object key in beHash.Keys)
