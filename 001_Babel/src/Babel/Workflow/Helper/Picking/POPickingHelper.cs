@@ -39,15 +39,15 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
             ContainerItemMapping containerItemMapping = new ContainerItemMapping();
             ContainerType typeOfContainer = this.purchaseOrder.SelectedItem.Product.TypeOfContainer;
             PurchaseOrderItem selectedItem = this.purchaseOrder.SelectedItem;
-            int num = 0;
+            int mappedCount = 0;
             foreach (IContainer container in this.containers)
             {
                 if (container.TypeOfContainer.Equals(typeOfContainer))
                 {
-                    if ((selectedItem.QuantityActual + num) < selectedItem.QuantityOrdered)
+                    if ((selectedItem.QuantityActual + mappedCount) < selectedItem.QuantityOrdered)
                     {
                         containerItemMapping.Add(container, selectedItem);
-                        num++;
+                        mappedCount++;
                     }
                     else
                     {
@@ -62,18 +62,18 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
                 }
                 if (typeOfContainer.Equals(ContainerType.Cylinder) && (container is Pallet))
                 {
-                    bool flag = false;
-                    foreach (PurchaseOrderItem item2 in this.purchaseOrder.Items)
+                    bool mapped = false;
+                    foreach (PurchaseOrderItem poItem in this.purchaseOrder.Items)
                     {
-                        if (item2.MatNr.Equals(container.MatNrEmpty) && (item2.QuantityActual < item2.QuantityOrdered))
+                        if (poItem.MatNr.Equals(container.MatNrEmpty) && (poItem.QuantityActual < poItem.QuantityOrdered))
                         {
-                            containerItemMapping.Add(container, item2);
-                            this.SetContainerProduct(container, item2);
-                            flag = true;
+                            containerItemMapping.Add(container, poItem);
+                            this.SetContainerProduct(container, poItem);
+                            mapped = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!mapped)
                     {
                         containerItemMapping.AddExtraLoad(container);
                         this.SetContainerProduct(container, null);
@@ -108,7 +108,7 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
             }
             foreach (IContainer container in this.containers)
             {
-                bool flag = false;
+                bool mapped = false;
                 Hashtable hashtable2 = new Hashtable();
                 PurchaseOrderItem key = null;
                 List<string> items = new List<string>();
@@ -117,8 +117,7 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
                     key = entry.Key as PurchaseOrderItem;
                     if (key.MatNr.Equals(key.ContainerStatus.Equals("02") ? container.MatNrFull : container.MatNrEmpty))
                     {
-                        decimal num = (decimal) entry.Value;
-                        if (num < key.QuantityOrdered)
+                        if ((decimal) entry.Value < key.QuantityOrdered)
                         {
                             string str = key.ItemNumber;
                             if (!key.SalesOrder.Equals(string.Empty))
@@ -134,38 +133,34 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
                 if (hashtable2.Count > 1)
                 {
                     items.Sort();
-                    string str2 = MultipleChoiceDialog.Show(string.Empty, string.Format(this.manager.GetString("TOLLMA_ITEM_NOT_UNIQUE"), container.Barcode), items, items[0]);
-                    if (str2 == null)
+                    string selection = MultipleChoiceDialog.Show(string.Empty, string.Format(this.manager.GetString("TOLLMA_ITEM_NOT_UNIQUE"), container.Barcode), items, items[0]);
+                    if (selection == null)
                     {
                         throw new ActionAbortedException();
                     }
-                    key = hashtable2[str2] as PurchaseOrderItem;
+                    key = hashtable2[selection] as PurchaseOrderItem;
                     if (key != null)
                     {
-                        flag = true;
+                        mapped = true;
                     }
                 }
                 else if (hashtable2.Count == 1)
                 {
-                    foreach (object obj3 in hashtable2.Values)
+                    foreach (object value in hashtable2.Values)
                     {
-                        key = obj3 as PurchaseOrderItem;
+                        key = value as PurchaseOrderItem;
                         break;
                     }
-                    flag = true;
+                    mapped = true;
                 }
                 if ((this.container is IceBin) && ((this.container as IceBin).IsFull && ((this.container as IceBin).Content != null)))
                 {
                     this.MapIcebinContent(container as IceBin);
                 }
-                if (flag)
+                if (mapped)
                 {
-                    object obj4 = hashtable[key];
-                    decimal num3 = (decimal) obj4;
-                    decimal num2 = num3 + 1;
-                    hashtable[key] = num2;
+                    hashtable[key] = (decimal) hashtable[key] + 1;
                     containerItemMapping.Add(container, key);
-                    flag = true;
                     this.SetContainerProduct(container, key);
                     continue;
                 }
@@ -257,8 +252,7 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
 
         public override bool ContainerIsAlreadyPicked()
         {
-            bool flag = base.ContainerIsAlreadyPicked();
-            if (flag)
+            if (base.ContainerIsAlreadyPicked())
             {
                 return true;
             }
@@ -291,19 +285,19 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
             get
             {
                 Pallet pallet = this.container as Pallet;
-                byte num = 0;
+                byte buttons = PalletDialogButtons.None;
                 if (this.container is Cylinder)
                 {
-                    num = (byte) (num | 4);
+                    buttons |= PalletDialogButtons.TakeContainerOut;
                     pallet = (this.container as Cylinder).Pallet;
                 }
                 else
                 {
-                    num = 1;
+                    buttons = PalletDialogButtons.TakePallet;
                 }
                 if (pallet == null)
                 {
-                    return 0;
+                    return PalletDialogButtons.None;
                 }
                 if (pallet.Cylinder.Count > 0)
                 {
@@ -318,17 +312,17 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
                             }
                         }
                     }
-                    num = (byte) (num | 2);
+                    buttons |= PalletDialogButtons.BreakPallet;
                 }
                 if (!this.PalletIsAlreadyPicked() && this.session.User.Credentials.IsValidTransaction(Vallalor.Babel.Transaction.Transactions.Palletisation))
                 {
-                    num = (byte) (num | 8);
+                    buttons |= PalletDialogButtons.Palletise;
                 }
-                if (num == 1)
+                if (buttons == PalletDialogButtons.TakePallet)
                 {
-                    return 0;
+                    return PalletDialogButtons.None;
                 }
-                return num;
+                return buttons;
             }
         }
 
@@ -373,7 +367,7 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
 
         private void CheckUseContainersAsIs()
         {
-            bool flag = this.session.User.ParameterActive("TOLLMA_ENTER_PRODUCTION_DATE");
+            bool enterProductionDate = this.session.User.ParameterActive("TOLLMA_ENTER_PRODUCTION_DATE");
             if (!this.purchaseOrder.IsCrossCompany)
             {
                 return;
@@ -382,7 +376,7 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
             {
                 if (container.LockType.Equals("03") && container.LockNumber.Equals(this.purchaseOrder.Number))
                 {
-                    if ((flag && container.IsFull) && ((container is IBatchable) && container.FullProduct.IsAlwaysBatched))
+                    if ((enterProductionDate && container.IsFull) && ((container is IBatchable) && container.FullProduct.IsAlwaysBatched))
                     {
                         (container as IBatchable).BestBeforeDate = this.GetManufDate4BestBeforeDate(container);
                         if ((container as IBatchable).BestBeforeDate.Equals(string.Empty))
@@ -450,14 +444,14 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
                         }
                         if (iprkz == "2")
                         {
-                            int num2 = bestBefore / 12;
-                            int num3 = bestBefore % 12;
-                            if (time.Month <= num3)
+                            int yearsBack = bestBefore / 12;
+                            int monthsBack = bestBefore % 12;
+                            if (time.Month <= monthsBack)
                             {
-                                num2++;
-                                num3 -= 12;
+                                yearsBack++;
+                                monthsBack -= 12;
                             }
-                            return StringUtil.GetSapInternalDateString(new DateTime(time.Year - num2, time.Month - num3, Math.Min(time.Day, DateTime.DaysInMonth(time.Year - num2, time.Month - num3))));
+                            return StringUtil.GetSapInternalDateString(new DateTime(time.Year - yearsBack, time.Month - monthsBack, Math.Min(time.Day, DateTime.DaysInMonth(time.Year - yearsBack, time.Month - monthsBack))));
                         }
                         if (iprkz == "3")
                         {
@@ -618,14 +612,14 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
                     }
                     if (hashtable.Count == 0)
                     {
-                        foreach (PurchaseOrderItem item2 in this.purchaseOrder.Items)
+                        foreach (PurchaseOrderItem poItem in this.purchaseOrder.Items)
                         {
-                            if (item2.Product.IsIceBinContent)
+                            if (poItem.Product.IsIceBinContent)
                             {
-                                key = item2.Product.ProductNumber + ", " + item2.ProductDescription;
+                                key = poItem.Product.ProductNumber + ", " + poItem.ProductDescription;
                                 if (!hashtable.Contains(key))
                                 {
-                                    hashtable.Add(key, item2.Product);
+                                    hashtable.Add(key, poItem.Product);
                                 }
                             }
                         }
@@ -640,17 +634,17 @@ namespace Vallalor.Babel.Workflow.Helper.Picking
                         throw new IcebinScanned4PoException(container, new MassProduct(hashtable[key] as Product));
                     }
                     List<string> items = new List<string>();
-                    foreach (object obj2 in hashtable.Keys)
+                    foreach (object content in hashtable.Keys)
                     {
-                        items.Add(obj2 as string);
+                        items.Add(content as string);
                     }
                     items.Sort();
                     string selection = MultipleChoiceDialog.Show(string.Empty, string.Format(this.manager.GetString("DIALOG_SELECT_ICEBIN_CONTENT"), container.Barcode), items, items[0]);
-                    foreach (object obj3 in hashtable.Keys)
+                    foreach (object content in hashtable.Keys)
                     {
-                        if ((obj3 as string).Equals(selection))
+                        if ((content as string).Equals(selection))
                         {
-                            throw new IcebinScanned4PoException(container, new MassProduct(hashtable[obj3] as Product));
+                            throw new IcebinScanned4PoException(container, new MassProduct(hashtable[content] as Product));
                         }
                     }
                     container.SetEmpty();
