@@ -273,8 +273,8 @@ namespace Vallalor.Babel.Action
                                     try
                                     {
                                         ExtractFromPalletOperation extractFromPalletOperation = new ExtractFromPalletOperation();
-                                        ICommand extractFromPample = new ExtractFromPallet(extractFromPalletOperation, cylinder.Pallet, cylinder, false);
-                                        WorkflowController extractController = new WorkflowController(extractFromPample);
+                                        ICommand extractFromPalletCommand = new ExtractFromPallet(extractFromPalletOperation, cylinder.Pallet, cylinder, false);
+                                        WorkflowController extractController = new WorkflowController(extractFromPalletCommand);
                                         extractController.Process(false);
                                     }
                                     catch (Exception eb)

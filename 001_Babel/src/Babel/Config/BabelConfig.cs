@@ -140,8 +140,8 @@ namespace Vallalor.Babel.Config
                 updateFlag = node.Attributes["value"].Value;
             }
 
-            XmlNodeList utodateFlagFile = document.SelectNodes(BabelConfig.babelPath + "uptodateFlag");
-            foreach (XmlNode node in utodateFlagFile)
+            XmlNodeList uptodateFlagNodes = document.SelectNodes(BabelConfig.babelPath + "uptodateFlag");
+            foreach (XmlNode node in uptodateFlagNodes)
             {
                 upToDateFlag = node.Attributes["value"].Value;
             }

@@ -20,7 +20,7 @@ namespace Vallalor.Babel.View
         private CustomControls.BabelButton searchCustomerButton;
         private CustomControls.BabelButton okButton;
         private Label customerNoLabel;
-        private Label planetLabel;
+        private Label plantLabel;
         private Label salesOrganisationLabel;
         private Label divisionLabel;
         private Label distributionChannelLabel;
@@ -72,7 +72,7 @@ namespace Vallalor.Babel.View
         {
             set
             {
-                this.planetLabel.Text = value;
+                this.plantLabel.Text = value;
             }
         }
 
@@ -350,7 +350,7 @@ namespace Vallalor.Babel.View
             this.searchCustomerButton = new Vallalor.Babel.CustomControls.BabelButton();
             this.okButton = new Vallalor.Babel.CustomControls.BabelButton();
             this.customerNoLabel = new System.Windows.Forms.Label();
-            this.planetLabel = new System.Windows.Forms.Label();
+            this.plantLabel = new System.Windows.Forms.Label();
             this.salesOrganisationLabel = new System.Windows.Forms.Label();
             this.divisionLabel = new System.Windows.Forms.Label();
             this.distributionChannelLabel = new System.Windows.Forms.Label();
@@ -462,12 +462,12 @@ namespace Vallalor.Babel.View
             this.customerNoLabel.Size = new System.Drawing.Size(122, 20);
             this.customerNoLabel.Text = "customer no.";
             // 
-            // planetLabel
+            // plantLabel
             // 
-            this.planetLabel.Location = new System.Drawing.Point(3, 34);
-            this.planetLabel.Name = "planetLabel";
-            this.planetLabel.Size = new System.Drawing.Size(122, 20);
-            this.planetLabel.Text = "plant";
+            this.plantLabel.Location = new System.Drawing.Point(3, 34);
+            this.plantLabel.Name = "plantLabel";
+            this.plantLabel.Size = new System.Drawing.Size(122, 20);
+            this.plantLabel.Text = "plant";
             // 
             // salesOrganisationLabel
             // 
@@ -530,7 +530,7 @@ namespace Vallalor.Babel.View
             this.Controls.Add(this.distributionChannelLabel);
             this.Controls.Add(this.divisionLabel);
             this.Controls.Add(this.salesOrganisationLabel);
-            this.Controls.Add(this.planetLabel);
+            this.Controls.Add(this.plantLabel);
             this.Controls.Add(this.customerNoLabel);
             this.Controls.Add(this.okButton);
             this.Controls.Add(this.searchCustomerButton);

@@ -40,7 +40,7 @@ namespace Vallalor.Babel.View
             InitializeComponent();
         }
 
-        private void okutton_Click(object sender, EventArgs e)
+        private void okButton_Click(object sender, EventArgs e)
         {
             if (OkButtonClickedEvent != null)
             {
@@ -279,7 +279,7 @@ namespace Vallalor.Babel.View
             this.okButton.Size = new System.Drawing.Size(231, 20);
             this.okButton.TabIndex = 1;
             this.okButton.Text = "OK";
-            this.okButton.Click += new System.EventHandler(this.okutton_Click);
+            this.okButton.Click += new System.EventHandler(this.okButton_Click);
             // 
             // deliveryNoTextBox
             // 

@@ -52,7 +52,7 @@ namespace Vallalor.Babel.View
     private Label customerNoLabel;
     private BabelTextBox cleaningDateTextBox;
     private Label cleaningDateLabel;
-    private BabelButton okbButton;
+    private BabelButton okButton;
     private BabelButton cancelButton;
     private BabelButton changeBarcodeButton;
     private BabelButton workInfoButton;
@@ -77,7 +77,7 @@ namespace Vallalor.Babel.View
       InitializeComponent();
     }
   
-    private void okbButton_Click(object sender, EventArgs e)
+    private void okButton_Click(object sender, EventArgs e)
     {
       // If Controller has subscripted, fire click
       if (OkButtonClicked != null)
@@ -148,7 +148,7 @@ namespace Vallalor.Babel.View
 
     public string OkButtonText
     {
-      set { this.okbButton.Text = value; }
+      set { this.okButton.Text = value; }
     }
 
     public string CancelButtonText
@@ -399,7 +399,7 @@ namespace Vallalor.Babel.View
       this.customerNoLabel = new Label();
       this.cleaningDateTextBox = new BabelTextBox();
       this.cleaningDateLabel = new Label();
-      this.okbButton = new BabelButton();
+      this.okButton = new BabelButton();
       this.cancelButton = new BabelButton();
       this.changeBarcodeButton = new BabelButton();
       this.workInfoButton = new BabelButton();
@@ -483,14 +483,14 @@ namespace Vallalor.Babel.View
       this.cleaningDateLabel.Size = new Size(114, 20);
       this.cleaningDateLabel.Text = "cleaning date";
       // 
-      // okbButton
+      // okButton
       // 
-      this.okbButton.Location = new Point(3, 225);
-      this.okbButton.Name = "okbButton";
-      this.okbButton.Size = new Size(44, 20);
-      this.okbButton.TabIndex = 8;
-      this.okbButton.Text = "OK";
-      this.okbButton.Click += new EventHandler(this.okbButton_Click);
+      this.okButton.Location = new Point(3, 225);
+      this.okButton.Name = "okButton";
+      this.okButton.Size = new Size(44, 20);
+      this.okButton.TabIndex = 8;
+      this.okButton.Text = "OK";
+      this.okButton.Click += new EventHandler(this.okButton_Click);
       // 
       // cancelButton
       // 
@@ -647,7 +647,7 @@ namespace Vallalor.Babel.View
       this.Controls.Add(this.productNumberLabel);
       this.Controls.Add(this.changeBarcodeButton);
       this.Controls.Add(this.cancelButton);
-      this.Controls.Add(this.okbButton);
+      this.Controls.Add(this.okButton);
       this.Controls.Add(this.workInfoButton);
       this.Controls.Add(this.cleaningDateLabel);
       this.Controls.Add(this.cleaningDateTextBox);

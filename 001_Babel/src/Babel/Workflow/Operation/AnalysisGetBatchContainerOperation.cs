@@ -38,7 +38,7 @@ namespace Vallalor.Babel.Workflow.Operation {
             string user = string.Empty;
             string matNr = string.Empty;
             bool isControlAnalysis = false;
-            string balgs = string.Empty;
+            string parentBarcode = string.Empty;
             List<IBatchable> allContainers = session.GetBatchContainer(batchable, ref fillingStation, ref date, ref user, ref matNr, ref isControlAnalysis);            
             if (allContainers == null) {
                 throw new ActionAbortedException();
@@ -59,13 +59,13 @@ namespace Vallalor.Babel.Workflow.Operation {
                 session.Analysing.User = user;
                 session.Analysing.IsControlAnalysis = isControlAnalysis;
 				if (session.User.ParameterActive("ANALYSIS_ENTER_VALUES")) {
-					session.Analysing.AnalysisCharacteristics = session.GetAnalysisValues(matNr, batchable.BatchNumber, ref balgs, true);
+					session.Analysing.AnalysisCharacteristics = session.GetAnalysisValues(matNr, batchable.BatchNumber, ref parentBarcode, true);
 					if (session.Analysing.AnalysisCharacteristics == null) {
 						session.Analysing = null;
 						throw new ActionAbortedException();
 					}
-					if (session.Analysing.IsControlAnalysis && !session.Analysing.Product.Analysis.Equals(Analysis.IndividualAnalyses) && !balgs.Equals(batchable.Barcode)) {
-						BabelDialog.Show(string.Format(manager.GetString("ERROR_ANALYSIS_WRONG_CONTAINER"), balgs));
+					if (session.Analysing.IsControlAnalysis && !session.Analysing.Product.Analysis.Equals(Analysis.IndividualAnalyses) && !parentBarcode.Equals(batchable.Barcode)) {
+						BabelDialog.Show(string.Format(manager.GetString("ERROR_ANALYSIS_WRONG_CONTAINER"), parentBarcode));
 						session.Analysing = null;
 						throw new ActionAbortedException(); 
 					}
