@@ -9,7 +9,7 @@ using Xunit;
 namespace Babel.Tests.Jobs
 {
     /// <summary>
-    /// The analysis job (issue 21) through the program's own classes, against the SAP stand-in with
+    /// The analysis job through the program's own classes, against the SAP stand-in with
     /// the batches of SapWasData.txt's analysis section, as ANALYST without the QM grid.
     /// </summary>
     [Collection("Logger")]

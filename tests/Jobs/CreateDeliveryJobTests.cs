@@ -12,7 +12,7 @@ using Xunit;
 namespace Babel.Tests.Jobs
 {
     /// <summary>
-    /// Creating a delivery (issue 23) through the program's own classes as Program.Main joins them,
+    /// Creating a delivery through the program's own classes as Program.Main joins them,
     /// against the SAP stand-in: HOFFMANN creates a delivery for a customer and one on a cost centre
     /// from the online delivery's entry screen, delivers full cylinders and completes it.
     /// </summary>

@@ -16,7 +16,7 @@ using Xunit;
 namespace Babel.Tests.Jobs
 {
     /// <summary>
-    /// The filling job (issue 19) through the program's own classes as Program.Main joins them,
+    /// The filling job through the program's own classes as Program.Main joins them,
     /// against the SAP stand-in: FISCHER fills empty oxygen cylinders at his station F19 on its
     /// process order, with a batch from SAP and its label printed by the file printer, and puts them on a pallet.
     /// </summary>

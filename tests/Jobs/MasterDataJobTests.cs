@@ -15,7 +15,7 @@ namespace Babel.Tests.Jobs
 {
     /// <summary>
     /// The jobs master data (MDM) and palletising through the program's own classes as Program.Main
-    /// joins them, against the SAP stand-in (its containers from area 18 of SapWasData.txt) started
+    /// joins them, against the SAP stand-in (its containers from the master data section of SapWasData.txt) started
     /// by the test on a free loopback port.
     /// </summary>
     [Collection("Logger")]

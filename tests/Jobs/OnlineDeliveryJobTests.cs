@@ -17,7 +17,7 @@ using Xunit;
 namespace Babel.Tests.Jobs
 {
     /// <summary>
-    /// The online delivery (issue 22) through the program's own classes as Program.Main joins them,
+    /// The online delivery through the program's own classes as Program.Main joins them,
     /// against the SAP stand-in: KOCH delivers two oxygen cylinders of delivery 80022001 to the
     /// Schlosserei Weber, takes two empties back, prints the delivery note and completes it with the
     /// signature the handheld left in eSign/Actual.

@@ -12,7 +12,7 @@ using Xunit;
 namespace Babel.Tests.Jobs
 {
     /// <summary>
-    /// Picking, loading the vehicle, the offline delivery on tour and its upload (issue 24) through
+    /// Picking, loading the vehicle, the offline delivery on tour and its upload through
     /// the program's own classes as Program.Main joins them, against the SAP stand-in: LANGE picks
     /// shipment 0000240001 of SapWasData.txt, loads it and delivers its deliveries offline, one with
     /// two empties taken back and a claim.

@@ -17,7 +17,7 @@ namespace Babel.Tests.Jobs
 {
     /// <summary>
     /// The testing job through the program's own classes as Program.Main joins them, against the
-    /// SAP stand-in (its cylinders from area 20 of SapWasData.txt) started by the test on a free
+    /// SAP stand-in (its cylinders from the testing section of SapWasData.txt) started by the test on a free
     /// loopback port.
     /// </summary>
     [Collection("Logger")]

@@ -143,8 +143,8 @@ namespace Vallalor.Babel.Action
 			    ICommand fillScanCmd = new ContainerScanned(fillScanOp, view.Barcode, ContainerType.None, string.Empty, // company code for ecc6
 			        (session.User.GetParameterValue("ALLOW_UNTRACKED_TRACKED_EMPTY").Equals(string.Empty)
 			         && (session.FillBatch.GetFilling() == null || !session.FillBatch.GetFilling().Product.IsIceBinContent))
-			            || session.FillBatch.Container.Count != 0, true, // ticket 314 --> force stock load for all containers
-			        true); // ticket 8437 --> force stock load for all filled containers
+			            || session.FillBatch.Container.Count != 0, true, // force stock load for all containers
+			        true); // force stock load for all filled containers
 				WorkflowController controller = new WorkflowController(fillScanCmd);
 				controller.Process(false);
 

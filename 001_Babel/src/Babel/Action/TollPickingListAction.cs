@@ -196,7 +196,7 @@ namespace Vallalor.Babel.Action
 					log.Error("TollPickingListAction - InitData", ex);
 				}
             }
-            #region cognitive complexity(0x800f) #156523
+            #region cognitive complexity(0x800f)
             SetScanner();
             if (po != null)
             {
@@ -312,7 +312,7 @@ namespace Vallalor.Babel.Action
 						return;
 					}
 				}
-				#region cognitive complexity(0x800f) #156558
+				#region cognitive complexity(0x800f)
 				if (c is IceBin)
 				{
 					if (!po.IsCrossCompany || !c.IsFull
