@@ -292,7 +292,7 @@ namespace Vallalor.Babel.Action {
 
             if (validator.HasErrors)
             {
-                object context = this.session.ScannedDeliverable == null ? (object)this : (object)this.session.ScannedDeliverable;
+                object context = this.session.ScannedDeliverable == null ? (object)this : this.session.ScannedDeliverable;
                 if (!this.ErrorsHandled(context, validator.Errors, Transactions.MasterdataMaintenance, this.genericContainer))
                 {
                     this.view.SetInputFocus();

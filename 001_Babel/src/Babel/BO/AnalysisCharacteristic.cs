@@ -71,8 +71,7 @@ namespace Vallalor.Babel.BO
     public string Unit {
       get {
         if (inspCharValue.MEAS_UNIT.IndexOf(degreeCelsius) >= 0) {
-          string unit = inspCharValue.MEAS_UNIT.Replace(degreeCelsius, degreeCelsiusCorrected);
-          return unit;
+          return inspCharValue.MEAS_UNIT.Replace(degreeCelsius, degreeCelsiusCorrected);
         }
         return inspCharValue.MEAS_UNIT;
       }

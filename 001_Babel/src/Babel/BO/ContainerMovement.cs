@@ -133,7 +133,7 @@ namespace Vallalor.Babel.BO
         public ContainerMovement()
         {
             movement.AGGREGATIONID=string.Empty;
-            movement.AMOUNT=(decimal)0;
+            movement.AMOUNT=0;
             movement.ANALYSENUMBER=string.Empty;
             movement.BARCODE=string.Empty;
             movement.BATCHNUMBER=string.Empty;

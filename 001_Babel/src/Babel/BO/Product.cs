@@ -332,31 +332,31 @@ namespace Vallalor.Babel.BO {
 
         public Boolean IsCylinder {
             get {
-                return product.CONTAINERTYPE.Equals("01");
+                return product.CONTAINERTYPE.Equals(ctCylinder);
             }
         }
 
         public Boolean IsPallet {
             get {
-                return product.CONTAINERTYPE.Equals("03");
+                return product.CONTAINERTYPE.Equals(ctPallet);
             }
         }
 
         public Boolean IsBundle {
             get {
-                return product.CONTAINERTYPE.Equals("02");
+                return product.CONTAINERTYPE.Equals(ctBundle);
             }
         }
 
         public Boolean IsGeneric {
             get {
-                return product.CONTAINERTYPE.Equals("05");
+                return product.CONTAINERTYPE.Equals(ctGeneric);
             }
         }
 
         public Boolean IsIceBin {
             get {
-                return product.CONTAINERTYPE.Equals("04");
+                return product.CONTAINERTYPE.Equals(ctIceBin);
             }
         }
 
@@ -587,7 +587,7 @@ namespace Vallalor.Babel.BO {
         }
 
         public static Product getUnknownProduct(string containertype, string ownerFlag) {
-            return getUnknownProduct(containertype, ownerFlag.Equals("02"));
+            return getUnknownProduct(containertype, ownerFlag.Equals(unknownProductCustomerFlag));
         }
 
         public static Product getUnknownProduct(string containertype) {

@@ -92,8 +92,7 @@ namespace Vallalor.Babel.BO
 
 		public object Clone()
 		{
-			StorageLocation clone = new StorageLocation(this.storageLocationData);
-			return clone;
+			return new StorageLocation(this.storageLocationData);
 		}
 
 		#endregion

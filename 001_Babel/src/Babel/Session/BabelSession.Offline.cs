@@ -35,8 +35,7 @@ namespace Vallalor.Babel.Session
             {
                 scannedOfflineTicket.ContainerIdCreator = new ContainerIdCreator(scannedOfflineTicket.OfflineTicketNumber);
             }
-            string nextId = scannedOfflineTicket.ContainerIdCreator.Run2NextId();
-            return nextId;
+            return scannedOfflineTicket.ContainerIdCreator.Run2NextId();
         }
 
         public string GetManufacturerName(string manufCode)

@@ -382,8 +382,7 @@ namespace Vallalor.Babel.Session
                     product.ProductDescriptions.Add(pdescription);
                 }
 
-                Hardware hardware = new Hardware(product);
-                return hardware;
+                return new Hardware(product);
             }
             return null;
         }
@@ -595,8 +594,7 @@ namespace Vallalor.Babel.Session
 
             if (tab_listetcs.Length > 0)
             {
-                CompanyCodeSpecificText bks_text = new CompanyCodeSpecificText(tab_listetcs);
-                return bks_text;
+                return new CompanyCodeSpecificText(tab_listetcs);
             }
             else
             {

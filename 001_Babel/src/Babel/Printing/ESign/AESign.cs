@@ -517,8 +517,7 @@ namespace Vallalor.Babel.Printing.ESign
         {
             string path = Vallalor.Utils.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
 
-            string returnPath = path + Path.DirectorySeparatorChar + eSignFolder + Path.DirectorySeparatorChar;
-            return returnPath;
+            return path + Path.DirectorySeparatorChar + eSignFolder + Path.DirectorySeparatorChar;
         }
 
         public static void DeleteNewDeliverySignature()

@@ -532,10 +532,10 @@ namespace Vallalor.Babel.Printing.Layout {
 				for (int i=0;i<33;i++) {
 					lineString += "_";
 				}
-				InsertAtLineIndex((int)(21-(lineString.Length/2)), lineString);
+				InsertAtLineIndex(21-(lineString.Length/2), lineString);
 				AddLine(new PrintItem("" + this.strBuffer.ToString(),this.DefaultFontSize));
 
-				InsertAtLineIndex((int)(21-(strSign.Length/2)), strSign);
+				InsertAtLineIndex(21-(strSign.Length/2), strSign);
 				AddLine(new PrintItem("" + this.strBuffer.ToString(),this.DefaultFontSize));
 
 				LineFeed();
