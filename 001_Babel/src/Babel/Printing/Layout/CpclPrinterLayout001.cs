@@ -230,8 +230,8 @@ namespace Vallalor.Babel.Printing.Layout {
 
 			//	Date - right aligned
 			InsertAtLineIndex(manager.GetString("DELIVERY_NOTE_HEADER_DATE", this.CultureInfo) + ":");
-			string str1 = StringUtil.GetDateString(DateTime.Now);
-			InsertAtLineIndex(lineEnd - str1.Length, str1);
+			string dateStr = StringUtil.GetDateString(DateTime.Now);
+			InsertAtLineIndex(lineEnd - dateStr.Length, dateStr);
 			AddLine(new PrintItem("" + this.strBuffer.ToString(), this.DefaultFontSize));
 		}
 
