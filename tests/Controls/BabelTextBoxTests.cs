@@ -1,5 +1,8 @@
+using System;
+using System.Reflection;
 using System.Windows.Forms;
 using Vallalor.Babel.CustomControls;
+using Vallalor.Babel.View;
 using Xunit;
 
 namespace Babel.Tests.Controls
@@ -42,6 +45,23 @@ namespace Babel.Tests.Controls
             {
                 box.TextBoxType = type;
                 Assert.Equal(expected, box.Type(keys));
+            }
+        }
+
+        [Theory]
+        [InlineData(typeof(GlEnterQuantityView), "batchTextBox", "b500x")]
+        [InlineData(typeof(TollEnterPoNumberView), "refDocTextBox", "LS-4711")]
+        public void BatchAndReferenceNumbersTypedOnTheirScreensKeepTheirLetters(Type view, string box, string keys)
+        {
+            MethodInfo onKeyPress = typeof(BabelTextBox).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
+            using (Control screen = (Control)Activator.CreateInstance(view))
+            {
+                foreach (char key in keys)
+                {
+                    KeyPressEventArgs e = new KeyPressEventArgs(key);
+                    onKeyPress.Invoke(screen.Controls[box], new object[] { e });
+                    Assert.False(e.Handled, "the box drops " + key);
+                }
             }
         }
     }

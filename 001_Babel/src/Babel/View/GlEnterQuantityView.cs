@@ -258,7 +258,7 @@ namespace Vallalor.Babel.View
 			this.batchTextBox.SelectTextOnFocus = true;
 			this.batchTextBox.Size = new System.Drawing.Size(119, 21);
 			this.batchTextBox.TabIndex = 4;
-			this.batchTextBox.TextBoxType = Vallalor.Babel.CustomControls.TextBoxType.NumericDecimal;
+			this.batchTextBox.TextBoxType = Vallalor.Babel.CustomControls.TextBoxType.AlphaNumeric;
 			// 
 			// unitLabel
 			// 

@@ -190,7 +190,7 @@ namespace Vallalor.Babel.View
             this.refDocTextBox.SelectTextOnFocus = true;
             this.refDocTextBox.Size = new System.Drawing.Size(112, 21);
             this.refDocTextBox.TabIndex = 2;
-            this.refDocTextBox.TextBoxType = Vallalor.Babel.CustomControls.TextBoxType.Date;
+            this.refDocTextBox.TextBoxType = Vallalor.Babel.CustomControls.TextBoxType.AlphaNumeric;
             //
             // refDocLabel
             //
