@@ -24,6 +24,7 @@ namespace Vallalor.Babel.SapWas.StandIn
         // the stand-in's own numbers
         private const string barcodeExists = "019";
         private const string wrongPlace = "020";
+        private const string accountAssignmentMissing = "021";
         // object type "container" of ERROR_OBJECT_LOCKED
         private const string objectContainer = "001";
         #endregion
@@ -239,7 +240,8 @@ namespace Vallalor.Babel.SapWas.StandIn
         /// Posts a goods movement (movement type PI_BWART, or the item's MOVE_TYPE): the containers of
         /// each item (PT_ITEM_CONTAINER by ITEM_NUMBER) must stand where the item says they come from
         /// (PLANT, STORAGE_LOCATION, STOCK_TYPE); they move to MOVE_PLANT, MOVE_STLOC and MOVE_MATNR,
-        /// in the stock type of the movement type. Nothing is posted if one container is refused.
+        /// in the stock type of the movement type. Nothing is posted if one container is refused, nor
+        /// if an item to or from a cost center (201, 202) or production order (261, 262) names none.
         /// </summary>
         public void Z_MCT_SOAP_COMPLETE_SORTING(RfcCall call)
         {
@@ -268,6 +270,16 @@ namespace Vallalor.Babel.SapWas.StandIn
 
             if (!Array.TrueForAll(items, i => Array.Exists(itemContainers, c => c.ITEM_NUMBER.Equals(i.ITEM_NUMBER)) || HardwareInStock(call, i)))
                 return;
+            foreach (ZMCT_S_GM_ITEM_SOAP item in items)
+            {
+                string moveType = item.MOVE_TYPE.Equals(string.Empty) ? call.Str("PI_BWART") : item.MOVE_TYPE;
+                if (((moveType.Equals("201") || moveType.Equals("202")) && item.COSTCENTER.Equals(string.Empty))
+                    || ((moveType.Equals("261") || moveType.Equals("262")) && item.ORDERID.Equals(string.Empty)))
+                {
+                    call.Error(messageClass, accountAssignmentMissing, "Item {0}: movement type {1} needs its cost center or production order", item.ITEM_NUMBER, moveType);
+                    return;
+                }
+            }
             string document = Next("MATDOC").ToString("4900000000");
             foreach (KeyValuePair<ZMCT_S_GM_ITEM_SOAP, Dictionary<string, string>> move in moves)
             {

@@ -8,12 +8,14 @@ namespace Vallalor.Babel.BO
     public class CostcenterMovement : AGoodsMovement
     {
         private string moveType;
+        private string costcenter;
 
         /// <param name="moveType">Movement type (GiCostcenter, GrCostcenter).</param>
         /// <param name="costcenter">The cost center.</param>
         public CostcenterMovement(string moveType, string costcenter)
         {
             this.moveType = moveType;
+            this.costcenter = costcenter;
         }
 
         protected override void PopulateNewItem(GMItem item)
@@ -21,6 +23,7 @@ namespace Vallalor.Babel.BO
             item.Plant = session.Plant.Werks;
             item.StorageLocation = ABabelObjectConst.StorageLocationWarehouse;
             item.MoveType = Number;
+            item.Costcenter = costcenter;
         }
 
         public override string Number

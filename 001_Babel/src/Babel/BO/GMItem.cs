@@ -65,6 +65,8 @@ namespace Vallalor.Babel.BO
             this.MovePlant = string.Empty;
             this.MoveStoreLoc = string.Empty;
             this.MoveType = string.Empty;
+            this.Costcenter = string.Empty;
+            this.OrderId = string.Empty;
             this.SpecStock = string.Empty;
             this.StockType = string.Empty;
             this.Vendor = string.Empty;
@@ -154,6 +156,24 @@ namespace Vallalor.Babel.BO
         {
             get { return data.MOVE_TYPE; }
             set { data.MOVE_TYPE = value; }
+        }
+
+        /// <summary>
+        /// Cost center of a goods issue to (or receipt from) a cost center.
+        /// </summary>
+        public string Costcenter
+        {
+            get { return data.COSTCENTER; }
+            set { data.COSTCENTER = value; }
+        }
+
+        /// <summary>
+        /// Production order of a goods issue to (or receipt from) a production order.
+        /// </summary>
+        public string OrderId
+        {
+            get { return data.ORDERID; }
+            set { data.ORDERID = value; }
         }
 
         public string MoveMatNr

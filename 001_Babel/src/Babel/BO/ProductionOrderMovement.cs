@@ -8,12 +8,14 @@ namespace Vallalor.Babel.BO
     public class ProductionOrderMovement : AGoodsMovement
     {
         private string moveType;
+        private string orderId;
 
         /// <param name="moveType">Movement type (GiProductionOrder, GrProductionOrder).</param>
         /// <param name="orderId">The production order.</param>
         public ProductionOrderMovement(string moveType, string orderId)
         {
             this.moveType = moveType;
+            this.orderId = orderId;
         }
 
         protected override void PopulateNewItem(GMItem item)
@@ -21,6 +23,7 @@ namespace Vallalor.Babel.BO
             item.Plant = session.Plant.Werks;
             item.StorageLocation = ABabelObjectConst.StorageLocationWarehouse;
             item.MoveType = Number;
+            item.OrderId = orderId;
         }
 
         public override string Number

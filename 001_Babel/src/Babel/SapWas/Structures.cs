@@ -2642,6 +2642,8 @@ namespace Vallalor.Babel.SapWas {
         
         private string cONTAINERSTATUSField;
         
+        private string cOSTCENTERField;
+        
         private string iTEM_NUMBERField;
         
         private string mATNRField;
@@ -2653,6 +2655,8 @@ namespace Vallalor.Babel.SapWas {
         private string mOVE_STLOCField;
         
         private string mOVE_TYPEField;
+        
+        private string oRDERIDField;
         
         private string pLANTField;
         
@@ -2691,6 +2695,17 @@ namespace Vallalor.Babel.SapWas {
             }
             set {
                 this.cONTAINERSTATUSField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string COSTCENTER {
+            get {
+                return this.cOSTCENTERField;
+            }
+            set {
+                this.cOSTCENTERField = value;
             }
         }
         
@@ -2757,6 +2772,17 @@ namespace Vallalor.Babel.SapWas {
             }
             set {
                 this.mOVE_TYPEField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string ORDERID {
+            get {
+                return this.oRDERIDField;
+            }
+            set {
+                this.oRDERIDField = value;
             }
         }
         
