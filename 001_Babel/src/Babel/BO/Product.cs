@@ -660,8 +660,8 @@ namespace Vallalor.Babel.BO {
                 unknownProduct.Spart = string.Empty;
                 unknownProduct.VolEh = string.Empty;
                 unknownProduct.Volum = 0;
-                unknownProduct.isUnknownProduct = true;
             }
+            unknownProduct.isUnknownProduct = true;
             return unknownProduct;
         }
         

@@ -543,7 +543,8 @@ namespace Vallalor.Babel.Session
                 log.Debug("Start: Z_MCT_SOAP_SET_USER");
                 sapwas.Z_MCT_SOAP_SET_USER(encryptedPasswd, sessionId, User.UserId, ref messages);
                 log.Debug("End:   Z_MCT_SOAP_SET_USER");
-                User.Password = passwd;
+                if (messages.Length == 0)
+                    User.Password = passwd;
             }
             catch (Exception ex)
             {

@@ -11,6 +11,8 @@ namespace Vallalor.Babel.Sound
     class SoundPlayer : ISoundPlayer
     {
         private byte[] soundBytesDialog = BabelBasicResources.Dialog;
+        // pinned for the player's life: the asynchronous sound is read from it after the call returns
+        private GCHandle soundHandleDialog;
         private bool enabled = true;
 
         /// <summary>
@@ -34,6 +36,7 @@ namespace Vallalor.Babel.Sound
         private static extern Int32 WCE_PlaySoundBytes ( byte[] szSound, IntPtr hMod, Int32 flags );
         public SoundPlayer()
         {
+            soundHandleDialog = GCHandle.Alloc(soundBytesDialog, GCHandleType.Pinned);
             // be sure the sound library is loaded at startup
             // so the application does not need to wait later
             byte[] empty = new byte[0];

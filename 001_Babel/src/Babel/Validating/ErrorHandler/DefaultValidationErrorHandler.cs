@@ -61,7 +61,7 @@ namespace Vallalor.Babel.Validating.ErrorHandler
                 {
                     try
                     {
-                        result = (HandleValidationErrorException)GetType().GetMethod(methodPrefix + error, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(this, new object[] { container, errorTable[error].ToString(), caption, messages });
+                        result = (HandleValidationErrorException)GetType().GetMethod(methodPrefix + error, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(this, new object[] { container, errorTable[error] != null ? errorTable[error].ToString() : error.ToString(), caption, messages });
                     }
                     catch (Exception e)
                     {
